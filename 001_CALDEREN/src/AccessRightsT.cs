@@ -1,0 +1,17 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+/// <remarks />
+[GeneratedCode("xsd", "4.6.1590.0")]
+[Serializable]
+[XmlType(Namespace = "http://www.io-link.com/IODD/2010/10")]
+public enum AccessRightsT
+{
+	/// <remarks />
+	ro,
+	/// <remarks />
+	rw,
+	/// <remarks />
+	wo
+}

@@ -1,0 +1,15 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+/// <remarks />
+[GeneratedCode("xsd", "4.6.1590.0")]
+[Serializable]
+[XmlType(IncludeInSchema = false, Namespace = "http://www.io-link.com/IODD/2010/10")]
+public enum ItemsChoiceType
+{
+	/// <remarks />
+	Text,
+	/// <remarks />
+	TextRedefine
+}
