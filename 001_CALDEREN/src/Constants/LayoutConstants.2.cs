@@ -5,7 +5,7 @@ namespace CALDEREN.Constants
     /// <summary>
     /// Shared sizes, font sizes and colors for the panel screens.
     /// </summary>
-    public static class LayoutConstants
+    public static partial class LayoutConstants
     {
         #region sizes
 

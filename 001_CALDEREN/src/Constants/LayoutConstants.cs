@@ -3,7 +3,7 @@ using System.Text;
 
 namespace CALDEREN.Constants
 {
-    public static class LayoutConstants
+    public static partial class LayoutConstants
     {
         /// <summary>
         /// Returns bits 0–15 of x, sign-extended: 0xFFFF gives -1 and 0x12345 gives 0x2345 (9029).
@@ -27,16 +27,11 @@ namespace CALDEREN.Constants
         /// These are mutable static fields. Controls copy a colour when they are built, so an
         /// assignment here only affects controls created afterwards.
         /// </summary>
-        public static System.Drawing.Color clrOK = System.Drawing.Color.FromArgb(0, 168, 121);
         public static System.Drawing.Color clrDenied = System.Drawing.Color.FromArgb(245, 116, 95);
         public static System.Drawing.Color clrInit = System.Drawing.Color.FromArgb(248, 184, 110);
         //exotic colors
-        public static System.Drawing.Color clrOrange = System.Drawing.Color.FromArgb(243, 109, 7);
 
         public static System.Drawing.Color clrGreyblue = System.Drawing.Color.FromArgb(140, 149, 173);
-        public static System.Drawing.Color clrWhite = System.Drawing.Color.FromArgb(232, 233, 235);
         public static System.Drawing.Color clrDarkGray = System.Drawing.Color.FromArgb(34, 34, 34);
-        public static System.Drawing.Color clrTurquoise = System.Drawing.Color.FromArgb(72, 137, 179);
-        public static System.Drawing.Color clrPaytonGreen = System.Drawing.Color.FromArgb(78, 184, 178);
     }
 }

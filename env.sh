@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Sourced by test.sh and start.sh with the program's output folder: prepares what the programs
+# need from stubs/ and data/ and the environment they run in under Mono.
+#  - MONO_IOMAP=all lets the programs' backslash paths under CommonApplicationData (/usr/share) resolve.
+#  - Paths the code writes under C:\Temp resolve (under MONO_IOMAP) to the folder c:/Temp in the
+#    working folder, which is created here.
+#  - The data the programs read (001_CALDEREN/data) is installed under /usr/share.
+_out="$1"
+_root=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
+export MONO_IOMAP=all
+mkdir -p "$_out/c:/Temp/Pelvetix_Group"
+if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo cp -r "$_root/001_CALDEREN/data/." /usr/share/; fi

@@ -1,0 +1,23 @@
+#!/usr/bin/env bash
+# Builds both programs, their stand-ins and the tests, then runs the tests under Mono and Xvfb.
+# Prints the closing line "N passed, N failed"; exits non-zero when a build step or a test fails.
+set -uo pipefail
+root=$(cd "$(dirname "$0")" && pwd)
+cd "$root"
+dotnet build -nologo -v q 001_CALDEREN/CALDEREN.csproj || exit 1
+dotnet build -nologo -v q 003_SOLTEREL/SOLTEREL.csproj || exit 1
+dotnet build -nologo -v q tests/Tests.csproj || exit 1
+runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+out="$root/tests/bin/Debug/net48"
+source "$root/env.sh" "$out"
+cd "$out"
+xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee /tmp/test-output.txt
+rc=${PIPESTATUS[0]}
+summary=$(grep -E "Total: [0-9]+" /tmp/test-output.txt | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
+skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
+if [ -z "$summary" ]; then echo "0 passed, 1 failed"; exit 1; fi
+echo "$((total - failed - errors - skipped)) passed, $((failed + errors)) failed"
+[ "$rc" -eq 0 ] && [ "$((failed + errors))" -eq 0 ]
