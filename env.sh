@@ -8,5 +8,5 @@
 _out="$1"
 _root=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 export MONO_IOMAP=all
-mkdir -p "$_out/c:/Temp/Pelvetix_Group"
+for _d in "" WorkPieces Reports "Download/Download IODDs/Temp" ZG_IO_LINK_HMI/DB; do mkdir -p "$_out/c:/Temp/Pelvetix_Group/$_d"; done
 if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo cp -r "$_root/001_CALDEREN/data/." /usr/share/; fi
