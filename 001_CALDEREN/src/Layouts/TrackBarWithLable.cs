@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 
 
-using CALDEREN.UI;
 using CALDEREN.Themes;
 
 
