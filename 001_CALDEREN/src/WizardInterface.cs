@@ -1,9 +1,9 @@
 using System;
-using IoLinkMasterCommonClass;
+using static CALDEREN.IoLinkMasterCommonClass;
 using System.Windows.Forms;
 using CALDEREN.Interfaces;
 
-namespace CALDEREN
+namespace CALDEREN.Wizard
 {
     /// <summary>
     /// Hub for wizard events and settings. Views reach the one static instance through GetInstance.

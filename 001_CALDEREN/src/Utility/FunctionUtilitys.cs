@@ -674,6 +674,13 @@ namespace CALDEREN.Utility
         /// </summary>
         public string ActiveWindowTitle()
         {
+            // Without user32 (Mono): the title of the program's form that holds the keyboard focus.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                    if (form.ContainsFocus) return form.Text;
+                return "";
+            }
 
             StringBuilder sb = new StringBuilder(256);
 
