@@ -38,14 +38,14 @@ namespace CALDEREN.JSON_DB
             string fullFolder = "C:";
             foreach (string folderName in folderNames)
             {
-                fullFolder += folderName;
+                fullFolder = Utility.FileUtility.PortablePath(fullFolder + folderName);
                 if (!Directory.Exists(fullFolder))
                 {
                     Directory.CreateDirectory(fullFolder);
                 }
             }
             //get path
-            if (!File.Exists(fullFolder + @"\" + jsonFile))
+            if (!File.Exists(fullFolder + Path.DirectorySeparatorChar + jsonFile))
             {
                 string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + CALDEREN.Themes.Theme.dataFolderPath + "DB";
                 if (Directory.Exists(folderPath))
@@ -53,13 +53,13 @@ namespace CALDEREN.JSON_DB
                     folderPath = folderPath + @"\" + jsonFile;
                     if (File.Exists(folderPath))
                     {
-                        File.Copy(folderPath, fullFolder + @"\" + jsonFile);
+                        File.Copy(folderPath, fullFolder + Path.DirectorySeparatorChar + jsonFile);
                     }
                 }
 
             }
 
-            _filename = fullFolder + @"\" + jsonFile;
+            _filename = fullFolder + Path.DirectorySeparatorChar + jsonFile;
         }
 
         /// <summary>

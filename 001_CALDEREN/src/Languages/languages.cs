@@ -328,9 +328,9 @@ namespace CALDEREN.Languages {
                 if (File.Exists(imagePath))
                 {
 
-                    // Image.FromFile keeps the file open while the image lives, so saving over a
-                    // flag already loaded here can fail.
-                    return Image.FromFile(imagePath);
+                    // Read through a stream: the image does not keep the file open, and the path
+                    // resolves under Mono as the other file paths do.
+                    return Image.FromStream(new MemoryStream(File.ReadAllBytes(imagePath)));
 
                 }
             }

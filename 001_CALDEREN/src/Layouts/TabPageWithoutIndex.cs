@@ -14,6 +14,13 @@ namespace CALDEREN.Layouts
         public TabPageWithoutIndex()
         {
             BackColor = Color.FromArgb(56, 56, 56);
+            // Mono's TabControl never sends TCM_ADJUSTRECT (see WndProc): shrink the headers instead.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Appearance = TabAppearance.FlatButtons;
+                ItemSize = new Size(0, 1);
+                SizeMode = TabSizeMode.Fixed;
+            }
         }
         //Скрываем заливку цветом (не работает)
         [Browsable(false)]

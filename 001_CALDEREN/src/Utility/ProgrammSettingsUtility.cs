@@ -55,6 +55,7 @@ namespace CALDEREN.Utility
 
         public bool ReadProgrammSettingsFromFile(string filePath)
         {
+            filePath = FileUtility.PortablePath(filePath);
             try
             {
                 if (File.Exists(filePath))
@@ -78,7 +79,7 @@ namespace CALDEREN.Utility
         {
             try
             {
-                File.WriteAllText(filePath, JsonConvert.SerializeObject(ProgSettings, Formatting.Indented));
+                File.WriteAllText(FileUtility.PortablePath(filePath), JsonConvert.SerializeObject(ProgSettings, Formatting.Indented));
                 return true;
             }
             catch (Exception ex)
