@@ -37,7 +37,7 @@ namespace CALDEREN.Utility
         /// <summary>
         /// The program font at size * scale points; a size of 0 or less gives the smallest font.
         /// </summary>
-        public static Font CreateNewFont(float size, float scale, FontStyle style)
+        public static Font CreateNewFont(float size, float scale = 1f, FontStyle style = FontStyle.Regular)
         {
             float emSize = size * scale;
             if (emSize <= 0 || float.IsNaN(emSize) || float.IsInfinity(emSize))
