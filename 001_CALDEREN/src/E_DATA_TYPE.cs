@@ -1,3 +1,4 @@
+global using E_DATATYPE_NAMES = CALDEREN.E_DATA_TYPE; // DMS_Interface names the type E_DATATYPE_NAMES
 namespace CALDEREN
 {
     /// <summary>

@@ -20,7 +20,7 @@ namespace CALDEREN.Description
         /// Replaced in the constructor by ClearDevice, so it stays an ExpandoObject only for
         /// profiles ClearDevice does not list.
         /// </summary>
-        public object? pd = new System.Dynamic.ExpandoObject();
+        public dynamic pd = new System.Dynamic.ExpandoObject();
         public _ISDU _isdu = new();
         public IODevice? _iodevice = null;
         public IODDStandardDefinitionsT? _standartDefinitions = null;
