@@ -10,3 +10,6 @@ _root=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 export MONO_IOMAP=all
 for _d in "" WorkPieces Reports "Download/Download IODDs/Temp" ZG_IO_LINK_HMI/DB; do mkdir -p "$_out/c:/Temp/Pelvetix_Group/$_d"; done
 if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo cp -r "$_root/001_CALDEREN/data/." /usr/share/; fi
+# The simulated Modbus slave (stubs/ModbusSlave) and the shim that lets Mono's SerialPort open its
+# pseudo-terminal like a serial adapter.
+bash "$_root/stubs/ModbusSlave/build.sh" && export LD_PRELOAD="$_root/stubs/ModbusSlave/bin/libptymodem.so"
