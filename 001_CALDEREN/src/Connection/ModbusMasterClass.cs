@@ -158,29 +158,8 @@ namespace CALDEREN.Connection
             if (_modbus != null)
             {
                 byte[] bytesRead;
-                ushort regs = 1;
-                E_DATA_TYPE data_type = E_DATA_TYPE.UNKNOWN;
-
-                // Maps the type code to a register count of 2 bytes each, e.g. "str64" reads 32
-                // registers = 64 bytes. Unknown codes read 1 register as UNKNOWN.
-                switch (type)
-                {
-                    case "b": regs = 1;                       data_type = E_DATA_TYPE.BOOL; break;
-                    case "i8": regs = 1;                      data_type = E_DATA_TYPE.INT8; break;
-                    case "u8": regs = 1;                      data_type = E_DATA_TYPE.UINT8; break;
-                    case "u16": regs = 1;                     data_type = E_DATA_TYPE.UINT16; break;
-                    case "i16": regs = 1;                     data_type = E_DATA_TYPE.INT16; break;
-                    case "i32": regs = 2;                     data_type = E_DATA_TYPE.INT32; break;
-                    case "u32": regs = 2;                     data_type = E_DATA_TYPE.UINT32; break;
-                    case "f32": regs = 2;                     data_type = E_DATA_TYPE.FLOAT; break;
-                    case "i64": regs = 4;                     data_type = E_DATA_TYPE.INT64; break;
-                    case "u64": regs = 4;                     data_type = E_DATA_TYPE.UINT64; break;
-                    case "str16": regs = 8;                   data_type = E_DATA_TYPE.STRING; break;
-                    case "str32": regs = 16;                  data_type = E_DATA_TYPE.STRING; break;
-                    case "str64": regs = 32;                  data_type = E_DATA_TYPE.STRING; break;
-                    case "str232": regs = 116;                 data_type = E_DATA_TYPE.STRING; break;
-                    default: break;
-                }
+                E_DATA_TYPE data_type;
+                ushort regs = GetRegsCount(type, out data_type);
                 // Taken only after the null check. Exceptions are caught inside, so the release
                 // below is always reached.
                 ModBusConnectMutex.WaitOne();
@@ -218,11 +197,53 @@ namespace CALDEREN.Connection
         }
 
         // Methode um Anzahl der Register aus einem Type zu bekommen
-        private ushort GetRegsCount(string type)
+        private ushort GetRegsCount(string type, out E_DATA_TYPE data_type)
         {
             ushort count = 1;
+            data_type = E_DATA_TYPE.UNKNOWN;
+            // Maps the type code to a register count of 2 bytes each, e.g. "str64" reads 32
+            // registers = 64 bytes. Unknown codes read 1 register as UNKNOWN.
+            switch (type)
+            {
+                case "b": count = 1;                   data_type = E_DATA_TYPE.BOOL; break;
+                case "i8": count = 1;                  data_type = E_DATA_TYPE.INT8; break;
+                case "u8": count = 1;                  data_type = E_DATA_TYPE.UINT8; break;
+                case "u16": count = 1;                 data_type = E_DATA_TYPE.UINT16; break;
+                case "i16": count = 1;                 data_type = E_DATA_TYPE.INT16; break;
+                case "i32": count = 2;                 data_type = E_DATA_TYPE.INT32; break;
+                case "u32": count = 2;                 data_type = E_DATA_TYPE.UINT32; break;
+                case "f32": count = 2;                 data_type = E_DATA_TYPE.FLOAT; break;
+                case "i64": count = 4;                 data_type = E_DATA_TYPE.INT64; break;
+                case "u64": count = 4;                 data_type = E_DATA_TYPE.UINT64; break;
+                case "str16": count = 8;               data_type = E_DATA_TYPE.STRING; break;
+                case "str32": count = 16;              data_type = E_DATA_TYPE.STRING; break;
+                case "str64": count = 32;              data_type = E_DATA_TYPE.STRING; break;
+                case "str232": count = 116;             data_type = E_DATA_TYPE.STRING; break;
+                default: break;
+            }
 
             return count;
+        }
+
+        // Methode, die einen Wert (Text) in die Register schreibt, so wie ReadHoldingRegistersAsString ihn liest
+        public bool WriteHoldingRegistersFromString(ushort adress, string value, string type)
+        {
+            E_DATA_TYPE data_type;
+            ushort regs = GetRegsCount(type, out data_type);
+            byte[] bytes = DatatypeConverter.ConvertToByteArray(value, data_type);
+            if (_modbus == null || bytes == null) return false;
+
+            // Strings are padded with zeros to the register count; numbers of 4 or more bytes are
+            // reversed as a whole and each register goes low byte first, the reverse of the read.
+            Array.Resize(ref bytes, regs * 2);
+            if (data_type != E_DATA_TYPE.STRING && bytes.Length >= 4) Array.Reverse(bytes);
+            for (int i = 0; i < bytes.Length; i += 2)
+            {
+                byte low = bytes[i];
+                bytes[i] = bytes[i + 1];
+                bytes[i + 1] = low;
+            }
+            return WriteRegistersFromBytes(adress, bytes);
         }
 
 

@@ -63,7 +63,7 @@ namespace CALDEREN.ModBus
                 E_DEVICE_PROFILES devProfile = modbusMasterClass.GetDEVICE_PROFILES();
 
                 // Only DECAPPER creates a device. Any other profile leaves device null.
-                if (device == null && devProfile != E_DEVICE_PROFILES.NONE) // Wenn noch kein Gerät erstellt wurde
+                if (device == null && devProfile != E_DEVICE_PROFILES.UNDEFINDED) // Wenn noch kein Gerät erstellt wurde
                 {
                     switch (devProfile)
                     {
@@ -85,7 +85,7 @@ namespace CALDEREN.ModBus
         public bool IsMbDeviceConnected()
         {
             E_DEVICE_PROFILES devProfile = modbusMasterClass.GetDEVICE_PROFILES();
-            if (device == null || devProfile == E_DEVICE_PROFILES.NONE)
+            if (device == null || devProfile == E_DEVICE_PROFILES.UNDEFINDED)
                 return false;
             else
                 return true;
@@ -123,6 +123,7 @@ namespace CALDEREN.ModBus
         private void ModBus_DeviceContainer_Load(object sender, EventArgs e)
         {
             ChangeFormLanguage();
+            Gripper_Interface_Modbus.GetInstance().onPduToWriteEvent += OnPduToWrite;
 
             ModbusMetaFile metaFile = new ModbusMetaFile();
             modBusMetaModel = metaFile.ReadModbusDescriptionFromFile();
@@ -205,6 +206,7 @@ namespace CALDEREN.ModBus
         {
             // stop cyclic data acquisition
             device_com_timer.Enabled = false;
+            Gripper_Interface_Modbus.GetInstance().onPduToWriteEvent -= OnPduToWrite;
             // The calling thread is blocked for 250 ms after the timer stops and before the
             // interface and link are torn down.
             System.Threading.Thread.Sleep(250);

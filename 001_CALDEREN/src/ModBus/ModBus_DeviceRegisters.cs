@@ -269,6 +269,8 @@ namespace CALDEREN.ModBus
                     // Names are built from the address, so duplicate addresses produce duplicate
                     // control names.
                     ctrl.Name = string.Format( "Item_{0}", item.address );
+                    ctrl.onItemValueChanged += OnItemValueChanged;
+                    ctrl.onItemValuePleaseUpdate += OnItemValuePleaseUpdate;
                     ctrl.Padding = new Padding( 0 );
                     ctrl.Margin = new Padding( 0 );
 
@@ -309,6 +311,20 @@ namespace CALDEREN.ModBus
                 tl_regs_container.MouseWheel -= OnMouseWheelEvent;
                 onReadyEvent?.Invoke();
             }
+        }
+
+        private void OnItemValueChanged(UInt64 address, string value, string type, Control cl)
+        {
+            // write the edited value, then show what the device holds
+            if (modbusMasterClass.Connected)
+                modbusMasterClass.WriteHoldingRegistersFromString((ushort)address, value, type);
+            OnItemValuePleaseUpdate(address, value, type, cl);
+        }
+
+        private void OnItemValuePleaseUpdate(UInt64 address, string value, string type, Control cl)
+        {
+            if (modbusMasterClass.Connected)
+                (cl as Modbus_RegsItemControl).SetValue(modbusMasterClass.ReadHoldingRegistersAsString((ushort)address, type));
         }
 
         private void OnMouseWheelEvent(object sender, MouseEventArgs e)

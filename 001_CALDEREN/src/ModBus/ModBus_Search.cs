@@ -10,7 +10,6 @@ using CALDEREN.Layouts;
 using CALDEREN.Interfaces;
 using CALDEREN.Constants;
 using CALDEREN.Utility;
-using CALDEREN.Classes;
 using CALDEREN.Connection;
 using System.IO.Ports;
 
@@ -566,7 +565,7 @@ namespace CALDEREN.ModBus
                             {
                                 var deviceProfile = modbusMasterClass.GetDEVICE_PROFILES();
                                 // Slaves that answer but report no device profile are not listed.
-                                if (deviceProfile != CALDEREN.Enums.E_DEVICE_PROFILES.e_NO_DEVICE)
+                                if (deviceProfile != CALDEREN.Enums.E_DEVICE_PROFILES.UNDEFINDED)
                                 {
                                     FoundedDevice dev = new FoundedDevice();
                                     dev.slaveId = i;
