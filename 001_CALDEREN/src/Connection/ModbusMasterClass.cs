@@ -173,10 +173,10 @@ namespace CALDEREN.Connection
                             if (bytesRead.Length != 0)
                             {
                                 bool swapData = true;
-                                // Numeric values of 4 or more bytes are reversed as a whole
+                                // Numeric values of 2 or more bytes are reversed as a whole
                                 // buffer. For "u32", 2 registers give 4 bytes, reversed end to
-                                // end. Strings and single-register values keep their order.
-                                if ((type == "str16") || (type == "str32") || (type =="str64") || (type == "str232") || (bytesRead.Length < 4))
+                                // end. Strings and one-byte values (low byte) keep their order.
+                                if ((type == "str16") || (type == "str32") || (type =="str64") || (type == "str232") || (type == "b") || (type == "i8") || (type == "u8"))
                                 {
                                     swapData = false;
                                 }
@@ -233,10 +233,10 @@ namespace CALDEREN.Connection
             byte[] bytes = DatatypeConverter.ConvertToByteArray(value, data_type);
             if (_modbus == null || bytes == null) return false;
 
-            // Strings are padded with zeros to the register count; numbers of 4 or more bytes are
-            // reversed as a whole and each register goes low byte first, the reverse of the read.
+            // The reverse of the read: ConvertToByteArray gives numbers in host order, least
+            // significant byte first, which is the read's buffer after its reversal; strings are
+            // padded with zeros to the registers; each register goes low byte first.
             Array.Resize(ref bytes, regs * 2);
-            if (data_type != E_DATA_TYPE.STRING && bytes.Length >= 4) Array.Reverse(bytes);
             for (int i = 0; i < bytes.Length; i += 2)
             {
                 byte low = bytes[i];
