@@ -47,6 +47,14 @@ namespace CALDEREN
         }
 
         /// <summary>
+        /// Constructor with the item's type in front, as the pump and ejector interfaces call it
+        /// </summary>
+        public WorkPieceAdminViewItem(Type type, string caption, string name, string format, Object valInWp, Object valToSave, E_WP_ITEM_TYPES e_type)
+            : this(caption, name, format, valInWp, valToSave, e_type)
+        {
+        }
+
+        /// <summary>
         /// Sets the Caption Prefix Textcontent
         /// </summary>
         /// <param name="prefixText"></param>

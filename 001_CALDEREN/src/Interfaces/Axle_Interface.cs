@@ -10,7 +10,6 @@ using static CALDEREN.Description.Z_IOL_Device;
 using CALDEREN.Description;
 using CALDEREN.Utility;
 using CALDEREN.Enums;
-using CALDEREN.Forms.Scope;
 
 namespace CALDEREN.Interfaces
 {

@@ -6,7 +6,7 @@ using CALDEREN.Description;
 using CALDEREN.Enums;
 using CALDEREN.Properties;
 using CALDEREN.Utility;
-using ST_ISDU_OBJ = _PARAMETERS.ST_ISDU_OBJ;
+using ST_ISDU_OBJ = CALDEREN._PARAMETERS.ST_ISDU_OBJ;
 
 namespace CALDEREN.Interfaces
 {

@@ -9,7 +9,6 @@ using CALDEREN.Enums;
 using CALDEREN.Utility;
 using static CALDEREN.Description.Decapper;
 using static CALDEREN.Description.Z_IOL_Device;
-using static CALDEREN.Enums.Z_IOL_Enums;
 
 namespace CALDEREN.Interfaces
 {

@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Text;
 using CALDEREN.Connection;
 using CALDEREN.Description;
-using CALDEREN.ISDU;
 using CALDEREN.ModBus;
 using CALDEREN.Utility;
-using K30IOLink;
 using System.Windows.Forms;
 
 namespace CALDEREN.Interfaces
 {
-    using static Connection.Z_IOL_Communicate;
-
     /// <summary>
     /// Modbus process-data interface for the decapper: writes the rotary and grip command blocks
     /// and decodes the status blocks into the shared Decapper object. GetInstance always returns
@@ -284,7 +280,7 @@ namespace CALDEREN.Interfaces
  
                     if (!string.IsNullOrEmpty(DevicePDOStr) && !DevicePDOStr.Equals("Read Error"))
                     {
-                        Inputs = DevicePDOStr.StringToByteArray();
+                        Inputs = FunctionUtilitys.StringToByteArray(DevicePDOStr);
 
                         if (Inputs != null)
                         {
@@ -470,7 +466,7 @@ namespace CALDEREN.Interfaces
                     // caller to handle.
                     throw new Exception("NoPdi_DeviceDisconnected");   //disconnect
                 }
-                Byte[] Inputs = readValues.UshortArrayToByteArray(false);  //convert upper-lower
+                Byte[] Inputs = FunctionUtilitys.UshortArrayToByteArray(readValues, false);  //convert upper-lower
                 SetPDInput(Inputs);
             }
         }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Threading.Tasks;
-using TMG.IOL.Master.COM.USB;
 
 namespace CALDEREN.Interfaces
 {

@@ -57,7 +57,7 @@ namespace CALDEREN.Interfaces
                     // ISDU data goes out most significant byte first, while BitConverter uses host
                     // order. For example, 300 (0x012C) is sent as 01 2C.
                     if (BitConverter.IsLittleEndian) Array.Reverse(buffer);
-                    io_util.IOLINK_WritePortIsdu(virtualPort, fb_index, wpIndexDict["u16_BasePosition"], ref buffer);
+                    writeResult |= io_util.IOLINK_WritePortIsdu(virtualPort, fb_index, wpIndexDict["u16_BasePosition"], ref buffer);
                 }
 
                 if (wpIndexDict.ContainsKey("u16_ShiftPosition"))

@@ -10,8 +10,6 @@ namespace CALDEREN.Interfaces
 	public partial class Gripper_Interface : IDeviceInterface,IWorkPieceInterface
 	{
 		// ----------------------------------- Class Variables ----------------------------
-		private Description.Device dev;			       // Object of any device respectively any class inherited from this device object
-		private IoLinkMasterUtility io_util;
 		
 		// ----------------------------------------------- functions ---------------------------
 	
@@ -68,7 +66,7 @@ namespace CALDEREN.Interfaces
 		public string ReadAppSpecificTag()
 		{
 			String tag = String.Empty;
-			String tag_isdu = io_util.IOLINK_ReadIsdu(dev.MasterPort, 24, 0, Enums.E_DATA_TYPE.STRING);
+			String tag_isdu = io_util.IOLINK_ReadIsdu(dev.MasterPort, 24, 0, E_DATA_TYPE.STRING);
 			// Trailing NUL padding is stripped; a null or empty read still caches an empty tag.
 			if (!String.IsNullOrEmpty(tag_isdu))
 				tag = tag_isdu.TrimEnd('\0');

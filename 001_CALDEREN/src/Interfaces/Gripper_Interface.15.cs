@@ -1,14 +1,9 @@
 using System;
 using System.Windows.Forms;
-using TMG_IOLink_IF20;
 using System.Threading;
-using CALDEREN.Helpers;
 using CALDEREN.Enums;
 using CALDEREN.Description;
-using static CALDEREN.Helpers.Logging.Logging;
 using Newtonsoft.Json.Linq;
-using static CALDEREN.Helpers.SqLiteDatabase;
-using CALDEREN.Device_Profiles;
 
 namespace CALDEREN.Interfaces
 {

@@ -5,8 +5,6 @@ namespace CALDEREN.Interfaces
 {
     public partial class Gripper_Interface : IDeviceInterface, IWorkPieceInterface
     {
-        // Singleton 
-        private static readonly Gripper_Interface instance = new Gripper_Interface();
 
         #region Mode Interface
         /// <summary>
@@ -34,6 +32,17 @@ namespace CALDEREN.Interfaces
                 PREPOSITION = 3,
                 PREPOSITION_HOLDING = 4,
                 POSITION = 5,
+            }
+            public enum EModeIdleByte
+            {
+                MOTOR_ON = 3,
+                MOTOR_OFF = 5,
+                START_HOMING_OUTWARD = 10,
+                START_HOMING_INWARD = 14
+            }
+            public enum EPressedStatusByte
+            {
+                PRESSED = 1
             }
             public byte byteMode = 0;
 
@@ -76,35 +85,35 @@ namespace CALDEREN.Interfaces
                     // skipped silently.
                     case CALDEREN.Enums.E_WP_ITEM_TYPES.deviceMode:
                         // update Device Mode from WP
-                        DeviceModeChanged(this, WP.u8_DeviceMode, 0);
+                        DeviceModeChanged(WP.u8_DeviceMode, 0);
                         break;
                     case CALDEREN.Enums.E_WP_ITEM_TYPES.positionTolerance:
                         // update Position Tolerance from WP
-                        SetPositionToleranceChanged(this, WP.u8_PositionTolerance);
+                        SetPositionToleranceChanged(WP.u8_PositionTolerance);
                         break;
                     case CALDEREN.Enums.E_WP_ITEM_TYPES.gripForce:
                         // update Grip Force from WP
-                        SetGrippingForceChanged(this, WP.u8_GripForce);
+                        SetGrippingForceChanged(WP.u8_GripForce);
                         break;
                     case CALDEREN.Enums.E_WP_ITEM_TYPES.driveVelocity:
                         // update Device Velocity from WP
-                        SetDriveVelocityChanged(this, WP.u8_DriveVelocity);
+                        SetDriveVelocityChanged(WP.u8_DriveVelocity);
                         break;
                     case CALDEREN.Enums.E_WP_ITEM_TYPES.basePosition:
                         // update Base Position from WP
-                        SetBasePositionChanged(this, WP.u16_BasePosition, 0);
+                        SetBasePositionChanged(WP.u16_BasePosition, 0);
                         break;
                     case CALDEREN.Enums.E_WP_ITEM_TYPES.shiftPosition:
                         // update Shift Position from WP
-                        SetShiftPositionsChanged(this, WP.u16_ShiftPosition, 0);
+                        SetShiftPositionsChanged(WP.u16_ShiftPosition, 0);
                         break;
                     case CALDEREN.Enums.E_WP_ITEM_TYPES.teachPosition:
                         // update Teach Position from WP
-                        SetTechPositionChanged(this, WP.u16_TeachPosition, 0);
+                        SetTechPositionChanged(WP.u16_TeachPosition, 0);
                         break;
                     case CALDEREN.Enums.E_WP_ITEM_TYPES.workPosition:
                         // update Work Position from WP
-                        SetWorkPositionChanged(this, WP.u16_WorkPosition, 0);
+                        SetWorkPositionChanged(WP.u16_WorkPosition, 0);
                         break;
                     
                 }

@@ -1,15 +1,6 @@
 using System;
-using CALDEREN.GridCommon;
 using System.Windows.Forms;
 using CALDEREN.Enums;
-using CALDEREN.Forms;
-using TMG.IO_Link;
-using static CALDEREN.ModFunctions;
-using static CALDEREN.Devices.DeviceCollection;
-using CALDEREN.Devices;
-using CALDEREN.Forms.Devices.ZG_material_handling;
-using static CALDEREN.UsefulFunctions;
-using CALDEREN.Forms.Tasks;
 
 namespace CALDEREN.Interfaces
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using CALDEREN.Description;
-using CALDEREN.util;
 
 using Newtonsoft.Json;
-using CALDEREN.Codec;
 using CALDEREN.Enums;
 using CALDEREN.Utility;
 

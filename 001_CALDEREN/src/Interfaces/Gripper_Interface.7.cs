@@ -367,8 +367,8 @@ namespace CALDEREN.Interfaces
             // The VFB items are appended after the profile items, and they are added even for
             // profiles that added none.
             int iVFBDeviceID = io_util.GetVirtualFunktionsBlockDeviceID();
-            if (iVFBDeviceID == (int)E_DEVICE.VFB002 ||
-                iVFBDeviceID == (int)E_DEVICE.VFB003)
+            if (iVFBDeviceID == (int)E_DEVICE.SCMFB02 ||
+                iVFBDeviceID == (int)E_DEVICE.SCMFB03)
             {
                 ListOfPduItems.Add(E_WP_ITEM_TYPES.appSpecTag);
                 ListOfPduItems.Add(E_WP_ITEM_TYPES.comments);

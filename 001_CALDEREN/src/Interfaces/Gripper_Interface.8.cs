@@ -248,7 +248,7 @@ namespace CALDEREN.Interfaces
 
             // Only the advanced lift grip family reports its position in degrees. All others
             // report millimetres.
-            if (iFamilyID == (int)Gripper_Interface.DevMode.EDeviceFamilyID.DEVICE_FAMILY_ID_ADVANCED_LIFT_GRIP) return "°";
+            if (iFamilyID == (int)E_DEVICE.HRC05) return "°";
             else return "mm";
         }
         #endregion
@@ -470,13 +470,13 @@ namespace CALDEREN.Interfaces
 
             iVirtualDeviceID = io_util.GetVirtualFunktionsBlockDeviceID();
             //SCMFB02
-            if (iVirtualDeviceID == (int)ApplicationSpecificConstants.ASEnumVirtualDevTypes.DEVICE_VIRT_FB2)
+            if (iVirtualDeviceID == (int)E_DEVICE.SCMFB01)
             {
                 iRet = SaveWorkPieceIntoSCMFB01(wpNumber, isDelete);
             }
             // SCMFB02 & SCMFB03
-            else if (iVirtualDeviceID == (int)ApplicationSpecificConstants.ASEnumVirtualDevTypes.DEVICE_VIRT_FB3 ||
-                iVirtualDeviceID == (int)ApplicationSpecificConstants.ASEnumVirtualDevTypes.DEVICE_VIRT_FB3_BLUPRNT)
+            else if (iVirtualDeviceID == (int)E_DEVICE.SCMFB02 ||
+                iVirtualDeviceID == (int)E_DEVICE.SCMFB03)
             {
                 iRet = SaveWorkPieceIntoSCMFB02(wpNumber, isDelete);
             }

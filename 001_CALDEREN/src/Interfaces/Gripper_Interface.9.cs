@@ -7,12 +7,8 @@ using TMGIOLUSBIF20_DOTNET;
 using System.Data;
 using CALDEREN.Description;
 using CALDEREN.Utility;
-using static CALDEREN.Description.Gripper_Description_PreEnvision;
-using static CALDEREN.Description.Gripper_Description_PreEnvision.Parameter_PreEnv;
 using CALDEREN.Enums;
-using static CALDEREN.WorkPieceAdmin.Base.Dictionarys;
 using CALDEREN.WorkPieceAdmin;
-using CALDEREN.WorkPieceAdmin.Base;
 
 namespace CALDEREN.Interfaces
 {
@@ -91,7 +87,7 @@ namespace CALDEREN.Interfaces
                         {
                             // The bound check skips the reset when the state table has no entry
                             // for this slot.
-                            actualPDUWorkpiece.u8_Busy = E_WP_STATE.FREE;
+                            actualPDUWorkpiece.u8_Busy = E_WP_STATE.free;
 
                             // Check ob die Function Tabelle initialisiert wurde
                             if (wpNumber < workPieceStates.Count())

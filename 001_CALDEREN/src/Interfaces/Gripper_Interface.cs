@@ -1,4 +1,3 @@
-using TMG.IOLink.Shared;
 using CALDEREN.Description;
 using CALDEREN.Enums;
 using CALDEREN.Properties;

@@ -6,7 +6,7 @@ namespace CALDEREN.Interfaces
 	using CALDEREN.Enums;
 	using CALDEREN.Utility;
 	using CALDEREN.WorkPieceAdmin;
-	using static CALDEREN.Helpers._PARAMETERS;
+	using static CALDEREN._PARAMETERS;
 
 	public class Gripper_Interface_Modbus : IDeviceInterface
 	{

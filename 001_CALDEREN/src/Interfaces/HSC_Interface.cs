@@ -2,9 +2,8 @@ using System;
 using System.Drawing;
 using CALDEREN.Enums;
 using CALDEREN.Description;
-using CALDEREN.Classes;
 using System.Collections.Generic;
-using _PARAMETERS;
+using static CALDEREN._PARAMETERS;
 
 
 namespace CALDEREN.Interfaces

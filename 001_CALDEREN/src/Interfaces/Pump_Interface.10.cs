@@ -5,10 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Description;
 using CALDEREN.Utility;
-using CALDEREN.Animations;
 using CALDEREN.Enums;
-using CALDEREN.Misc;
-using TMG.IOLINK.IOLUSBIF20;
 using System.ComponentModel.Design.Serialization;
 
 namespace CALDEREN.Interfaces
@@ -195,12 +192,11 @@ namespace CALDEREN.Interfaces
                 Write_PDU();
             }
 
+            EPC_Value_Selection = 0;
+
             if (onInitDeviceForGuideEvent != null)
             {
                 onInitDeviceForGuideEvent.Invoke();
-
-                // The selection is only reset when a guide handler is subscribed.
-                EPC_Value_Selection = 0;
             }
         }
     }

@@ -1,7 +1,6 @@
 using System;
-using CALDEREN.Description.GaldeliaPump;
-using CALDEREN.Description.GaldeliaPump.APIs;
-using CALDEREN.Description.GaldeliaPumpMini;
+using static CALDEREN.Description.GaldeliaPump;
+using static CALDEREN.Description.GaldeliaPumpMini;
 using CALDEREN.Enums;
 using CALDEREN.Utility;
 

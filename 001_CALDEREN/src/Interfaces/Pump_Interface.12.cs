@@ -1,17 +1,12 @@
-using Modbus.Device;
-using GaldeliaUdifIoLinkMaster;
 using System;
 using CALDEREN.Description;
-using CALDEREN.Device;
 using CALDEREN.Enums;
 using CALDEREN.Utility;
 
 namespace CALDEREN.Interfaces
 {
-    public class Pump_Interface : IDeviceInterface, IWorkPieceInterface
+    public partial class Pump_Interface : IDeviceInterface, IWorkPieceInterface
     {
-        private CALDEREN.Description.Device dev;
-        private IoLinkMasterUtility io_util;
 
         public object GetPreProfile()
         {

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using CALDEREN.Description;
 using CALDEREN.Utility;
-using _PARAMETERS;
+using static CALDEREN._PARAMETERS;
 using CALDEREN.Enums;
 
 namespace CALDEREN.Interfaces
@@ -131,6 +131,30 @@ namespace CALDEREN.Interfaces
             }
 
             int i_ret = io_util.IOLINK_WritePortIsdu(this.dev.MasterPort, 0x6C, 0, ref ba_isdu_payload);
+        }
+
+        /// <summary>
+        /// Writes the values of the work piece WP (a pump profile) to the device, one setter for
+        /// each item of ListOfPduItems.
+        /// </summary>
+        public void UpdatePduFromWP(dynamic WP)
+        {
+            if (WP == null || dev == null) return;
+
+            foreach (E_WP_ITEM_TYPES item in ListOfPduItems)
+            {
+                switch (item)
+                {
+                    case E_WP_ITEM_TYPES.setpointH1: SetVacuumDemand(WP.SetPointH1, 1); break;
+                    case E_WP_ITEM_TYPES.setpointH2: SetH2Demand(WP.SetPointH2, 1); break;
+                    case E_WP_ITEM_TYPES.hystereseH2: SetHysteresisH2(WP.HystereseH2); break;
+                    case E_WP_ITEM_TYPES.durationDropOff: SetDurationAutomaticDropOff(WP.DurationDropOff); break;
+                    case E_WP_ITEM_TYPES.permEvacTime: SetEvacuationTime(WP.PermissibleEvacTime); break;
+                    case E_WP_ITEM_TYPES.leakageRate: SetPermissibleLeakageRate(WP.PermissibleLeakageRate); break;
+                    case E_WP_ITEM_TYPES.controlMode: SetCtrlMode(WP.ctr); break;
+                    case E_WP_ITEM_TYPES.vacuumSpeed: SetVacuumSpeed(WP.SpeedSPE); break;
+                }
+            }
         }
     }
 }

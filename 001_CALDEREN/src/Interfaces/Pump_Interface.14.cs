@@ -4,9 +4,6 @@ using System.IO.Ports;
 using System.Runtime;
 using System.Windows.Forms;
 using CALDEREN.Enums;
-using CALDEREN.File_Handling;
-using CALDEREN.IOUtilities;
-using CALDEREN.User_Dialogs;
 
 namespace CALDEREN.Interfaces
 {

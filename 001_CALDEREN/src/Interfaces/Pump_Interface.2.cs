@@ -3,7 +3,6 @@ using CALDEREN.Enums;
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using static CALDEREN.Globals;
 using System.Windows.Forms;
 
 namespace CALDEREN.Interfaces

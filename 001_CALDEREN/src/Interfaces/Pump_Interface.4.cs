@@ -3,14 +3,9 @@ using System;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using CALDEREN.BaseClasses;
 using CALDEREN.Description;
 using CALDEREN.Enums;
 using CALDEREN.WorkPieceAdmin;
-using static TMGIOLUDIOLink;
-using static TmgLuDIOLink;
-using static TmgLuDIOLinkNet;
-using static CALDEREN.FrmMain;
 using Microsoft.CSharp.RuntimeBinder;
 
 namespace CALDEREN.Interfaces

@@ -1,10 +1,8 @@
 using System;
 using CALDEREN;
-using CALDEREN.Communication;
 using CALDEREN.Description;
-using CALDEREN.Description.GaldeliaPump;
+using static CALDEREN.Description.GaldeliaPump;
 using CALDEREN.Enums;
-using CALDEREN.Utils;
 
 namespace CALDEREN.Interfaces
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using TMG.ONE.SmartCom.Modules;
-using _PARAMETERS;
+using static CALDEREN._PARAMETERS;
 using System.Windows.Forms;
 using CALDEREN.WorkPieceAdmin;
 using CALDEREN.Enums;
@@ -111,7 +110,7 @@ namespace CALDEREN.Interfaces
                         // bounds check keeps a wpNumber beyond the local state list from throwing.
                         if (isDelete == true)
                         {
-                            oWp.u8_Busy = E_WP_STATE.notUsing;
+                            oWp.u8_Busy = E_WP_STATE.free;
                             if (wpNumber < this.workPieceStates.Count())
                             {
                                 this.workPieceStates[wpNumber].Initialise();

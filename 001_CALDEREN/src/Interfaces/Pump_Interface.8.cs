@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CALDEREN.Classes;
 using CALDEREN.Enums;
-using CALDEREN.Class;
-using CALDEREN.Core;
 
 namespace CALDEREN.Interfaces
 {
@@ -42,6 +39,37 @@ namespace CALDEREN.Interfaces
             try
             { if (changed) SetDeviceStateChanged(); }
             catch (Exception ex) { Console.WriteLine("Exception in Pump SetPDI: " + ex.Message); }
+        }
+
+        /// <summary>
+        /// SCM output mapping callback. As slave the master's outputs pass through by port; as HMI
+        /// master they show the pump state: bit 0 H3, 1 H2, 2 freedrive desired, 3 ready, 4 error
+        /// (port 1 from bit 7 on).
+        /// </summary>
+        public uint OutputsMaping(uint Outputs, bool HMI_Master)
+        {
+            uint mapped = 0;
+            if (dev != null)
+            {
+                if (!HMI_Master)
+                {
+                    // the two bytes as the gripper and RECB mappings take them; port A: bits 0-4
+                    // and the work piece bits 8-11, port B: bits 7-11
+                    byte[] outBytes = BitConverter.GetBytes(Outputs);
+                    if (BitConverter.IsLittleEndian) Array.Reverse(outBytes);
+                    mapped = (uint)((outBytes[1] << 8) | outBytes[0]) & (dev.MasterPort == 0 ? 0x0F1Fu : 0x0F80u);
+                }
+                else
+                {
+                    bool[] bits = { bSignal_H3, bSignal_H2, dev.Profile == E_DEVICE_PROFILES.PUMP_PMI && bFreedrive_desired,
+                                    btDevice_Status == (byte)Description.GaldeliaPump.E_PumpDeviceState.st_green,
+                                    btDevice_Status != (byte)Description.GaldeliaPump.E_PumpDeviceState.st_green };
+                    int offset = dev.MasterPort == 1 ? 7 : 0;
+                    for (int i = 0; i < bits.Length; i++)
+                        if (bits[i]) mapped |= 1u << (i + offset);
+                }
+            }
+            return mapped;
         }
 
     }

@@ -1,13 +1,10 @@
 using System.Drawing;
-using static CALDEREN.ApplicationConstVars;
-using static CALDEREN.Description;
-using static CALDEREN.WorkPieceAdmin;
-using static CALDEREN.Enums;
-using CALDEREN.Classes;
+using CALDEREN.Description;
+using CALDEREN.WorkPieceAdmin;
+using CALDEREN.Enums;
 using static CALDEREN._PARAMETERS;
 using CALDEREN.Utility;
 using System.Collections.Generic;
-using CALDEREN.Forms;
 
 namespace CALDEREN.Interfaces
 {
@@ -20,7 +17,7 @@ namespace CALDEREN.Interfaces
         #region VARS
         private const int constWpMaxCount = 33;
 
-        private static readonly Pump_Interface instance;
+        private static readonly Pump_Interface instance = new Pump_Interface();
 
         private Device dev = null;
 
@@ -203,7 +200,7 @@ namespace CALDEREN.Interfaces
             }
             set
             {
-                SetVacuumDemand(_SetpointH2, 0);
+                SetVacuumDemand(value, 0);
             }
         }
         public ushort uiEPC_Value_2 

@@ -1,5 +1,4 @@
 using System;
-using CALDEREN.Gateways;
 
 namespace CALDEREN.Interfaces
 {
@@ -13,7 +12,7 @@ namespace CALDEREN.Interfaces
             if (dev != null)
             {
                 string pdoString = io_util.IOLINK_ReadIsdu
-                    (dev.MasterPort, 41, 0, CALDEREN.Enums.E_DATA_TYPE.UNKNOWN);
+                    (dev.MasterPort, 41, 0, E_DATA_TYPE.UNKNOWN);
                 try
                 {
                     if (pdoString != null && pdoString != "" && pdoString != "Read Error")

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TMG.IOL.USB2.Types;
 using CALDEREN.Description;
 using CALDEREN.Enums;
 using CALDEREN.WorkPieceAdmin;

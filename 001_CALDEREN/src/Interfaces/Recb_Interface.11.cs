@@ -4,10 +4,8 @@ using System;
 using System.Windows.Forms;
 
 using CALDEREN;
-using CALDEREN.Types;
 using CALDEREN.Enums;
-using CALDEREN.Description.GalneRel;
-using CALDEREN.Helper;
+using static CALDEREN.Description.GalneRel;
 
 #endregion
 
@@ -63,30 +61,28 @@ namespace CALDEREN.Interfaces
                 // Erweitern der Profile.
                 if (type == E_STATEMACHINE_TYPES.galnerel_2c)
                 {
-                    // Reads the same offsets 0 to 15 as channel 0, so both channels start with
-                    // identical values.
-                    wp.profEjectors[1].airSavingFunktion = arr[0];
+                    wp.profEjectors[1].airSavingFunktion = arr[20];
 
-                    wp.profEjectors[1].disableContinousSucking = arr[1];
+                    wp.profEjectors[1].disableContinousSucking = arr[21];
 
 
-                    wp.profEjectors[1].switchPointSP1 = (UInt16)(arr[3] << 8 | arr[2]);
+                    wp.profEjectors[1].switchPointSP1 = (UInt16)(arr[23] << 8 | arr[22]);
 
-                    wp.profEjectors[1].resetPointRP1 = (UInt16)(arr[5] << 8 | arr[4]);
-
-
-                    wp.profEjectors[1].switchPointSP2 = (UInt16)(arr[7] << 8 | arr[6]);
-
-                    wp.profEjectors[1].resetPointRP2 = (UInt16)(arr[9] << 8 | arr[8]);
+                    wp.profEjectors[1].resetPointRP1 = (UInt16)(arr[25] << 8 | arr[24]);
 
 
-                    wp.profEjectors[1].durationAutomaticBlow = (UInt16)(arr[11] << 8 | arr[10]);
+                    wp.profEjectors[1].switchPointSP2 = (UInt16)(arr[27] << 8 | arr[26]);
+
+                    wp.profEjectors[1].resetPointRP2 = (UInt16)(arr[29] << 8 | arr[28]);
 
 
-                    wp.profEjectors[1].PermissibleEvacTime = (UInt16)(arr[13] << 8 | arr[12]);
+                    wp.profEjectors[1].durationAutomaticBlow = (UInt16)(arr[31] << 8 | arr[30]);
 
 
-                    wp.profEjectors[1].PermissibleLeakageRate = (UInt16)(arr[15] << 8 | arr[14]);
+                    wp.profEjectors[1].PermissibleEvacTime = (UInt16)(arr[33] << 8 | arr[32]);
+
+
+                    wp.profEjectors[1].PermissibleLeakageRate = (UInt16)(arr[35] << 8 | arr[34]);
 
                     wp.profEjectors[1].ProfilName = string.Empty;
                 }

@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using System.Text;
 using CALDEREN.Enums;
-using CALDEREN.Sessions;
 using CALDEREN.Utility;
 using CALDEREN.Description;
 using CALDEREN.WorkPieceAdmin;
-using CALDEREN.Sessions.RECB;
 
 
 namespace CALDEREN.Interfaces

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using System.Text;
 using CALDEREN.Description;
-using CALDEREN.Description.GalneRel;
+using static CALDEREN.Description.GalneRel;
 using CALDEREN.Utility;
-using static _PARAMETERS;
+using static CALDEREN._PARAMETERS;
 
 namespace CALDEREN.Interfaces
 {
@@ -55,25 +55,25 @@ namespace CALDEREN.Interfaces
         }
 
         /// <summary>
-        /// Every write below goes to ejector 0. Their return codes are not checked, so one failed
-        /// write does not stop the later ones.
+        /// Every write below goes to the ejector EjectorIndex. Their return codes are not checked, so
+        /// one failed write does not stop the later ones.
         /// </summary>
         public void SetDefaultEjectorSettings(int EjectorIndex, bool onlyGuidez)
         {
             // Reloads the defaults so the writes below use the current description values.
             GetDefaultEjectorSettings(onlyGuidez);
-            SetAirSavingFunktion(0, defaultEjectorSettings.airSavingFunktion);
-            SetResetPointRP2(0, defaultEjectorSettings.resetPointRP2);
-            SetSwitchPointSP2(0, defaultEjectorSettings.switchPointSP2);
-            SetResetPointRP1(0, defaultEjectorSettings.resetPointRP1);
-            SetSwitchPointSP1(0, defaultEjectorSettings.switchPointSP1);
-            SetDurationAutomaticBlow(0, defaultEjectorSettings.durationAutomaticBlow);
-            SetDisableContinousSucking(0, defaultEjectorSettings.disableContinousSucking);
+            SetAirSavingFunktion(EjectorIndex, defaultEjectorSettings.airSavingFunktion);
+            SetResetPointRP2(EjectorIndex, defaultEjectorSettings.resetPointRP2);
+            SetSwitchPointSP2(EjectorIndex, defaultEjectorSettings.switchPointSP2);
+            SetResetPointRP1(EjectorIndex, defaultEjectorSettings.resetPointRP1);
+            SetSwitchPointSP1(EjectorIndex, defaultEjectorSettings.switchPointSP1);
+            SetDurationAutomaticBlow(EjectorIndex, defaultEjectorSettings.durationAutomaticBlow);
+            SetDisableContinousSucking(EjectorIndex, defaultEjectorSettings.disableContinousSucking);
             if (!onlyGuidez)
             {
-                SetPermissibleEvacTime(0, defaultEjectorSettings.PermissibleEvacTime);
-                SetPermissibleLeakageRate(0, defaultEjectorSettings.PermissibleLeakageRate);
-                SetProfilName(0, defaultEjectorSettings.ProfilName);
+                SetPermissibleEvacTime(EjectorIndex, defaultEjectorSettings.PermissibleEvacTime);
+                SetPermissibleLeakageRate(EjectorIndex, defaultEjectorSettings.PermissibleLeakageRate);
+                SetProfilName(EjectorIndex, defaultEjectorSettings.ProfilName);
             }
         }
         

@@ -1,8 +1,5 @@
 using System;
-using dotnet_lib.Utility;
 using CALDEREN.Description;
-using CALDEREN.Description.PortClasses;
-using CALDEREN.Description.MessagesInfo;
 using CALDEREN.Utility;
 using CALDEREN.Enums;
 

@@ -1,13 +1,3 @@
-using Modbus.Device;
-using MvPubModFunc;
-using CALDEREN.Classes;
-using CALDEREN.Description.GalneRel;
-using CALDEREN.HighLevelLayer.Ejector.CALDEREN_FKT_DATABASE.ASM.DeviceInterface.RecbDifferentialData_Interface;
-using CALDEREN.HighLevelLayer.Ejector.CALDEREN_FKT_DATABASE.Description.FunctionalRight;
-using CALDEREN.Lib;
-using CALDEREN.MasterConfiguration;
-using Zuken.E3.Lib;
-using GlobalEvents = CALDEREN.GlobalEvents.GlobalEvents;
 
 namespace CALDEREN.Interfaces
 {

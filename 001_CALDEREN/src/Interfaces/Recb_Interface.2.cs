@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CALDEREN.General;
-using CALDEREN.Types;
 using CALDEREN.Enums;
 using System.Collections;
-using CALDEREN.Helper;
 
 namespace CALDEREN.Interfaces
 {

@@ -1,11 +1,8 @@
-using IoLinkIFOD_DOTNET;
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using TMG.IoLink;
-using TMG.IoLink.Data;
 using CALDEREN.Enums;
-using CALDEREN.Description.GalneRel;
+using static CALDEREN.Description.GalneRel;
 
 namespace CALDEREN.Interfaces
 {

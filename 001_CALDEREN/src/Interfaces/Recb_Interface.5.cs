@@ -1,5 +1,4 @@
 using CALDEREN.Description;
-using CALDEREN.Tags;
 
 namespace CALDEREN.Interfaces
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using CALDEREN.Description;
 using CALDEREN.Enums;
-using CALDEREN.Tools;
 
 namespace CALDEREN.Interfaces
 {

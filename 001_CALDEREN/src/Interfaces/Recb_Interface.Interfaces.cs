@@ -1,10 +1,8 @@
-using IO_Link.Classes.Worker;
 using System;
 using System.Collections.Concurrent;
 using System.Data.OleDb;
 using System.Runtime.Remoting;
-using CALDEREN.Classes.File_IO;
-using CALDEREN.Description.GalneRel;
+using static CALDEREN.Description.GalneRel;
 using CALDEREN.Enums;
 
 namespace CALDEREN.Interfaces

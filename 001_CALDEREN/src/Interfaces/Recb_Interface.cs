@@ -25,7 +25,6 @@ namespace CALDEREN.Interfaces
 
         private const int constWpMaxCount = 33;
 
-        private static readonly Recb_Interface instance = null;
 
         private Description.Device dev = null;
         private IoLinkMasterUtility io_util = new IoLinkMasterUtility();
