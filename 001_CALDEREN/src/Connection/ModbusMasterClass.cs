@@ -183,7 +183,7 @@ namespace CALDEREN.Connection
 
                             if(swapData)Array.Reverse(bytesRead);
 
-                                stringRead = DatatypeConverter.ConvertByteArrayOfStringOfType(bytesRead, data_type);
+                                stringRead = DatatypeConverter.ConvertByteArrayOfStringOfType(bytesRead, data_type).Split('\0')[0];
                             }                        
                 }
                 catch (Exception exc)

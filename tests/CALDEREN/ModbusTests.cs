@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CALDEREN.Connection;
+using Xunit;
+
+namespace Tests.CALDEREN
+{
+    // The simulated decapper (stubs/ModbusSlave) on a port name of this test run, stopped at the end.
+    public sealed class ModbusSlaveFixture : IDisposable
+    {
+        public const int Baud = 19200;
+        public const byte SlaveId = 2;
+        public readonly string Port = "/dev/ttyUSBsim" + Process.GetCurrentProcess().Id;
+        private readonly Process slave;
+
+        public ModbusSlaveFixture()
+        {
+            slave = StartSlave(Port);
+        }
+
+        public static Process StartSlave(string port)
+        {
+            var start = new ProcessStartInfo(Path.GetFullPath("../../../../stubs/ModbusSlave/bin/modbus_slave"),
+                port + " " + Baud + " " + SlaveId) { UseShellExecute = false, RedirectStandardOutput = true };
+            Process slave = Process.Start(start);
+            slave.StandardOutput.ReadLine();   // "Modbus slave … on <port>" once the line is up
+            return slave;
+        }
+
+        public static void Stop(Process slave)
+        {
+            slave.Kill();
+            slave.WaitForExit();
+            Thread.Sleep(300);   // socat follows and removes the port name
+        }
+
+        public void Dispose()
+        {
+            Stop(slave);
+        }
+    }
+
+    public class ModbusTests : IClassFixture<ModbusSlaveFixture>
+    {
+        private readonly ModbusSlaveFixture fx;
+        private readonly ModbusMasterClass master = ModbusMasterClass.GetInstance();
+
+        public ModbusTests(ModbusSlaveFixture fx)
+        {
+            this.fx = fx;
+        }
+
+        [Fact]
+        public void An_exception_response_or_a_corrupted_answer_counts_as_no_answer()
+        {
+            master.Connect(fx.Port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId);
+            try
+            {
+                Assert.True(master.SlaveAvaible);
+                Assert.Equal("DECAPPER", master.ReadHoldingRegistersAsString(288, "str64"));
+                // The device holds no register 1000 and its inputs are read-only: exception 2.
+                Assert.Empty(master.ReadHoldingRegisters(1000, 1));
+                Assert.Equal(string.Empty, master.ReadHoldingRegistersAsString(1000, "u16"));
+                Assert.False(master.WriteRegistersFromBytes(0, new byte[] { 0, 1 }));
+            }
+            finally
+            {
+                master.Disconnect();
+            }
+
+            // A line partner answering the probe of Connect (16 registers at 0), once with a wrong
+            // CRC and once with the right one.
+            string port = "/dev/ttyUSBcrc" + Process.GetCurrentProcess().Id, partner = "/tmp/modbus-crc" + Process.GetCurrentProcess().Id;
+            using (Process socat = Process.Start("socat", "PTY,link=" + port + ",raw,echo=0 PTY,link=" + partner + ",raw,echo=0"))
+            {
+                for (int i = 0; i < 50 && !(File.Exists(port) && File.Exists(partner)); i++) Thread.Sleep(100);
+                try
+                {
+                    using (var input = new FileStream(partner, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    using (var output = new FileStream(partner, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+                    {
+                        foreach (bool crcRight in new[] { false, true })
+                        {
+                            var answer = new Thread(() =>
+                            {
+                                var request = new byte[8];
+                                for (int n = 0; n < 8;) n += input.Read(request, n, 8 - n);
+                                var frame = new byte[3 + 32 + 2];
+                                frame[0] = request[0];
+                                frame[1] = 3;
+                                frame[2] = 32;
+                                byte[] crc = master.GetCRCBytes(frame.Take(35).ToArray());
+                                frame[35] = crc[0];
+                                frame[36] = (byte)(crcRight ? crc[1] : crc[1] ^ 0x01);
+                                output.Write(frame, 0, frame.Length);
+                                output.Flush();
+                            });
+                            answer.Start();
+                            master.Connect(port, ModbusSlaveFixture.Baud, 1);
+                            answer.Join();
+                            Assert.Equal(crcRight, master.SlaveAvaible);
+                            master.Disconnect();
+                        }
+                    }
+                }
+                finally
+                {
+                    Process.Start("kill", socat.Id.ToString()).WaitForExit();   // socat removes its names
+                    socat.WaitForExit();
+                }
+            }
+        }
+    }
+
+}
