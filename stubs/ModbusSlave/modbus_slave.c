@@ -199,8 +199,15 @@ int main(int argc, char **argv)
     printf("Modbus slave %d at %d baud on %s\n", slave, baud, port);
     fflush(stdout);
 
+    /* Started with a pipe as standard input (as the tests do), it ends when the pipe closes. */
+    struct stat in;
+    int watch = fstat(0, &in) == 0 && S_ISFIFO(in.st_mode);
     unsigned char q[512], r[512];
     for (;;) {
+        struct pollfd lines[2] = {{fd, POLLIN, 0}, {0, POLLIN, 0}};
+        poll(lines, watch ? 2 : 1, -1);
+        if (lines[1].revents) stop(0);
+        if (!(lines[0].revents & POLLIN)) { usleep(10000); continue; }
         int n = (int)read(fd, q, sizeof q);
         if (n <= 0) { if (n < 0 && errno != EINTR && errno != EIO) break; usleep(10000); continue; }
         struct pollfd p = {fd, POLLIN, 0};

@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Reflection;
+using System.Windows.Forms;
 using CALDEREN.Connection;
 using Xunit;
 
@@ -24,7 +26,7 @@ namespace Tests.CALDEREN
         public static Process StartSlave(string port)
         {
             var start = new ProcessStartInfo(Path.GetFullPath("../../../../stubs/ModbusSlave/bin/modbus_slave"),
-                port + " " + Baud + " " + SlaveId) { UseShellExecute = false, RedirectStandardOutput = true };
+                port + " " + Baud + " " + SlaveId) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
             Process slave = Process.Start(start);
             slave.StandardOutput.ReadLine();   // "Modbus slave … on <port>" once the line is up
             return slave;
@@ -51,6 +53,16 @@ namespace Tests.CALDEREN
         public ModbusTests(ModbusSlaveFixture fx)
         {
             this.fx = fx;
+        }
+
+        private static void WaitFor(Func<bool> done, int seconds = 30)
+        {
+            for (var watch = Stopwatch.StartNew(); !done() && watch.Elapsed.TotalSeconds < seconds;)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done());
         }
 
         [Fact]

@@ -69,6 +69,9 @@ namespace CALDEREN.Layouts
             textBox.MouseHover += new EventHandler(OnMouseHover);
             textBox.MouseLeave += new EventHandler(OnMouseLeave);
             textBox.ReadOnly = false;
+            // Set, not inherited: under Mono an unset colour is asked from this control, whose
+            // ForeColor asks the text box again (endless recursion).
+            textBox.ForeColor = SystemColors.WindowText;
             textBox.Dock = System.Windows.Forms.DockStyle.Fill;
             Controls.Add(textBox);
         }
@@ -157,7 +160,8 @@ namespace CALDEREN.Layouts
             }
             set
             {
-                textBox.ForeColor = value;
+                // Empty would make it unset again (see the constructor): the TextBox default, as on .NET.
+                textBox.ForeColor = value.IsEmpty ? SystemColors.WindowText : value;
                 textBox.Invalidate();
             }
         }
@@ -371,9 +375,15 @@ namespace CALDEREN.Layouts
         /// </summary>
         private void OnTextBoxResize(object sender, EventArgs e)
         {
+            // Under Mono the docking answers the new size at once with another resize; the nested
+            // one is left out, or the two go on without end.
+            if (_inTextBoxResize) return;
+            _inTextBoxResize = true;
             SetTextBoxWidth();
+            _inTextBoxResize = false;
             this.Invalidate();
         }
+        private bool _inTextBoxResize = false;
 
         private void TexBoxEx_VisibleChanged(object sender, EventArgs e)
         {
