@@ -245,8 +245,8 @@ namespace CALDEREN.Languages
             // the list stores them with ".png" and ".xml", so the extensions are added before
             // comparing.
             List<languages.LanguageClass> foundLang = LanguageList.FindAll(x => x.name.ToUpper() == lng.name.ToUpper());
-            List<languages.LanguageClass> foundImage = LanguageList.FindAll(x => x.imageName.ToUpper() == lng.imageName.ToUpper() + ".png");
-            List<languages.LanguageClass> foundFile = LanguageList.FindAll(x => x.fileName.ToUpper() == lng.fileName.ToUpper() + ".xml");
+            List<languages.LanguageClass> foundImage = LanguageList.FindAll(x => x.imageName.ToUpper() == (lng.imageName + ".png").ToUpper());
+            List<languages.LanguageClass> foundFile = LanguageList.FindAll(x => x.fileName.ToUpper() == (lng.fileName + ".xml").ToUpper());
             String ErrorMS = String.Empty;
 
             // Only the first failing check is reported.
@@ -297,7 +297,7 @@ namespace CALDEREN.Languages
             // The dialog is closed after both success and failure.
             foreach (Form MSform in Application.OpenForms)
             {
-                if (MSform.GetType() == typeof(NewLanguageDialog)) MSform.Close();
+                if (MSform.GetType() == typeof(NewLanguageDialog)) { MSform.Close(); break; }
             }
         }
         //---------------------------------------------------------------------------------------

@@ -235,7 +235,9 @@ namespace CALDEREN.Languages {
             {
                 try
                 {
-                    lng.image.Save(folderPath + lng.imageName, ImageFormat.Png);
+                    // Through a stream: GDI+ itself does not map backslash paths under Mono.
+                    using (FileStream stream = File.Create(folderPath + lng.imageName))
+                        lng.image.Save(stream, ImageFormat.Png);
                 }
                 catch (Exception ex)
                 {
@@ -328,9 +330,9 @@ namespace CALDEREN.Languages {
                 if (File.Exists(imagePath))
                 {
 
-                    // Image.FromFile keeps the file open while the image lives, so saving over a
-                    // flag already loaded here can fail.
-                    return Image.FromFile(imagePath);
+                    // Read into memory: the file stays free, and GDI+ itself does not map
+                    // backslash paths under Mono.
+                    return Image.FromStream(new MemoryStream(File.ReadAllBytes(imagePath)));
 
                 }
             }

@@ -566,7 +566,8 @@ namespace CALDEREN.Utility
         /// <summary>
         /// True only if an Allow rule for the built-in Users group grants both CreateFiles and
         /// CreateDirectories. Rules for other identities, including the current user, are not
-        /// examined. A missing folder or any exception gives false.
+        /// examined. Where the runtime has no access rules (Mono) a test file is written instead. A
+        /// missing folder or any other exception gives false.
         /// </summary>
         public static bool HasFolderWritePermission(string destDir)
         {
@@ -588,6 +589,21 @@ namespace CALDEREN.Utility
                     }
                 }
                 return false;
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // No access rules where the runtime has none (Mono): try writing a file instead.
+                try
+                {
+                    string probe = Path.Combine(destDir, Path.GetRandomFileName());
+                    File.WriteAllText(probe, string.Empty);
+                    File.Delete(probe);
+                    return true;
+                }
+                catch
+                {
+                    return false;
+                }
             }
             catch
             {
