@@ -330,8 +330,8 @@ namespace CALDEREN.Languages {
                 if (File.Exists(imagePath))
                 {
 
-                    // Read into memory: the file stays free, and GDI+ itself does not map
-                    // backslash paths under Mono.
+                    // Read through a stream: the image does not keep the file open, and the path
+                    // resolves under Mono as the other file paths do.
                     return Image.FromStream(new MemoryStream(File.ReadAllBytes(imagePath)));
 
                 }
