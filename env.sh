@@ -5,8 +5,11 @@
 #  - Paths the code writes under C:\Temp resolve (under MONO_IOMAP) to the folder c:/Temp in the
 #    working folder, which is created here.
 #  - The data the programs read (001_CALDEREN/data) is installed under /usr/share.
+#  - SOLTEREL writes its robot jobs to \DiskOnChip\PP_APP\ (the pendant's flash), which resolves
+#    (under MONO_IOMAP) to /DiskOnChip/PP_APP, created here; the controller stand-in loads them from there.
 _out="$1"
 _root=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 export MONO_IOMAP=all
 for _d in "" WorkPieces Reports "Download/Download IODDs/Temp" ZG_IO_LINK_HMI/DB; do mkdir -p "$_out/c:/Temp/Pelvetix_Group/$_d"; done
 if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo cp -r "$_root/001_CALDEREN/data/." /usr/share/; fi
+mkdir -p /DiskOnChip/PP_APP 2>/dev/null || sudo mkdir -p -m 777 /DiskOnChip/PP_APP

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using System.Drawing;
 using SOLTEREL;
-using SOLTEREL.Robot;
 
 using System.Data;
 

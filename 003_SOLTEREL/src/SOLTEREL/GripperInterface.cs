@@ -1,6 +1,5 @@
 namespace SOLTEREL
 {
-    using SOLTEREL.DataItems;
     using SOLTEREL.Enums;
     using MotoConnectCSU;
     using System.Runtime.CompilerServices;

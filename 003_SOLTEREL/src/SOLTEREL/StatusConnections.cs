@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SOLTEREL.Enums;
-using MessageBox = GarnerexResources.MessageBox;
 
 namespace SOLTEREL
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using SOLTEREL.Enums;
-using MessageBox = GarnerexResources.MessageBox;
 
 namespace SOLTEREL.Utilitys
 {
