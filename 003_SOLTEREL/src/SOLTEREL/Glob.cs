@@ -698,8 +698,8 @@ namespace SOLTEREL
                 if (grp[iGr].connType == E_CONNTYPE.MATCH)
                 {
                     if (isDefaultOutput(iGr, E_DIO_TYPE.cmdOpen, 17) == false) return false;
-                    if (isDefaultOutput(iGr, E_DIO_TYPE.cmdReset, 18) == false) return false;
-                    if (isDefaultOutput(iGr, E_DIO_TYPE.cmdClose, 19) == false) return false;
+                    if (isDefaultOutput(iGr, E_DIO_TYPE.cmdClose, 18) == false) return false;
+                    if (isDefaultOutput(iGr, E_DIO_TYPE.cmdReset, 19) == false) return false;
                     if (isDefaultOutput(iGr, E_DIO_TYPE.cmdMotorOnOff, 20) == false) return false;
                     if (isDefaultOutput(iGr, E_DIO_TYPE.cmdHoming, 21) == false) return false;
                     if (isDefaultOutput(iGr, E_DIO_TYPE.cmdWorkpieceBit0, 22) == false) return false;
@@ -735,8 +735,8 @@ namespace SOLTEREL
                     if (grp[iGr].ControlScenarios == E_SCENARIOS.SCM_Advanced)
                 {
                     if (isDefaultOutput(iGr, E_DIO_TYPE.cmdOpen, 17) == false) return false;
-                    if (isDefaultOutput(iGr, E_DIO_TYPE.cmdReset, 18) == false) return false;
-                    if (isDefaultOutput(iGr, E_DIO_TYPE.cmdClose, 19) == false) return false;
+                    if (isDefaultOutput(iGr, E_DIO_TYPE.cmdClose, 18) == false) return false;
+                    if (isDefaultOutput(iGr, E_DIO_TYPE.cmdReset, 19) == false) return false;
                     if (isDefaultOutput(iGr, E_DIO_TYPE.cmdMotorOnOff, 20) == false) return false;
                     if (isDefaultOutput(iGr, E_DIO_TYPE.cmdHoming, 21) == false) return false;
                     if (isDefaultOutput(iGr, E_DIO_TYPE.cmdWorkpieceBit0, 22) == false) return false;
@@ -923,8 +923,8 @@ namespace SOLTEREL
                     if (grp[iGr].ControlScenarios == E_SCENARIOS.SCM_Basic)
                 {
                     if (isDefaultInput(iGr, E_DIO_TYPE.statIsOpened, 21) == false) return false;
-                    if (isDefaultInput(iGr, E_DIO_TYPE.statIsClosed, 22) == false) return false;
-                    if (isDefaultInput(iGr, E_DIO_TYPE.statIsGripped, 23) == false) return false;
+                    if (isDefaultInput(iGr, E_DIO_TYPE.statIsGripped, 22) == false) return false;
+                    if (isDefaultInput(iGr, E_DIO_TYPE.statIsClosed, 23) == false) return false;
                     if (isDefaultInput(iGr, E_DIO_TYPE.statUndefinedPos, 0) == false) return false;
                     if (isDefaultInput(iGr, E_DIO_TYPE.statError, 24) == false) return false;
                 }

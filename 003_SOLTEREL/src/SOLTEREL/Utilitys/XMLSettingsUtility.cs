@@ -20,7 +20,7 @@ namespace SOLTEREL.Utilitys
         /// Taken from the assembly that constructs this object, so the file sits beside that
         /// program's binary.
         /// </summary>
-        private string SettingsPath = Path.GetDirectoryName(Assembly.GetCallingAssembly().GetName().CodeBase);
+        private string SettingsPath = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
 
         /// <summary>
         /// Leading backslash is needed because GetDirectoryName returns no trailing separator and
