@@ -22,6 +22,7 @@ namespace SOLTEREL
         public         delegate             void                 CloseApplicationRequiredEvent();
         private        CloseApplicationRequiredEvent             CloseApplicationRequired;
         bool           bSt;
+        bool           bCloseRequested;
 
         private System.Windows.Forms.Button      btnBack;
         private System.Windows.Forms.Label       lblCaption;
@@ -324,6 +325,10 @@ namespace SOLTEREL
         /// </summary>
         void OnCloseRequired()
         {
+            // Under Mono, Application.Exit raises Closing again on every open form (there is no
+            // guard against re-entry as in .NET), which leads back here: a request is handled once.
+            if (bCloseRequested) return;
+            bCloseRequested = true;
             if (CloseApplicationRequired != null)
             {
                 CloseApplicationRequired();

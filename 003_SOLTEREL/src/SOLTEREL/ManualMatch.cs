@@ -52,6 +52,7 @@ namespace SOLTEREL
     private Button btnViewConfig;
     private PictureBox pbLogo;
     private bool bSt;
+    private bool bCloseRequested;
 
     public ManualMatch(Boolean bStartingForm)
     {
@@ -324,6 +325,10 @@ namespace SOLTEREL
     /// </summary>
     private void OnCloseRequired()
     {
+      // Under Mono, Application.Exit raises Closing again on every open form (there is no guard
+      // against re-entry as in .NET), which leads back here: a close request is handled once.
+      if (bCloseRequested) return;
+      bCloseRequested = true;
       // Subscribers are notified before the 500 ms wait, which blocks the UI thread. Then the form
       // closes and the application exits.
       if (onCloseApplicationRequired != null)

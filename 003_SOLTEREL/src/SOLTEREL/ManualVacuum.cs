@@ -13,6 +13,7 @@ namespace SOLTEREL
         public delegate void CloseApplicationRequiredEvent();
 
 		private bool bSt;
+		private bool bCloseRequested;
 		private LEDwithText ledIsUndefPos;
 		private LEDwithText ledIsReleased;
 		private LEDwithText ledIsGripped;
@@ -326,6 +327,10 @@ namespace SOLTEREL
 		/// </summary>
 		private void OnCloseRequired() 
 		{
+			// Under Mono, Application.Exit raises Closing again on every open form (there is no guard
+			// against re-entry as in .NET), which leads back here: a close request is handled once.
+			if (bCloseRequested) return;
+			bCloseRequested = true;
             if (onCloseApplicationRequired != null)
             {
                 onCloseApplicationRequired();
