@@ -122,8 +122,9 @@ namespace SOLTEREL
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // Disposing destroys the window, so this instance cannot be shown again.
-            this.Dispose();
+            // Closing ends ShowDialog; MessageBox.Show disposes the dialog afterwards. (Disposing it
+            // here instead leaves the other forms disabled under Mono.)
+            this.Close();
         }
 
         #endregion

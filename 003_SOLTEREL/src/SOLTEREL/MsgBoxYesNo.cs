@@ -6,6 +6,7 @@ namespace SOLTEREL
     /// <summary>
     /// Dialog with a Yes and a No button, shown by MessageBox.ShowYesNo. ControlBox is off, so the
     /// two buttons are the only way to close it; the answer stays in dr (No until Yes is tapped).
+    /// MessageBox.ShowYesNo disposes it after reading dr.
     /// </summary>
     public partial class MsgBoxYesNo : Form
     {
@@ -36,13 +37,13 @@ namespace SOLTEREL
         private void btnYes_Click(object sender, EventArgs e)
         {
             dr = DialogResult.Yes;
-            this.Dispose();
+            this.Close();
         }
 
         private void btnNo_Click(object sender, EventArgs e)
         {
             dr = DialogResult.No;
-            this.Dispose();
+            this.Close();
         }
 
         #endregion
