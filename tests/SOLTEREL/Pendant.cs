@@ -72,6 +72,14 @@ namespace Tests.SOLTEREL
             ((Button)form.Controls.Find(button, true)[0]).PerformClick();
         }
 
+        /// <summary>A new Match set-up: ConnType, Match, next; its manual form (the defaults, not saved yet).</summary>
+        public static ManualMatch MatchForm()
+        {
+            ConnType start = Show(new ConnType());
+            Click(start, "btnMatch"); Click(start, "btnNext");
+            return Shown<ManualMatch>();
+        }
+
         /// <summary>Answers every MsgBoxYesNo with yes (or no) and confirms every MsgBoxOK while the returned timer runs; the texts seen are collected.</summary>
         public static System.Windows.Forms.Timer Answer(List<string> seen, bool yes = true)
         {

@@ -51,6 +51,13 @@ namespace Tests.SOLTEREL
         }
 
         [Fact]
+        public void The_command_line_gives_language_and_host_window_up_to_the_first_other_argument()
+        {
+            Program.ParseCmdLine(new[] { "/L7", "/H4711", "x", "/L9" }, out int langCode, out IntPtr handle);
+            Assert.Equal((7, (IntPtr)4711), (langCode, handle));
+        }
+
+        [Fact]
         public void Outside_local_teach_mode_the_program_ends_without_a_form() => Pendant.OnOwnThread(() =>
         {
             Pendant.Fresh();
