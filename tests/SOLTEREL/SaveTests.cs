@@ -62,7 +62,7 @@ namespace Tests.SOLTEREL
                 Click(Shown<CommandConnections>(), "btnNext");
                 Click(Shown<StatusConnections>(), "btnNext");
                 ManualGripperControl second = Shown<ManualGripperControl>();
-                Assert.Equal("Gripper2. Manual control GEP2XXXIO_00_X", second.Controls["lblCaption"].Text);
+                Assert.Equal("Gripper2. Manual control GEP2XXXIO", second.Controls["lblCaption"].Text);
                 Click(second, "btnNext");                                          // save
             }
 
@@ -77,7 +77,7 @@ namespace Tests.SOLTEREL
             Assert.Equal(2, glob.nGrippers);
             Assert.Equal((E_GRPTYPE.VACUUM, ""), (glob.GetGripper(0).grpType, glob.GetGripper(0).Series));
             GripperInterface jaws = glob.GetGripper(1);
-            Assert.Equal((E_GRPTYPE.JAWS, E_SCENARIOS.SCM_Basic, " GEP2XXXIO_00_X"), (jaws.grpType, jaws.ControlScenarios, jaws.Series));
+            Assert.Equal((E_GRPTYPE.JAWS, E_SCENARIOS.SCM_Basic, " GEP2XXXIO"), (jaws.grpType, jaws.ControlScenarios, jaws.Series));
             Assert.Equal(new[] { 21, 22, 23, 0, 24 }, jaws.Inputs.Select(i => i.addr.index));
         });
 

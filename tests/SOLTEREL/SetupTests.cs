@@ -32,7 +32,7 @@ namespace Tests.SOLTEREL
                 Click(Shown<StatusConnections>(), "btnNext");
                 ManualGripperControl manual = Shown<ManualGripperControl>();
 
-                Assert.Equal("Gripper1. Manual control GEP5XXXIL_00_X", manual.Controls["lblCaption"].Text);
+                Assert.Equal("Gripper1. Manual control GEP5XXXIL", manual.Controls["lblCaption"].Text);
             }
             GripperInterface g = glob.GetGripper(0);
             Assert.Equal(1, glob.nGrippers);

@@ -6,7 +6,7 @@ namespace SOLTEREL
 {
     /// <summary>
     /// Set-up step for a gripper with jaws: family, series, type and grip direction. The type
-    /// becomes the gripper's Series text and decides its control scenario (IL types SCM_Advanced,
+    /// gives the gripper's Series text and decides its control scenario (IL types SCM_Advanced,
     /// the others SCM_Basic); next builds the I/O layout with its default assignment and opens
     /// CommandConnections.
     /// </summary>
@@ -95,8 +95,9 @@ namespace SOLTEREL
             GripperInterface curgripper = _Glob.GetCurrentGripper();
             string type = cbxType.SelectedItem.ToString();
 
-            // Series is appended to the captions of the following forms.
-            curgripper.Series = " " + type;
+            // Series is appended to the captions of the following forms and shown in MainForm's
+            // gripper labels (sized for e.g. GEP5XXXIL): the type up to its first '_'.
+            curgripper.Series = " " + type.Split('_')[0];
             curgripper.ControlScenarios = type.Contains("IL") ? E_SCENARIOS.SCM_Advanced : E_SCENARIOS.SCM_Basic;
 
             // ConfigDios runs before SetDefaultDios for the same gripper number.
