@@ -10,3 +10,6 @@ _root=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 export MONO_IOMAP=all
 for _d in "" WorkPieces Reports "Download/Download IODDs/Temp" ZG_IO_LINK_HMI/DB; do mkdir -p "$_out/c:/Temp/Pelvetix_Group/$_d"; done
 if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo cp -r "$_root/001_CALDEREN/data/." /usr/share/; fi
+# IO-Link stand-ins (stubs/TMGIOLUDPIF20): the data file describing masters, ports and devices; it is
+# read again when it changes. IOLINK_SIM_USB=off and IOLINK_SIM_UDP_MASTERS=N are their other settings.
+export IOLINK_SIM_FILE="${IOLINK_SIM_FILE:-$_root/stubs/TMGIOLUDPIF20/iolink_sim.txt}"
