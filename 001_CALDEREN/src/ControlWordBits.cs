@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
  
 using CALDEREN.Utility;
-using CALDEREN.Variables;
 
 namespace CALDEREN
 {

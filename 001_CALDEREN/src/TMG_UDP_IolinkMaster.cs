@@ -492,10 +492,8 @@ namespace CALDEREN
             {
                 if (port != null)
                 {
-                    eError err = port.ReadInputs();
-
-                    // here we must distinguish between TMG_IOL_UDP_DLL and TMG_IOL_USB_DLL return values because both are passed to the master callback
-                    OnCommunicationEvent = port.Error_Getway((int)err);
+                    // ReadInputs already maps the DLL's return value.
+                    OnCommunicationEvent = port.ReadInputs();
 
                     if (OnCommunicationEvent != E_IOL_COMMUNICATION_ERROR.none)
                         SetMasterEvent(OnCommunicationEvent, Port);

@@ -8,7 +8,6 @@ using System.Threading;
 using CALDEREN.Enums;
 using TMGIOLUSBIF20_DOTNET;
 using CALDEREN.Interfaces;
-using CALDEREN.Helper;
 
 namespace CALDEREN
 {
@@ -361,10 +360,9 @@ namespace CALDEREN
             {
                 if (port != null)
                 {
-                    var PortResult = port.ReadInputs();
-                    // The raw port result is translated into a communication error. Only values
-                    // other than none are raised as events.
-                    retStatus = port.Error_Getway((int)PortResult);
+                    // ReadInputs already maps the DLL's result to a communication error. Only
+                    // values other than none are raised as events.
+                    retStatus = port.ReadInputs();
                     if (retStatus != E_IOL_COMMUNICATION_ERROR.none)
                         SetMasterEvent(retStatus, Port);
                 }

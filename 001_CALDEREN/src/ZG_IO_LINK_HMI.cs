@@ -1119,7 +1119,7 @@ namespace CALDEREN
             // With a known master the ports are rescanned. param1 0 first makes the master rescan
             // all its ports, while 1 (plug polling) only repeats the HMI scan. An unknown master
             // restarts the whole connection.
-            if (IolinkMaster.MasterType != IoLinkMasterCommonClass.E_MasterTypes.master_unknown)
+            if (IolinkMaster.MasterType != IoLinkMasterCommonClass.E_MasterTypes.no_master)
             {
                 CycleTimerControl(false);
                 Thread.Sleep(100);

@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using static CALDEREN._PARAMETERS;
 using CALDEREN.Utility;
-using CALDEREN.Protocoll;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using CALDEREN.Themes;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using IoLinkMasterCommonClass;
+using static CALDEREN.IoLinkMasterCommonClass;
 using CALDEREN.Constants;
 using CALDEREN.Expert;
 using CALDEREN.Interfaces;

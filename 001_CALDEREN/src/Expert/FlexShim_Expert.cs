@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using IoLinkMasterCommonClass;
+using static CALDEREN.IoLinkMasterCommonClass;
 using CALDEREN.Backend.Protokols.Lantronix;
 using CALDEREN.Constants;
 using CALDEREN.Context;

@@ -9,7 +9,7 @@ using CALDEREN.Constants;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
 using CALDEREN.Utility;
-using IoLinkMasterCommonClass;
+using static CALDEREN.IoLinkMasterCommonClass;
 using CALDEREN.WorkPieceAdmin;
 using System.Xml.Serialization;
 using CALDEREN.Wizard;

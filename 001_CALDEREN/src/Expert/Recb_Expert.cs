@@ -10,7 +10,7 @@ using CALDEREN.Enums;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
 using CALDEREN.WorkPieceAdmin;
-using IoLinkMasterCommonClass;
+using static CALDEREN.IoLinkMasterCommonClass;
 using CALDEREN.Utility;
 
 namespace CALDEREN.Expert

@@ -8,7 +8,7 @@ using CALDEREN.Layouts;
 using CALDEREN.Permission;
 using CALDEREN.Utility;
 using CALDEREN.Wizard;
-using static TrackBarWithHeaderAndDisplay;
+using static CALDEREN.TrackBarWithHeaderAndDisplay;
 
 namespace CALDEREN.Service
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Description;
-using _PARAMETERS;
+using static CALDEREN._PARAMETERS;
 
 namespace CALDEREN.Utility
 {
