@@ -13,3 +13,6 @@ if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /u
 # IO-Link stand-ins (stubs/TMGIOLUDPIF20): the data file describing masters, ports and devices; it is
 # read again when it changes. IOLINK_SIM_USB=off and IOLINK_SIM_UDP_MASTERS=N are their other settings.
 export IOLINK_SIM_FILE="${IOLINK_SIM_FILE:-$_root/stubs/TMGIOLUDPIF20/iolink_sim.txt}"
+# The simulated Modbus slave (stubs/ModbusSlave) and the shim that lets Mono's SerialPort open its
+# pseudo-terminal like a serial adapter.
+bash "$_root/stubs/ModbusSlave/build.sh" && export LD_PRELOAD="$_root/stubs/ModbusSlave/bin/libptymodem.so"
