@@ -11,9 +11,10 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 out="$root/tests/bin/Debug/net48"
 source "$root/env.sh" "$out"
 cd "$out"
-xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee /tmp/test-output.txt
+log=$(mktemp)
+xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
-summary=$(grep -E "Total: [0-9]+" /tmp/test-output.txt | tail -1)
+summary=$(grep -aE "Total: [0-9]+" "$log" | tail -1); rm -f "$log"
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
