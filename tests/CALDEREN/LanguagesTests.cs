@@ -86,6 +86,43 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
+        public void Programm_settings_switch_every_open_screen_and_keep_the_settings_after_rereading()
+        {
+            const string path = "c:\\Temp\\Pelvetix_Group\\progsetting.json";
+            var settingsUtil = ProgrammSettingsUtility.GetInstance();
+            settingsUtil.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
+            using (var test = new TestLanguage())
+            using (var about = new About_DialogForm("Version: 1.0.0", false))
+            using (var settings = new GlobalProgrammSettings())
+            {
+                about.Show();
+                settings.Show();
+                ((ComboBox)TestLanguage.Find(settings, "cmbLanguage")).SelectedIndex = test.Index;
+                ((CheckBox)TestLanguage.Find(settings, "cbExpertFineTuning")).Checked = true;
+                Assert.Equal("Jawohl", TestLanguage.Find(about, "btnOk").Text);
+                settings.Close();
+
+                settingsUtil.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
+                Assert.True(settingsUtil.ReadProgrammSettingsFromFile(path));
+                Assert.True(settingsUtil.ProgSettings.expert_fine_tunung);
+                Assert.Equal(TestLanguage.Name, settingsUtil.ProgSettings.language_name);
+                settingsUtil.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void About_shows_the_stamped_version_and_answers_yes_for_the_update_check()
+        {
+            using (var about = new About_DialogForm("Version: " + VersionBuilder.GetversionFromVersionInfo(), false))
+            {
+                about.Show();
+                Assert.Equal("Version: 1.0.0", TestLanguage.Find(about, "lblVersion").Text);
+                ((Button)TestLanguage.Find(about, "btnUpdate")).PerformClick();
+                Assert.Equal(DialogResult.Yes, about.DialogResult);
+            }
+        }
+        [Fact]
         public void Translate_tool_saves_an_edited_text_as_translated()
         {
             using (var test = new TestLanguage())
