@@ -235,7 +235,9 @@ namespace CALDEREN.Languages {
             {
                 try
                 {
-                    lng.image.Save(folderPath + lng.imageName, ImageFormat.Png);
+                    // Through a stream: GDI+ itself does not map backslash paths under Mono.
+                    using (FileStream stream = File.Create(folderPath + lng.imageName))
+                        lng.image.Save(stream, ImageFormat.Png);
                 }
                 catch (Exception ex)
                 {
