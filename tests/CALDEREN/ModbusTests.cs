@@ -6,6 +6,9 @@ using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using CALDEREN.Connection;
+using CALDEREN.Layouts;
+using CALDEREN.ModBus;
+using CALDEREN.Utility;
 using Xunit;
 
 namespace Tests.CALDEREN
@@ -63,6 +66,80 @@ namespace Tests.CALDEREN
                 Thread.Sleep(20);
             }
             Assert.True(done());
+        }
+
+        // Picks the entry shown as text, as the user does in the drop-down list.
+        private static void Choose(Control panel, string combo, string text)
+        {
+            var box = (ComboBoxStyled)panel.Controls[combo];
+            for (int i = 0; i < box.Items.Count; i++)
+                if (box.Items[i].ToString() == text) box.SelectedIndex = i;
+            Assert.Equal(text, box.SelectedItem.ToString());
+        }
+
+        [Fact]
+        public void Applied_settings_are_kept_and_the_port_is_activated()
+        {
+            var settings = ProgrammSettingsUtility.GetInstance().ProgSettings;
+            using (var form = new Form { Size = new System.Drawing.Size(1000, 700) })
+            {
+                var config = new ModBus_Settings { Dock = DockStyle.Fill };
+                bool? activated = null;
+                config.onActivateDevicePort += search => activated = search;
+                form.Controls.Add(config);
+                form.Show();
+                Application.DoEvents();
+
+                Choose(config, "cmbComPort", fx.Port);
+                Choose(config, "cmbBaudrate", "57600");
+                Choose(config, "cmbSlaveId", "undefinded");
+                ((Button)config.Controls["btnApply"]).PerformClick();
+                Assert.Null(activated);   // no slave id: kept, not activated
+
+                Choose(config, "cmbSlaveId", "7");
+                ((Button)config.Controls["btnApply"]).PerformClick();
+                Assert.Equal(false, activated);
+                Assert.Equal(fx.Port, settings.modbus_com_port);
+                Assert.Equal(57600, settings.modbus_baudrate);
+                Assert.Equal(7, settings.modbus_slave_id);
+            }
+        }
+
+        [Fact]
+        public void The_search_finds_the_slave_only_at_its_baud_rate_and_slave_id()
+        {
+            using (var form = new Form { Size = new System.Drawing.Size(1000, 700) })
+            {
+                var search = new ModBus_Search { Dock = DockStyle.Fill };
+                ModBus_Search.FoundedDevice chosen = null;
+                search.onEndOfSelection += device => chosen = device;
+                form.Controls.Add(search);
+                form.Show();
+                Application.DoEvents();
+
+                var port = (ComboBoxStyled)search.Controls["cmbComPort"];
+                port.SelectedIndex = port.Items.IndexOf(fx.Port);
+                foreach (string baud in new[] { "1200", "2400", "4800", "38400", "57600", "115200" })
+                    ((Button)search.Controls["btn" + baud]).PerformClick();   // 9600 and 19200 stay
+                var ids = (TrackBarTwoTrackerWithHeaderAndDisplay)search.Controls["tbSlaveID"];
+                ids.ValueHigh = 3;
+                ids.HighValueCallbackFunktion(3);   // as the slider reports a move
+                ((Button)search.Controls["btnSearch"]).PerformClick();
+                Assert.False(search.Controls["btn1200"].Enabled);
+                WaitFor(() => search.Controls["btn1200"].Enabled);   // enabled again at the end
+
+                var found = (ListView)search.Controls["listViewToSelect"];
+                Assert.Equal(1, found.Items.Count);
+                Assert.Equal("DCP-MB-SIM Decapper Modbus RTU", found.Items[0].Text);
+                Assert.Equal("19200", found.Items[0].SubItems[1].Text);
+                Assert.Equal("2", found.Items[0].SubItems[2].Text);
+
+                found.Items[0].Selected = true;
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(found, new object[] { EventArgs.Empty });
+                Assert.Equal(fx.Port, chosen.comPort);
+                Assert.Equal(19200u, chosen.portBaudrate);
+                Assert.Equal(2, chosen.slaveId);
+            }
         }
 
         [Fact]
