@@ -11,6 +11,12 @@ _out="$1"
 _root=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 export MONO_IOMAP=all
 for _d in "" WorkPieces Reports "Download/Download IODDs/Temp" ZG_IO_LINK_HMI/DB; do mkdir -p "$_out/c:/Temp/Pelvetix_Group/$_d"; done
+# Inside test.sh's private mount namespace (root only), /usr/share/Pelvetix_Group is this run's
+# own folder, so that runs beside each other do not share the installed data.
+if [ -n "${CALDEREN_PRIVATE_NS:-}" ]; then
+  mkdir -p /usr/share/Pelvetix_Group "$_out/installed"
+  mount --bind "$_out/installed" /usr/share/Pelvetix_Group
+fi
 if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo cp -r "$_root/001_CALDEREN/data/." /usr/share/; fi
 mkdir -p /DiskOnChip/PP_APP 2>/dev/null || sudo mkdir -p -m 777 /DiskOnChip/PP_APP
 # IO-Link stand-ins (stubs/TMGIOLUDPIF20): the data file describing masters, ports and devices; it is

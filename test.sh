@@ -3,6 +3,10 @@
 # Prints the closing line "N passed, N failed"; exits non-zero when a build step or a test fails.
 set -uo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
+# As root, run in a private mount namespace (see env.sh) when the machine allows it.
+if [ -z "${CALDEREN_PRIVATE_NS:-}" ] && [ "$(id -u)" -eq 0 ] && unshare -m true 2>/dev/null; then
+  CALDEREN_PRIVATE_NS=1 exec unshare -m bash "$0" "$@"
+fi
 cd "$root"
 dotnet build -nologo -v q 001_CALDEREN/CALDEREN.csproj || exit 1
 dotnet build -nologo -v q 003_SOLTEREL/SOLTEREL.csproj || exit 1
