@@ -125,8 +125,8 @@ namespace CALDEREN.Utility
 
         /// <summary>
         /// The text as the system type of the datatype (byte, ushort, uint, ulong, sbyte, short,
-        /// int, long, float, bool); texts of other types come back as they are. Null when the text
-        /// does not parse.
+        /// int, long, float, bool, octet string as byte[], as the work-piece readers take it);
+        /// texts of other types come back as they are. Null when the text does not parse.
         /// </summary>
         public static object ConvertToSystemType(string value, E_DATA_TYPE type)
         {
@@ -145,6 +145,7 @@ namespace CALDEREN.Utility
                     case E_DATA_TYPE.INT64: return long.Parse(value);
                     case E_DATA_TYPE.FLOAT: return float.Parse(value);
                     case E_DATA_TYPE.BOOL: return bool.Parse(value);
+                    case E_DATA_TYPE.OCTATE_STRING: return FunctionUtilitys.StringToByteArray(value);
                     default: return value;
                 }
             }
