@@ -216,12 +216,12 @@ namespace CALDEREN.WorkPieceAdmin
                 if (WorkPieceItemMem != null)
                 {
                     // b_WpContentVisible must be set before FillPduControl_Items, because the grid
-                    // reads it while filling. A slot in WRITE_ERROR state is shown without its
+                    // reads it while filling. A slot written by another device is shown without its
                     // content.
-                    b_WpContentVisible = WorkPieceItemMem.u8_Busy == E_WP_STATE.WRITE_ERROR ? false : true;
+                    b_WpContentVisible = WorkPieceItemMem.u8_Busy == E_WP_STATE.writen_other ? false : true;
                     // Loading is offered only in expert mode and only for a slot whose state is
-                    // NOT_AVAILABLE.
-                    btnLoadFromWp.Visible = (_viewMode == E_HMI_VIEWMODES.expert && WorkPieceItemMem.u8_Busy == E_WP_STATE.NOT_AVAILABLE) ? true : false;
+                    // written by this device.
+                    btnLoadFromWp.Visible = (_viewMode == E_HMI_VIEWMODES.expert && WorkPieceItemMem.u8_Busy == E_WP_STATE.writen) ? true : false;
 
                     if (_wInterface.actDevInterface.GetDeviceProfile() == E_DEVICE_PROFILES.ADVANCED_GRIPPING ||
                         _wInterface.actDevInterface.GetDeviceProfile() == E_DEVICE_PROFILES.BASIC_GRIPPING)
@@ -231,7 +231,7 @@ namespace CALDEREN.WorkPieceAdmin
                         _gripperInterface.strComment = string.Empty;
                         _gripperInterface.ConfigOfListOfPduItems();
                         WorkPieceAdminViewItem[] items = _gripperInterface.GetWorkPieceAdminViewItems(WorkPieceItemMem);
-                        FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.AVAILABLE);
+                        FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.free);
                     }
                     else if (_wInterface.actDevInterface.GetDeviceProfile() == E_DEVICE_PROFILES.PUMP_PI ||
                         _wInterface.actDevInterface.GetDeviceProfile() == E_DEVICE_PROFILES.PUMP_PMI)
@@ -239,7 +239,7 @@ namespace CALDEREN.WorkPieceAdmin
                         _pumpInterface.strComment = string.Empty;
                         _pumpInterface.ConfigOfListOfPduItems();
                         WorkPieceAdminViewItem[] items = _pumpInterface.GetWorkPieceAdminViewItems(WorkPieceItemMem);
-                        FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.AVAILABLE);
+                        FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.free);
 
                     }
                     else if (_wInterface.actDevInterface.GetDeviceProfile() == E_DEVICE_PROFILES.RECB_1C ||
@@ -248,7 +248,7 @@ namespace CALDEREN.WorkPieceAdmin
                         _recbInterface.strComment = string.Empty;
                         _recbInterface.ConfigOfListOfPduItems();
                         WorkPieceAdminViewItem[] items = _recbInterface.GetWorkPieceAdminViewItems(WorkPieceItemMem);
-                        FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.AVAILABLE);
+                        FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.free);
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace CALDEREN.WorkPieceAdmin
                 WorkPieceAdminViewItem[] items = _gripperInterface.GetWorkPieceAdminViewItems(WorkPieceItemMem);
                 if (items != null)
                 {
-                    FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.AVAILABLE);
+                    FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.free);
                 }
             }
         }
@@ -282,7 +282,7 @@ namespace CALDEREN.WorkPieceAdmin
                 WorkPieceAdminViewItem[] items = _pumpInterface.GetWorkPieceAdminViewItems(WorkPieceItemMem);
                 if (items != null)
                 {
-                    FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.AVAILABLE);
+                    FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.free);
                 }
             }
         }
@@ -298,7 +298,7 @@ namespace CALDEREN.WorkPieceAdmin
                 WorkPieceAdminViewItem[] items = _recbInterface.GetWorkPieceAdminViewItems(WorkPieceItemMem);
                 if (items != null)
                 {
-                    FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.AVAILABLE);
+                    FillPduControl_Items(items, WorkPieceItemMem.u8_Busy != E_WP_STATE.free);
                 }
             }
         }

@@ -10,11 +10,9 @@ using System.Globalization;
 using CALDEREN.Utility;
 using CALDEREN.Languages;
 using CALDEREN.Wizard;
-using CALDEREN.Languages.TextId;
 using CALDEREN.Description;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
-using CALDEREN.Connection.ConnectionUDP;
 
 namespace CALDEREN.WorkPieceAdmin
 {
@@ -109,8 +107,8 @@ namespace CALDEREN.WorkPieceAdmin
 
                 // Saved as <timestamp>_SCM_WPs.xml under WorkPiecesFolderPath.
                 String filename = TimeStamp + "_SCM_WPs.xml";
-                if (File.Exists(filename))
-                    File.Delete(filename);
+                if (File.Exists(xmlDoc + filename))
+                    File.Delete(xmlDoc + filename);
 
 
                 // define XML document
