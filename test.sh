@@ -16,7 +16,7 @@ out="$root/tests/bin/Debug/net48"
 source "$root/env.sh" "$out"
 cd "$out"
 log=$(mktemp)
-xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$log"
+timeout -k 30 3600 xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 summary=$(grep -aE "Total: [0-9]+" "$log" | tail -1); rm -f "$log"
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
