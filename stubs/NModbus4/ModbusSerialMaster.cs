@@ -93,8 +93,9 @@ namespace Modbus.Device
         private byte[] Read(int count)
         {
             byte[] buffer = new byte[count];
-            for (int done = 0; done < count;)
-                done += _port.Read(buffer, done, count - done);
+            for (int done = 0, n; done < count; done += n)
+                if ((n = _port.Read(buffer, done, count - done)) <= 0)
+                    throw new IOException("Modbus: the line is closed");   // the device side hung up
             return buffer;
         }
 
