@@ -6,6 +6,7 @@ using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using CALDEREN.Connection;
+using CALDEREN.Interfaces;
 using CALDEREN.Layouts;
 using CALDEREN.ModBus;
 using CALDEREN.Utility;
@@ -139,6 +140,60 @@ namespace Tests.CALDEREN
                 Assert.Equal(fx.Port, chosen.comPort);
                 Assert.Equal(19200u, chosen.portBaudrate);
                 Assert.Equal(2, chosen.slaveId);
+            }
+        }
+
+        private static Modbus_RegsItemControl Row(Control view, ulong address)
+        {
+            return (Modbus_RegsItemControl)view.Controls.Find("Item_" + address, true)[0];
+        }
+
+        // Types into a row's value box and presses Enter, or clicks it (Enter: null).
+        private static void Edit(Modbus_RegsItemControl row, string enter)
+        {
+            var box = (TexBoxEx)row.Controls["value_control"];
+            TextBox input = box.Controls.OfType<TextBox>().Single();
+            if (enter == null)
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(input, new object[] { EventArgs.Empty });
+                return;
+            }
+            box.Text = enter;
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(input, new object[] { new KeyPressEventArgs('\r') });
+        }
+
+        [Fact]
+        public void The_register_view_reads_the_registers_and_writes_an_edited_one()
+        {
+            master.Connect(fx.Port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId);
+            try
+            {
+                using (var form = new Form { Size = new System.Drawing.Size(1000, 700) })
+                {
+                    var view = new ModBus_DeviceRegisters { Dock = DockStyle.Fill };
+                    // As the decapper's expert view: the table is fetched once the handle exists.
+                    view.HandleCreated += (s, e) => view.StartGetModBusTable(Decapper_Interface_Modbus.GetInstance());
+                    form.Controls.Add(view);
+                    form.Show();
+                    WaitFor(() => Row(view, 288).GetModbusItem().s_value == "DECAPPER");   // the last row
+                    Assert.Equal("DCP-MB-SIM Decapper Modbus RTU", Row(view, 256).GetModbusItem().s_value);
+                    Assert.Equal("1", Row(view, 0).GetModbusItem().s_value);   // rotary status word: control active
+
+                    // Rotary control (128) set to 1 (enable): written, and the device enables the unit.
+                    Edit(Row(view, 128), "1");
+                    Assert.Equal(1, master.ReadHoldingRegisters(128, 1)[0]);
+                    Assert.Equal("1", Row(view, 128).GetModbusItem().s_value);
+                    Edit(Row(view, 0), null);
+                    Assert.Equal("3", Row(view, 0).GetModbusItem().s_value);   // active and enabled
+
+                    // The device refuses writes to its inputs: the row shows its value again.
+                    Edit(Row(view, 0), "5");
+                    Assert.Equal("3", Row(view, 0).GetModbusItem().s_value);
+                }
+            }
+            finally
+            {
+                master.Disconnect();
             }
         }
 
