@@ -85,6 +85,8 @@ namespace CALDEREN.Layouts
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
+			// Mono still paints a label just taken out of its table (the summary tables rebuild).
+			if (Parent == null) return;
 			var _g = e.Graphics;
 
 			_g.SmoothingMode = SmoothingMode.HighQuality;

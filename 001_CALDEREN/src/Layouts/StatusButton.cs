@@ -94,11 +94,11 @@ namespace CALDEREN.Layouts
 
         /// <summary>
         /// Kept in a private field instead of base.Text, so this setter repaints but does not raise
-        /// TextChanged.
+        /// TextChanged. Read as empty while unset: Mono's window creation rejects a null caption.
         /// </summary>
         public override string Text
         {
-            get { return _Text; }
+            get { return _Text ?? string.Empty; }
             set
             {
                 _Text = value;

@@ -161,18 +161,18 @@ namespace CALDEREN.Wizard
             E_WIZARD_PAGES pageEnum = (E_WIZARD_PAGES)Enum.Parse(typeof(E_WIZARD_PAGES), pageName);
             switch (pageEnum)
             {
-                case (E_WIZARD_PAGES.DMS_GAIN_OFFSET):
+                case (E_WIZARD_PAGES.dms_gain_offset):
                     return lang.GetText("localisetiontext_WIZARD_SIGNAL_CONDITION");
-                case (E_WIZARD_PAGES.DMS_LOOKUP_TABLE):
+                case (E_WIZARD_PAGES.dms_lut_config):
                     return lang.GetText("localisetiontext_WIZARD_LOOKUP_TABLE");
-                case (E_WIZARD_PAGES.DMS_LIMITS):
+                case (E_WIZARD_PAGES.dms_limits_units_scale):
                     return lang.GetText("localisetiontext_WIZARD_SIGNAL_LIMITER");
-                case (E_WIZARD_PAGES.DMS_MODE_SSC1):
+                case (E_WIZARD_PAGES.dms_ssc11):
                     // The SSC prefix is a fixed label and is not translated.
                     return "SSC1.1 " + lang.GetText("localisetiontext_WIZARD_SWITCHING_MODES");
-                case (E_WIZARD_PAGES.DMS_MODE_SSC2):
+                case (E_WIZARD_PAGES.dms_ssc12):
                     return "SSC1.2 " + lang.GetText("localisetiontext_WIZARD_SWITCHING_MODES");
-                case (E_WIZARD_PAGES.DMS_SUMMARY):
+                case (E_WIZARD_PAGES.dms_summary):
                     return lang.GetText("localisetiontext_SUMMARY");
                 // Pages without a case get an empty title.
                 default:
@@ -196,7 +196,7 @@ namespace CALDEREN.Wizard
                 tp.Text = GetTabLocalizationText(tp.Name);
                 switch (page)
                 {
-                    case E_WIZARD_PAGES.DMS_GAIN_OFFSET:
+                    case E_WIZARD_PAGES.dms_gain_offset:
                         tp.Controls.Add(new Wizard_DMS_GainOffset()
                         {
                             Dock = DockStyle.Fill
@@ -204,7 +204,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.DMS_LOOKUP_TABLE:
+                    case E_WIZARD_PAGES.dms_lut_config:
                         Wizard_DMS_LUTs wDmsLut = new Wizard_DMS_LUTs()
                         {
                             Dock = DockStyle.Fill,
@@ -214,7 +214,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.DMS_LIMITS:
+                    case E_WIZARD_PAGES.dms_limits_units_scale:
                         tp.Controls.Add(new Wizard_DMS_Limits()
                         {
                             Dock = DockStyle.Fill
@@ -222,7 +222,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.DMS_MODE_SSC1:
+                    case E_WIZARD_PAGES.dms_ssc11:
                         // The control name is used to find it again just below. iSscActiveNum
                         // selects which switching channel this page edits.
                         Wizard_DMS_Mode WDmsSsc1 = new Wizard_DMS_Mode()
@@ -236,7 +236,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.DMS_MODE_SSC2:
+                    case E_WIZARD_PAGES.dms_ssc12:
                         Wizard_DMS_Mode WDmsSsc2 = new Wizard_DMS_Mode()
                         {
                             Dock = DockStyle.Fill,
@@ -248,7 +248,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.DMS_SUMMARY:
+                    case E_WIZARD_PAGES.dms_summary:
                         tp.Controls.Add(new Wizard_DMS_Summary()
                         {
                             Dock = DockStyle.Fill

@@ -255,23 +255,23 @@ namespace CALDEREN.Wizard
             E_WIZARD_PAGES pageEnum = (E_WIZARD_PAGES)Enum.Parse(typeof(E_WIZARD_PAGES), pageName);
             switch (pageEnum)
             {
-                case (E_WIZARD_PAGES.BASIC_DEFINITION):
+                case (E_WIZARD_PAGES.g_start):
                     return lang.GetText("localisetiontext_BASIC_DEFINITION");
-                case (E_WIZARD_PAGES.GRASPING_MODE):
+                case (E_WIZARD_PAGES.g_profil):
                     return lang.GetText("localisetiontext_GRASPING_MODE");
-                case (E_WIZARD_PAGES.WORKPIECE_WIDTH):
+                case (E_WIZARD_PAGES.workpiece_properties):
                     return lang.GetText("localisetiontext_WORKPIECE_PROPERTIES");
-                case (E_WIZARD_PAGES.WORKPIECE_TOLERANCE):
+                case (E_WIZARD_PAGES.position_tolerance):
                     return lang.GetText("localisetiontext_WORKPIECE_TOLERANCE");
-                case (E_WIZARD_PAGES.DISTANCE_TO_WORKPIECE):
+                case (E_WIZARD_PAGES.base_pos_jog):
                     return lang.GetText("localisetiontext_DISSTANCE_TO_WORKPIECE");
-                case (E_WIZARD_PAGES.WORKPIECE_POSITION):
+                case (E_WIZARD_PAGES.teach_pos_jog):
                     return lang.GetText("localisetiontext_WORKPIECE_POSITION");
-                case (E_WIZARD_PAGES.GRASPING_POWER):
+                case (E_WIZARD_PAGES.gripping_force):
                     return lang.GetText("localisetiontext_GRASPING_POWER");
-                case (E_WIZARD_PAGES.GRASPING_SPEED):
+                case (E_WIZARD_PAGES.gripping_velocity):
                     return lang.GetText("localisetiontext_GRASPING_SPEED");
-                case (E_WIZARD_PAGES.SUMMARY):
+                case (E_WIZARD_PAGES.summary):
                     return lang.GetText("localisetiontext_SUMMARY");
                 // Pages without a case get an empty title.
                 default:
@@ -294,7 +294,7 @@ namespace CALDEREN.Wizard
                 tp.Text = GetTabLocalizationText(tp.Name);
                 switch (page)
                 {
-                    case E_WIZARD_PAGES.BASIC_DEFINITION:
+                    case E_WIZARD_PAGES.g_start:
                         tp.Controls.Add(new Wizard_Gripper_Start()
                         {
                             Dock = DockStyle.Fill
@@ -302,7 +302,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.GRASPING_MODE:
+                    case E_WIZARD_PAGES.g_profil:
                         tp.Controls.Add(new Wizard_Gripper_DeviceMode()
                         {
                             Dock = DockStyle.Fill
@@ -310,11 +310,11 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.WORKPIECE_WIDTH:
+                    case E_WIZARD_PAGES.workpiece_properties:
                         // No tab is added for this page, and the tab page built above is dropped.
                         break;
                     
-                    case E_WIZARD_PAGES.WORKPIECE_TOLERANCE:
+                    case E_WIZARD_PAGES.position_tolerance:
                         tp.Controls.Add(new Wizard_Gripper_WpTolerance()
                         {
                             Dock = DockStyle.Fill
@@ -322,7 +322,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.DISTANCE_TO_WORKPIECE:
+                    case E_WIZARD_PAGES.base_pos_jog:
                         tp.Controls.Add(new Wizard_Gripper_DistanceToWp()
                         {
                             Dock = DockStyle.Fill
@@ -330,7 +330,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.WORKPIECE_POSITION:
+                    case E_WIZARD_PAGES.teach_pos_jog:
                         
                         tp.Controls.Add(new Wizard_Gripper_WpPosition()
                         {
@@ -339,7 +339,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.GRASPING_POWER:
+                    case E_WIZARD_PAGES.gripping_force:
                         tp.Controls.Add(new Wizard_Gripper_GraspingPower()
                         {
                             Dock = DockStyle.Fill
@@ -347,7 +347,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.GRASPING_SPEED:
+                    case E_WIZARD_PAGES.gripping_velocity:
                         tp.Controls.Add(new Wizard_Gripper_GraspingSpeed()
                         {
                             Dock = DockStyle.Fill
@@ -355,7 +355,7 @@ namespace CALDEREN.Wizard
                         tabWizardPages.TabPages.Add(tp);
                         break;
 
-                    case E_WIZARD_PAGES.SUMMARY:
+                    case E_WIZARD_PAGES.summary:
 
                         // The name lets UpdateView find this control.
                         Wizard_Summary wSummary = new Wizard_Summary()

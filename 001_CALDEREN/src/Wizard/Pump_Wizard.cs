@@ -6,7 +6,6 @@ using CALDEREN.Interfaces;
 using CALDEREN.Layouts;
 using CALDEREN.Languages;
 using CALDEREN.Enums;
-using CALDEREN.Common.Enums;
 using CALDEREN.Utility;
 
 namespace CALDEREN.Wizard

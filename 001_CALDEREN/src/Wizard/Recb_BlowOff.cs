@@ -10,8 +10,7 @@ using CALDEREN.Utility;
 using CALDEREN.Constants;
 using CALDEREN.Interfaces;
 using CALDEREN.Description;
-using CALDEREN.Description.GalneRel;
-using static CALDEREN.Interfaces.Galdelia_Base_Interface;
+using static CALDEREN.Description.GalneRel;
 using static CALDEREN.Layouts.TrackBarWithHeaderDisplayAndUnit;
 
 namespace CALDEREN.Wizard

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CALDEREN.Constants;
-using CALDEREN.Description.GalneRel;
+using static CALDEREN.Description.GalneRel;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
 using CALDEREN.Layouts;
@@ -35,7 +35,7 @@ namespace CALDEREN.Wizard
 			UIntegerValueRangeT range;
             // If the device reports no range, the field defaults of 10 to 998 are kept as the
             // outer slider bounds.
-            if ((range = _recbInterface.GetSwitchPointSP1Ranges(activCircle)) != null) {
+            if ((range = _recbInterface.GetSwitchPointSP1Ranges(activCircle) as UIntegerValueRangeT) != null) {
                 lowLimit = (UInt16)range.lowerValue;
                 highLimit = (UInt16)range.upperValue;
             }

@@ -1,5 +1,3 @@
-using static CALDEREN.TMG_IOL_HMI;
-
 namespace CALDEREN.Wizard
 {
     partial class Wizard_DMS_Summary

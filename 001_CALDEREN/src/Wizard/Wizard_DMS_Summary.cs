@@ -6,7 +6,6 @@ using CALDEREN.Utility;
 using CALDEREN.Languages;
 using CALDEREN.Cockpit;
 using CALDEREN.Layouts;
-using static CALDEREN.TMG_IOL_HMI;
 
 namespace CALDEREN.Wizard
 {

@@ -18,8 +18,8 @@ namespace CALDEREN.Wizard
         private void InitializeComponent()
         {
             this.tl_scmIOs = new System.Windows.Forms.TableLayoutPanel();
-            this.swOutputBits = new CALDEREN.Wizard.StatusWordBits();
-            this.cwInputBits = new CALDEREN.Wizard.ControlWordBits();
+            this.swOutputBits = new CALDEREN.StatusWordBits();
+            this.cwInputBits = new CALDEREN.ControlWordBits();
             this.lblOutputs = new System.Windows.Forms.Label();
             this.lblInputs = new System.Windows.Forms.Label();
             this.tl_scmIOs.SuspendLayout();
@@ -84,8 +84,8 @@ namespace CALDEREN.Wizard
             this.cwInputBits.Size = new System.Drawing.Size(160, 395);
             this.cwInputBits.TabIndex = 43;
             this.cwInputBits.Visible = false;
-            this.cwInputBits.onActivateEvent += new CALDEREN.Wizard.ControlWordBits.MouseEvent(this.cwInputBits_onMouseDownEvent);
-            this.cwInputBits.onDeactivateEvent += new CALDEREN.Wizard.ControlWordBits.MouseEvent(this.cwInputBits_onMouseUpEvent);
+            this.cwInputBits.onActivateEvent += new CALDEREN.ControlWordBits.MouseEvent(this.cwInputBits_onMouseDownEvent);
+            this.cwInputBits.onDeactivateEvent += new CALDEREN.ControlWordBits.MouseEvent(this.cwInputBits_onMouseUpEvent);
             // 
             // lblOutputs
             // 

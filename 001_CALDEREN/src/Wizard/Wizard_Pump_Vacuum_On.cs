@@ -150,19 +150,19 @@ namespace CALDEREN.Wizard
 
 
             float fontSizTitle1 = 20 * scaleRate;
-            Font fontTitle1 = fontSizTitle1.CreateNewFont(1, FontStyle.Bold);
+            Font fontTitle1 = ControlsUtilityFunktions.CreateNewFont(fontSizTitle1, 1, FontStyle.Bold);
 
             float fontSizeMainElements = 16 * scaleRate;
-            Font fontMainElements = fontSizeMainElements.CreateNewFont(1, FontStyle.Bold);
+            Font fontMainElements = ControlsUtilityFunktions.CreateNewFont(fontSizeMainElements, 1, FontStyle.Bold);
 
             float fontSizeContent = 12 * scaleRate;
-            Font fontContentText = fontSizeContent.CreateNewFont(1, FontStyle.Regular);
+            Font fontContentText = ControlsUtilityFunktions.CreateNewFont(fontSizeContent, 1, FontStyle.Regular);
 
             float fontSizeButton = 20 * scaleRate;
-            Font fontButton = fontSizeButton.CreateNewFont(1, FontStyle.Regular);
+            Font fontButton = ControlsUtilityFunktions.CreateNewFont(fontSizeButton, 1, FontStyle.Regular);
 
             float fontSizeMeasureValue = 16 * scaleRate;
-            Font fontMeasureValue = fontSizeMeasureValue.CreateNewFont(1, FontStyle.Regular);
+            Font fontMeasureValue = ControlsUtilityFunktions.CreateNewFont(fontSizeMeasureValue, 1, FontStyle.Regular);
 
             lblMeasurmentText.Font = fontMeasureValue;
             lblStep1_1Coment.Font= fontMainElements;

@@ -8,7 +8,7 @@ using CALDEREN.Interfaces;
 using CALDEREN.Languages;
 using CALDEREN.Layouts;
 
-using CALDEREN.Description.GaldeliaPump;
+using static CALDEREN.Description.GaldeliaPump;
 using CALDEREN.Utility;
 
 namespace CALDEREN.Wizard
