@@ -3,6 +3,10 @@
 # Prints the closing line "N passed, N failed"; exits non-zero when a build step or a test fails.
 set -uo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
+# As root, run in a private mount namespace (see env.sh) when the machine allows it.
+if [ -z "${CALDEREN_PRIVATE_NS:-}" ] && [ "$(id -u)" -eq 0 ] && unshare -m true 2>/dev/null; then
+  CALDEREN_PRIVATE_NS=1 exec unshare -m bash "$0" "$@"
+fi
 cd "$root"
 dotnet build -nologo -v q 001_CALDEREN/CALDEREN.csproj || exit 1
 dotnet build -nologo -v q 003_SOLTEREL/SOLTEREL.csproj || exit 1
@@ -12,7 +16,7 @@ out="$root/tests/bin/Debug/net48"
 source "$root/env.sh" "$out"
 cd "$out"
 log=$(mktemp)
-xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$log"
+timeout -k 30 3600 xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 summary=$(grep -aE "Total: [0-9]+" "$log" | tail -1); rm -f "$log"
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
