@@ -14,7 +14,7 @@ for _d in "" WorkPieces Reports "Download/Download IODDs/Temp" ZG_IO_LINK_HMI/DB
 # Inside test.sh's private mount namespace (root only), /usr/share/Pelvetix_Group is this run's
 # own folder, so that runs beside each other do not share the installed data.
 if [ -n "${CALDEREN_PRIVATE_NS:-}" ]; then
-  mkdir -p /usr/share/Pelvetix_Group "$_out/installed"
+  rm -rf "$_out/installed"; mkdir -p /usr/share/Pelvetix_Group "$_out/installed"
   mount --bind "$_out/installed" /usr/share/Pelvetix_Group
 fi
 if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo cp -r "$_root/001_CALDEREN/data/." /usr/share/; fi

@@ -36,8 +36,10 @@ namespace Tests.CALDEREN
                     keys.Send(XKeys.Control_L, XKeys.ControlMask, false);
                     keys.Send('7', 0, true);
                     keys.Send('7', 0, false);
-                    Timer timer = new Timer() { Interval = 500 };
-                    timer.Tick += (t, a) => { timer.Stop(); form.Close(); };
+                    // Closes once the typed keys have arrived (at most 10 s on a loaded machine).
+                    DateTime until = DateTime.Now.AddSeconds(10);
+                    Timer timer = new Timer() { Interval = 100 };
+                    timer.Tick += (t, a) => { if (box.Text.Length > 0 || DateTime.Now > until) { timer.Stop(); form.Close(); } };
                     timer.Start();
                 };
                 // Through the message loop of the program, which runs the message filters.
