@@ -8,9 +8,10 @@
  *
  * Each device answers with its direct parameter page 1, keeps what is written to its ISDU
  * parameters (index/subindex; an unknown one reads as empty without error; subindexes of a
- * record declared with "rec" are bit fields of the record at subindex 0) and keeps its process
- * data outputs. The data file is read again whenever it changes, so a device can be unplugged
- * and plugged in at run time; devices that stay keep their parameters.
+ * record declared with "rec" are bit fields of the record at subindex 0, zeros until written)
+ * and keeps its process data outputs; a device with "wpstore" keeps outputs as a work piece when
+ * its control word asks for it. The data file is read again whenever it changes, so a device can
+ * be unplugged and plugged in at run time; devices that stay keep their parameters.
  * Settings: IOLINK_SIM_USB=off (no USB master), IOLINK_SIM_UDP_MASTERS=N (how many of the UDP
  * masters of the file answer the search, default 1).
  */
@@ -49,12 +50,15 @@ enum { ST_UNKNOWN = 0, ST_LOST_CONNECTION = 1, ST_TRY_CONNECTION = 2, ST_READY =
 
 typedef struct { uint16_t index; uint8_t sub, len, data[MAX_ISDU_LEN]; } isdu_t;
 typedef struct { uint16_t index; uint8_t sub; uint16_t offset, bits; } rec_t;
+typedef struct { uint8_t sub, at, len; } wpfield_t;
 typedef struct {
 	char name[64];
 	uint8_t dpp[16], pdin[32];
 	int pdin_len, pdout_len;
 	isdu_t *isdu; int n_isdu;
 	rec_t *rec; int n_rec;
+	int wp_index, wp_bit, wp_number;   /* "wpstore": work pieces kept from the outputs */
+	wpfield_t wp_field[16]; int n_wp_field;
 } device_t;
 typedef struct {
 	int dev;            /* index into devices, -1 for an empty port */
@@ -153,6 +157,20 @@ static isdu_t *find_isdu(isdu_t *list, int n, int index, int sub)
 	return NULL;
 }
 
+/* Keeps a written ISDU parameter of a port. */
+static void keep(port_t *pt, int index, int sub, const uint8_t *data, int len)
+{
+	isdu_t *item = find_isdu(pt->isdu, pt->n_isdu, index, sub);
+	if (!item) {
+		pt->isdu = grow(pt->isdu, pt->n_isdu, sizeof(isdu_t));
+		item = &pt->isdu[pt->n_isdu++];
+		item->index = (uint16_t)index;
+		item->sub = (uint8_t)sub;
+	}
+	item->len = (uint8_t)len;
+	memcpy(item->data, data, (size_t)len);
+}
+
 static int find_device(sim_t *s, const char *name)
 {
 	for (int i = 0; i < s->n_devices; i++)
@@ -235,6 +253,16 @@ static void parse(FILE *f, sim_t *s)
 			dev->rec = grow(dev->rec, dev->n_rec, sizeof(rec_t));
 			dev->rec[dev->n_rec++] = (rec_t){ (uint16_t)strtoul(index, NULL, 0), (uint8_t)strtoul(sub, NULL, 0),
 				(uint16_t)strtoul(offset, NULL, 0), (uint16_t)strtoul(bits, NULL, 0) };
+		} else if (!strcmp(word, "wpstore") && dev) {
+			char *index = token(&p), *bit = token(&p), *number = token(&p);
+			if (!number) continue;
+			dev->wp_index = (int)strtoul(index, NULL, 0);
+			dev->wp_bit = (int)strtoul(bit, NULL, 0);
+			dev->wp_number = (int)strtoul(number, NULL, 0);
+		} else if (!strcmp(word, "wpfield") && dev && dev->n_wp_field < 16) {
+			char *sub = token(&p), *at = token(&p), *len = token(&p);
+			if (!len) continue;
+			dev->wp_field[dev->n_wp_field++] = (wpfield_t){ (uint8_t)strtoul(sub, NULL, 0), (uint8_t)strtoul(at, NULL, 0), (uint8_t)strtoul(len, NULL, 0) };
 		} else if (!strcmp(word, "pdin") && dev) {
 			values(&p, dev->pdin, 32);
 		}
@@ -491,7 +519,13 @@ int IOL_WriteOutputs(int handle, uint32_t port, TProcessData *data, uint32_t len
 	ENTER(handle, port);
 	device_t *d = port_device(m, (int)port);
 	if (!d) LEAVE(ERR_PORT_SYNC_DISCON);
-	memcpy(m->ports[port].pdout, data->ProcessData, (size_t)(length < (uint32_t)d->pdout_len ? length : (uint32_t)d->pdout_len));
+	uint8_t *out = m->ports[port].pdout;
+	memcpy(out, data->ProcessData, (size_t)(length < (uint32_t)d->pdout_len ? length : (uint32_t)d->pdout_len));
+	/* The store bit of the control word (output bytes 0-1) keeps the listed outputs as work piece n. */
+	int n = d->wp_index ? out[d->wp_number] : 0;
+	if (n && ((out[0] << 8 | out[1]) & d->wp_bit))
+		for (int i = 0; i < d->n_wp_field; i++)
+			keep(&m->ports[port], d->wp_index + n - 1, d->wp_field[i].sub, out + d->wp_field[i].at, d->wp_field[i].len);
 	LEAVE(ERR_NONE);
 }
 
@@ -526,6 +560,22 @@ static const rec_t *find_rec(const device_t *d, int index, int sub)
 	return NULL;
 }
 
+/* The record at index 0 of a port: until written, zeros as long as its "rec" lines reach. */
+static isdu_t *record_at(port_t *pt, const device_t *d, int index)
+{
+	isdu_t *record = find_isdu(pt->isdu, pt->n_isdu, index, 0);
+	int bits = 0;
+	for (int i = 0; i < d->n_rec; i++)
+		if (d->rec[i].index == index && d->rec[i].offset + d->rec[i].bits > bits) bits = d->rec[i].offset + d->rec[i].bits;
+	if (record || !bits) return record;
+	pt->isdu = grow(pt->isdu, pt->n_isdu, sizeof(isdu_t));
+	record = &pt->isdu[pt->n_isdu++];
+	memset(record, 0, sizeof *record);
+	record->index = (uint16_t)index;
+	record->len = (uint8_t)((bits + 7) / 8);
+	return record;
+}
+
 int IOL_ReadReq(int handle, uint32_t port, TParameter *parameter)
 {
 	ENTER(handle, port);
@@ -534,10 +584,10 @@ int IOL_ReadReq(int handle, uint32_t port, TParameter *parameter)
 	parameter->Length = 0;
 	parameter->ErrorCode = parameter->AdditionalCode = 0;
 	if (!d) LEAVE(ERR_PORT_SYNC_DISCON);
+	isdu_t *record = record_at(pt, d, parameter->Index);
 	isdu_t *item = find_isdu(pt->isdu, pt->n_isdu, parameter->Index, parameter->SubIndex);
 	const rec_t *r = parameter->SubIndex ? find_rec(d, parameter->Index, parameter->SubIndex) : NULL;
-	isdu_t *record = r ? find_isdu(pt->isdu, pt->n_isdu, parameter->Index, 0) : NULL;
-	if (record) parameter->Length = (uint8_t)get_bits(record, r, parameter->Result);
+	if (r && record) parameter->Length = (uint8_t)get_bits(record, r, parameter->Result);
 	else if (item) { memcpy(parameter->Result, item->data, item->len); parameter->Length = item->len; }
 	LEAVE(ERR_NONE);
 }
@@ -551,17 +601,9 @@ int IOL_WriteReq(int handle, uint32_t port, TParameter *parameter)
 	if (!d) LEAVE(ERR_PORT_SYNC_DISCON);
 	int len = parameter->Length > MAX_ISDU_LEN ? MAX_ISDU_LEN : parameter->Length;
 	const rec_t *r = parameter->SubIndex ? find_rec(d, parameter->Index, parameter->SubIndex) : NULL;
-	isdu_t *record = r ? find_isdu(pt->isdu, pt->n_isdu, parameter->Index, 0) : NULL;
+	isdu_t *record = r ? record_at(pt, d, parameter->Index) : NULL;
 	if (record) { set_bits(record, r, parameter->Result, len); LEAVE(ERR_NONE); }
-	isdu_t *item = find_isdu(pt->isdu, pt->n_isdu, parameter->Index, parameter->SubIndex);
-	if (!item) {
-		pt->isdu = grow(pt->isdu, pt->n_isdu, sizeof(isdu_t));
-		item = &pt->isdu[pt->n_isdu++];
-		item->index = parameter->Index;
-		item->sub = parameter->SubIndex;
-	}
-	item->len = (uint8_t)len;
-	memcpy(item->data, parameter->Result, (size_t)len);
+	keep(pt, parameter->Index, parameter->SubIndex, parameter->Result, len);
 	LEAVE(ERR_NONE);
 }
 

@@ -148,11 +148,13 @@ namespace CALDEREN.Layouts
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
+			// Mono still paints a button removed from its parent (MessageBoxDialog's Cancel).
+			if (Parent == null) return;
 			var _g = e.Graphics;
 
 			_g.SmoothingMode = SmoothingMode.HighQuality;
 			// Clears to the parent's colour so pixels outside the drawn rectangles match the
-			// container; painting expects Parent to be set.
+			// container.
 			_g.Clear(Parent.BackColor);
 
 			// DrawRectangle covers Width+1 by Height+1 pixels, so one pixel is taken off; 100x30

@@ -34,7 +34,7 @@ namespace CALDEREN.WorkPieceAdmin
         public delegate void EventSomethigChangedWithParam(int progress);
 
         // Folder Path for Work Piece Files
-        private const String WorkPiecesFolderPath = "C:\\Temp\\Pelvetix_Group\\WorkPieces\\";
+        private static readonly String WorkPiecesFolderPath = FileUtility.PortablePath("C:\\Temp\\Pelvetix_Group\\WorkPieces\\");
 
 
         // Object to call OS Functions from IO Link Master 
