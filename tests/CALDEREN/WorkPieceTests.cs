@@ -154,6 +154,16 @@ namespace Tests.CALDEREN
             Assert.Equal(LayoutConstants.clrOK, Find<ButtonWithLable>(admin, "btn_3").BorderColor);
             Assert.True(Find<Control>(admin, "btnLoadFromWp").Visible);
 
+            // Once the gripper carries another application tag the work piece is another device's:
+            // shown without its values, not offered for loading.
+            gripper.WriteAppSpecificTag("cell 9");
+            admin = ShowAdministration(15);
+            Click(admin, "btn_3");
+            gripper.WriteAppSpecificTag("***");
+            Assert.Equal(LayoutConstants.clrWarning, Find<ButtonWithLable>(admin, "btn_3").BorderColor);
+            Assert.False(Find<Control>(admin, "value_ToSave_teach_position").Parent.Controls["lblInWpValue"].Visible);
+            Assert.False(Find<Control>(admin, "btnLoadFromWp").Visible);
+
             Click(admin, "btnDeleteWpAdmin");
             Assert.Equal(E_WP_STATE.free, gripper.workPieceStates[3].Busy);
             Assert.Equal(LayoutConstants.clrStandart, Find<ButtonWithLable>(admin, "btn_3").BorderColor);
