@@ -242,6 +242,8 @@ namespace Tests.CALDEREN
         {
             ConnectUdp();
             BindGripper();
+            // The profile's work pieces carry the tag "***": they belong to a gripper without a tag.
+            gripper.WriteAppSpecificTag(string.Empty);
             // As the main window answers the SCM's request (service view: load profile 2).
             SmartComModulInterface.EventSomethigChanged import = n => new WorkPieceExportImport().ImportProductionProfile(n);
             scm.onImportProductionProfileEvent += import;
