@@ -19,3 +19,5 @@ export IOLINK_SIM_FILE="${IOLINK_SIM_FILE:-$_root/stubs/TMGIOLUDPIF20/iolink_sim
 # The simulated Modbus slave (stubs/ModbusSlave) and the shim that lets Mono's SerialPort open its
 # pseudo-terminal like a serial adapter.
 bash "$_root/stubs/ModbusSlave/build.sh" && export LD_PRELOAD="$_root/stubs/ModbusSlave/bin/libptymodem.so"
+# The IOL tool kit stand-ins (stubs/IOL_ToolKit), built into /Pelvetix_Group/IOL_ToolKit, where IoLToolKit runs them.
+bash "$_root/stubs/IOL_ToolKit/install.sh"

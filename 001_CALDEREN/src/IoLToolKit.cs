@@ -7,6 +7,7 @@ using CALDEREN.Wizard;
 using CALDEREN.Themes;
 using CALDEREN.Layouts;
 using CALDEREN.Constants;
+using CALDEREN.Utility;
 namespace CALDEREN
 {
     public partial class IoLToolKit : Form
@@ -164,7 +165,9 @@ namespace CALDEREN
 
         private void processStratFunction(string processName, string strCommandParameters)
         {
-            string fullPath = iolToolKitFolderPath + processName;
+            // Under Mono the backslash path becomes /Pelvetix_Group/IOL_ToolKit/<tool> (Process.Start
+            // does not map it); on Windows it stays.
+            string fullPath = FileUtility.PortablePath(iolToolKitFolderPath + processName);
 
             using (Process process = new Process())
             {

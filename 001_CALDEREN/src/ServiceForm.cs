@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using CALDEREN.db_IoLink;
 using CALDEREN.Enums;
-using CALDEREN.Identification.ConstValues;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
-using CALDEREN.Licence;
 using CALDEREN.Service;
-using CALDEREN.Signalbox;
 using CALDEREN.Themes;
 using CALDEREN.Utility;
-using CALDEREN.Variables;
-using CALDEREN.Waiting;
 using CALDEREN.Wizard;
 
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 
 using CALDEREN.Constants;
-using CALDEREN.Units;
 using CALDEREN.Utility;
 using CALDEREN.Interfaces;
 using CALDEREN.Themes;

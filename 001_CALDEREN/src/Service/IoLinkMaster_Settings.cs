@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CALDEREN.Languages;
 using CALDEREN.Interfaces;
-using CALDEREN.Form_User;
 using CALDEREN.Utility;
 using CALDEREN.Permission;
 using CALDEREN.Enums;

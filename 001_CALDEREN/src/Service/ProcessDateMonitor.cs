@@ -56,6 +56,7 @@ namespace CALDEREN.Service
             _hsc_interface.onNewOutputsEvent += OnNewOutput;
             _pump_interface.onNewInputsEvent += OnNewInput;
             _pump_interface.onNewOutputsEvent += OnNewOutput;
+            _dms_interface.onNewInputsEvent += OnNewInput;
             _dms_interface.onNewOutputsEvent += OnNewOutput;
             _axle_interface.onNewInputsEvent += OnNewInput;
             _axle_interface.onNewOutputsEvent += OnNewOutput;
@@ -80,7 +81,7 @@ namespace CALDEREN.Service
         private void OnNewOutput(byte[] IO)
 		{
             // Upper case keeps the hex digits matching what the user types into the output box.
-            lblOutputValue.Text = IO.ByteArrayToStringBackSpaceSepatated().ToUpper();
+            lblOutputValue.Text = FunctionUtilitys.ByteArrayToStringBackSpaceSepatated(IO).ToUpper();
         }
 
         /// <summary>
@@ -89,7 +90,7 @@ namespace CALDEREN.Service
         /// <param name="IO"></param>
         private void OnNewInput(byte[] IO)
         {
-            lblInputValue.Text = IO.ByteArrayToStringBackSpaceSepatated().ToUpper();
+            lblInputValue.Text = FunctionUtilitys.ByteArrayToStringBackSpaceSepatated(IO).ToUpper();
         }
 
         public void ChangeFormLanguage()
@@ -177,7 +178,7 @@ namespace CALDEREN.Service
                 strToCheck = strToCheck.Replace(" ", string.Empty);
                 try
                 {
-                    byte[] tempData = strToCheck.StringToByteArray();
+                    byte[] tempData = FunctionUtilitys.StringToByteArray(strToCheck);
 
                     // Without an active device interface nothing is written, though the text is
                     // still parsed, so bad hex still shows the error box.

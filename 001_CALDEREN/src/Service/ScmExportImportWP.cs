@@ -9,7 +9,7 @@ using CALDEREN.Wizard;
 
 namespace CALDEREN.Service
 {
-    public partial class ScmExportImportWP : UserControl
+    public partial class ScmExportImportWP : UserControl, ILanguageChangable
     {
         private languages _lang = languages.GetInstance();
         private SmartComModulInterface _scm = SmartComModulInterface.GetInstance();

@@ -1,8 +1,8 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using System.Threading;
-using CALDEREN.Largest_Remainder_Rounding;
 using CALDEREN.Layouts;
 using CALDEREN.Interfaces;
 using CALDEREN.Constants;
@@ -463,8 +463,9 @@ namespace CALDEREN.Service
                 tb_MacAdress.Text = strMac;
                 bShouldBeSaved = true;
             }
-            // close load QRCode form
-            foreach (Form fc in Application.OpenForms)
+            // close load QRCode form (over a copy: under Mono, closing a modal form removes it from
+            // OpenForms at once)
+            foreach (Form fc in Application.OpenForms.Cast<Form>().ToArray())
             {
                 // Closes every open LoadQRCode form, which ends the ShowDialog call in
                 // btnLoadQRCode_Click.

@@ -6,7 +6,6 @@ using CALDEREN.Enums;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
 using CALDEREN.Layouts;
-using CALDEREN.Master;
 using CALDEREN.Permission;
 using CALDEREN.Utility;
 
@@ -90,17 +89,18 @@ namespace CALDEREN.Service
             AddAutomaticTime();
             AddApplicationSettingsPanel();
 
-            // The update panel is added last and only for these three permission levels. With
-            // NONE, or any other value, the list ends after the application settings.
+            // The update panel is added last and only for these three permission levels (debug,
+            // service and production, the levels that get the full master settings). With none,
+            // user, or any other value, the list ends after the application settings.
             E_PERMISSIONS Permission = UserPermission.GetPermission();
             switch (Permission)
             {
-                case E_PERMISSIONS.AccessLevel2:
-                case E_PERMISSIONS.AccessLevel1:
-                case E_PERMISSIONS.ResellerLogIn:
+                case E_PERMISSIONS.debug:
+                case E_PERMISSIONS.service:
+                case E_PERMISSIONS.production:
                     AddUpdatePanel();
                     break;
-                case E_PERMISSIONS.NONE:
+                case E_PERMISSIONS.none:
                 default:
                     break;
             }

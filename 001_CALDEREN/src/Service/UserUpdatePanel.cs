@@ -4,7 +4,6 @@ using System.Drawing;
 using CALDEREN.Wizard;
 using CALDEREN.Languages;
 using CALDEREN.Interfaces;
-using CALDEREN.Form_User;
 using CALDEREN.Layouts;
 using CALDEREN.Utility;
 using CALDEREN.Enums;
