@@ -280,6 +280,8 @@ namespace CALDEREN
             InitializeModeControl();
             // This handler is removed again in VisibleChanged once the control is disposing.
             scm_interface.onPortModeChangedEvent += new SmartComModulInterface.EventSomethigChanged(OnPortModeChanged);
+            // Mono raises no VisibleChanged while the control is disposed with its window.
+            this.Disposed += (s, args) => scm_interface.onPortModeChangedEvent -= OnPortModeChanged;
         }
 
         public void ChangeDeviceConnections(Boolean connected)
@@ -727,6 +729,7 @@ namespace CALDEREN
 
                 // The list starts hidden; ShowPortSelection decides when it appears.
                 imgview.onImageViewItemSelected += OnDevicePortSelected;
+                imgview.onImageViewListOutOfFocus += new ImageView.EventImageViewItemSelected(DevicePortSelectionOutOfFocus);
                 this.Controls.Add(imgview);
             }
             ResizeDevicePortSelectionListView();

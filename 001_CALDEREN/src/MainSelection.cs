@@ -6,7 +6,6 @@ namespace CALDEREN
   using System.Drawing;
   using System.Collections.Generic;
   using System.Windows.Forms;
-  using ZG_HMI_CS;
   using CALDEREN.Interfaces;
   using CALDEREN.Layouts;
   using CALDEREN.Languages;

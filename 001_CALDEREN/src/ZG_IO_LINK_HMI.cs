@@ -693,6 +693,7 @@ namespace CALDEREN
                                     GetIoMasterDeviceInfo(dev.MasterPort);
                                     LoadDeviceIODD(dev);
                                     scm_interface.InititializeDevice(dev);
+                                    scm_interface.onScannDevicesForHmi -= ScanPelvetixDevicesForHmi;
                                     scm_interface.onScannDevicesForHmi += new SmartComModulInterface.EventSomethigChanged(ScanPelvetixDevicesForHmi);
                                     //end found SCM
                                 }
@@ -1321,6 +1322,21 @@ namespace CALDEREN
                 // The HMI gives up SCM control before the master is disconnected.
                 scm_interface.HMI_Master = false;
             }
+
+            // The singletons outlive this window: its handlers go with it.
+            UserPermission.onPermissionChangeEvent -= onPermissionChange;
+            wi.onGetWorkPiecesStatusEvent -= onGetWorkPiecesStatus;
+            wi.OnGetWorkPiece -= OnGetWorkPiece;
+            wi.onSetDefaultPduValuesEvent -= onSetDefaultPduValues;
+            wi.onUpdateRequestEvent -= onUpdeteExpertRequest;
+            wi.onSetHmiBusyEvent -= onSetHmiBusy;
+            wi.onCycleTimerControlEvent -= onCycleTimerControl;
+            wi.onExchangeIoddEvent -= onExchangeDeviceIodd;
+            wi.onIolToolKitUsingEvent -= onIolToolKitUsing;
+            scm_interface.onInputsChanged -= OnSCMInputsChanged;
+            scm_interface.onHMIStateChanged -= onHMIState;
+            scm_interface.onImportProductionProfileEvent -= OnImportProductionProfile;
+            scm_interface.onScannDevicesForHmi -= ScanPelvetixDevicesForHmi;
 
             Thread.Sleep(500);
 
@@ -2076,7 +2092,7 @@ namespace CALDEREN
                 case E_DEVICE_PROFILES.BOOTLOADER:
                     //nothing here
                     break;
-                case E_DEVICE_PROFILES.UNDEFINED:
+                case E_DEVICE_PROFILES.UNDEFINDED:
                     //nothing here
                     break;
             }
