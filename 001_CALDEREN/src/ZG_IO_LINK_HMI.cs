@@ -729,9 +729,9 @@ namespace CALDEREN
                                     {
                                         if (File.Exists(picturePath))
                                         {
-                                            // Image.FromFile keeps the file open while img lives;
-                                            // the port item receives a separate Bitmap copy.
-                                            Image img = Image.FromFile(picturePath);
+                                            // Read through a stream, as libgdiplus does not resolve
+                                            // IOMAP paths; the port item receives a separate Bitmap copy.
+                                            Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(picturePath)));
                                             bmp = new Bitmap(img);
                                             dev.info.gb_DeviceImage = img;
                                         }
@@ -2722,7 +2722,7 @@ namespace CALDEREN
                 {
                     if (File.Exists(picturePath))
                     {
-                        Image img = Image.FromFile(picturePath);
+                        Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(picturePath)));
                         bmp = new Bitmap(img);
                         devices[i_ActDevice].info.gb_DeviceImage = img;
                     }
