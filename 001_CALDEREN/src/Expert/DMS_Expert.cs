@@ -11,7 +11,6 @@ using CALDEREN.Interfaces;
 using CALDEREN.Wizard;
 using CALDEREN.Layouts;
 using CALDEREN.Constants;
-using CALDEREN.Identification;
 
 #endregion
 
@@ -76,6 +75,7 @@ namespace CALDEREN.Expert
 
             // Event Registrieren
             dms_interface.onDmsCscChangeEvent += new DMS_Interface.EventSomethigChanged(OnDmsCscChange);
+            _wInterface.onServiceViewClosedExternEvent += new WizardInterface.EventSomethigChanged(OnServiceViewClosedExtern);
 
             // Read the CSC state back from the device on load, because the button only keeps a
             // local copy. The flag is the inverse of IsMearsumetValues().
@@ -142,6 +142,7 @@ namespace CALDEREN.Expert
             {
                 // Event freigeben
                 dms_interface.onDmsCscChangeEvent -= new DMS_Interface.EventSomethigChanged(OnDmsCscChange);
+                _wInterface.onServiceViewClosedExternEvent -= new WizardInterface.EventSomethigChanged(OnServiceViewClosedExtern);
 
                 // Disposing a WinForms control also removes it from its parent's Controls
                 // collection. The ISDU view is therefore gone before the loop below runs.
@@ -345,7 +346,7 @@ namespace CALDEREN.Expert
                 case E_EXPERTVIEWS.lut:
                     if (tl_DmsExpert.Controls["expert_lut"] == null)
                     {
-                        Expert_DMS_LUT expert_DMS_LUT = new Expert_DMS_LUT
+                        Wizard_DMS_LUTs expert_DMS_LUT = new Wizard_DMS_LUTs
                         {
                             Name = "expert_lut",
                             Dock = DockStyle.Fill,

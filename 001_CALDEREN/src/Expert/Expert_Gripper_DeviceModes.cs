@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using CALDEREN.Interfaces;
-using CALDEREN.LanguageResource;
 using CALDEREN.Utility;
 
 namespace CALDEREN.Expert

@@ -29,10 +29,10 @@ namespace CALDEREN.Expert
         private void InitializeComponent()
         {
             this.tl_GripperMonitor = new System.Windows.Forms.TableLayoutPanel();
-            this.statusWordDeviceBits = new CALDEREN.Expert.StatusWordBits();
-            this.diagnosisControlDisplay = new CALDEREN.Expert.DiagnosisControl();
+            this.statusWordDeviceBits = new CALDEREN.StatusWordBits();
+            this.diagnosisControlDisplay = new CALDEREN.DiagnosisControl();
             this.pbDeviceImage = new System.Windows.Forms.PictureBox();
-            this.displayBoxDevice = new CALDEREN.Expert.DisplayBox();
+            this.displayBoxDevice = new CALDEREN.DisplayBox();
             this.tl_GripperMonitor.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbDeviceImage)).BeginInit();
             this.SuspendLayout();

@@ -418,7 +418,7 @@ namespace CALDEREN.Expert
 
         private void LoadLastPdoValues()
         {
-            var pdo = _pumpInterface.GetDevicePDOValue();
+            dynamic pdo = _pumpInterface.GetDevicePDOValue();
 
             // Control word
             if (_pumpInterface.deviceProfile == Enums.E_DEVICE_PROFILES.PUMP_PMI ||

@@ -53,6 +53,7 @@ namespace CALDEREN.Expert
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
             _gripperInterface.onDeviceModeChangedEvent += onDeviceModeChanged;
             _gripperInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;
+            _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
 
             _gripperInterface.ConfigGrippingForceLimits();
             _gripperInterface.ConfigGrippingVelocityLimits();
@@ -263,11 +264,11 @@ namespace CALDEREN.Expert
                             item.work_piece,
                             item.position_tolerance,
                             item.grip_force,
-                            item.device_mode,
                             item.base_pos,
                             item.shift_pos,
                             item.teach_pos,
                             item.work_pos,
+                            item.drive_velocity,
                             item.auto_acquire,
                             item.shortcut
                         );

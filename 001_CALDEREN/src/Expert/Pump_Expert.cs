@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CALDEREN.ConnectionTypes;
 using CALDEREN.Constants;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
@@ -54,6 +53,7 @@ namespace CALDEREN.Expert
             _pumpInterface.onDeviceStateChangedEvent += new Interfaces.Pump_Interface.EventSomethigChanged(onDeviceStateChanged);
             _pumpInterface.onDeviceModeChangedEvent += new Pump_Interface.EventSomethigChangedWithParam(onDeviceModeChanged);
             _pumpInterface.onAutomaticTimeChangeEvent += new Pump_Interface.EventSomethigChangedWithParam(onAutomaticTimeChanged);
+            _wInterface.onServiceViewClosedExternEvent += new WizardInterface.EventSomethigChanged(OnServiceViewClosedExtern);
 
             ControlExtensions.DoubleBuffered(tl_PumpExpert, true);
             hook.KeyPressed += new EventHandler<KeyPressedEventArgs>(hook_KeyPressed);
@@ -105,7 +105,7 @@ namespace CALDEREN.Expert
         {
             if (tl_PumpExpert.Controls["expert_pdu"] != null)
             {
-                (tl_PumpExpert.Controls["expert_pdu"] as Expert_Gripper_PDU).ControlValueChangedExtern(true);
+                (tl_PumpExpert.Controls["expert_pdu"] as Expert_Pump_PDU).ControlValueChangedExtern(true);
             }
         }
 

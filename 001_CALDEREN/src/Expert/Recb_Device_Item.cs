@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CALDEREN.Constants;
-using CALDEREN.Description.GalneRel;
+using static CALDEREN.Description.GalneRel;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
@@ -356,7 +356,7 @@ namespace CALDEREN.Expert
     }
     private void LoadLastPdoValues()
     {
-      PdOutEjector pdOutLastRead = _recbInterface.GetDevicePDOValue(_itemIndex);
+      PdOutEjector pdOutLastRead = (PdOutEjector)_recbInterface.GetDevicePDOValue(_itemIndex);
 
       // Control bits are refreshed only for the RECB_1C and RECB_2C profiles. Under any other
       // profile they keep whatever state they last had.

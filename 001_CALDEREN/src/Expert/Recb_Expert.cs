@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using CALDEREN.Constants;
-using CALDEREN.Description.GalneRel;
+using static CALDEREN.Description.GalneRel;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
@@ -115,6 +115,7 @@ namespace CALDEREN.Expert
             _recbInterface.onVacuumOnEvent += onVacuumOnExtern;
             _recbInterface.onVacuumOffEvent += onVacuumOffExtern;
             _recbInterface.onSetDropEvent += OnSetDropOffExtern;
+            _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
             // Double buffering reduces flicker when views are swapped in the table.
             ControlExtensions.DoubleBuffered(tl_RecbExpert, true);
         }
@@ -343,7 +344,7 @@ namespace CALDEREN.Expert
         private void LoadLastPdoValues()
         {
             /*********************erster Ejector******************************/
-            PdOutEjector result = _recbInterface.GetDevicePDOValue(0);
+            PdOutEjector result = (PdOutEjector)_recbInterface.GetDevicePDOValue(0);
             if (result != null)
             {
                 // Logs only when the blow-off state actually changes.
@@ -357,7 +358,7 @@ namespace CALDEREN.Expert
             /*********************zweiter Ejector******************************/
             if (_recbInterface.deviceProfile == E_DEVICE_PROFILES.RECB_2C)
             {
-                PdOutEjector result2 = _recbInterface.GetDevicePDOValue(1);
+                PdOutEjector result2 = (PdOutEjector)_recbInterface.GetDevicePDOValue(1);
                 if (result2 != null)
                 {
                     if (bDropOffActive[1] != result2.BlowOff) Console.WriteLine("---> Drop Off ejector2 = " + result2.BlowOff.ToString());

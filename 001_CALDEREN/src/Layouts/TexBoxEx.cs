@@ -69,6 +69,9 @@ namespace CALDEREN.Layouts
             textBox.MouseHover += new EventHandler(OnMouseHover);
             textBox.MouseLeave += new EventHandler(OnMouseLeave);
             textBox.ReadOnly = false;
+            // Set, not inherited: under Mono an unset colour is asked from this control, whose
+            // ForeColor asks the text box again (endless recursion).
+            textBox.ForeColor = SystemColors.WindowText;
             textBox.Dock = System.Windows.Forms.DockStyle.Fill;
             Controls.Add(textBox);
         }
@@ -157,7 +160,8 @@ namespace CALDEREN.Layouts
             }
             set
             {
-                textBox.ForeColor = value;
+                // Empty (not set) reads as WindowText, as .NET's text box does.
+                textBox.ForeColor = value.IsEmpty ? SystemColors.WindowText : value;
                 textBox.Invalidate();
             }
         }
@@ -345,7 +349,11 @@ namespace CALDEREN.Layouts
                 // least 2. Height 30 gives 21 px; Height 2 gives 1.4, raised to 2. A new Font is
                 // assigned on every paint.
                 float font = (float)((float)this.Height * 0.7f);
-                textBox.Font = new Font("Microsoft Sans Serif", font < 2? 2 : font, FontStyle.Regular, GraphicsUnit.Pixel);
+                Font newFont = new Font("Microsoft Sans Serif", font < 2? 2 : font, FontStyle.Regular, GraphicsUnit.Pixel);
+                // Only a changed font is set: Mono takes every new Font object as a change, which
+                // resizes the box, repaints this control and so sets the font again without end.
+                if (!newFont.Equals(textBox.Font))
+                    textBox.Font = newFont;
             }
             else
                 textBox.Font = FontOverride;
@@ -369,9 +377,15 @@ namespace CALDEREN.Layouts
         /// The inner box can resize itself when its font changes, so this re-centres it and redraws
         /// the border.
         /// </summary>
+        private bool bSizing = false;
         private void OnTextBoxResize(object sender, EventArgs e)
         {
+            // Not re-entered: Mono lays out the docked box again inside SetTextBoxWidth, which
+            // resizes it and calls this again without end (.NET defers that nested layout).
+            if (bSizing) return;
+            bSizing = true;
             SetTextBoxWidth();
+            bSizing = false;
             this.Invalidate();
         }
 
