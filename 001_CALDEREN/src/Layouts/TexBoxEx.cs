@@ -160,7 +160,7 @@ namespace CALDEREN.Layouts
             }
             set
             {
-                // Empty (not set) reads as WindowText, as .NET's text box does.
+                // Empty would make it unset again (see the constructor): the TextBox default, as on .NET.
                 textBox.ForeColor = value.IsEmpty ? SystemColors.WindowText : value;
                 textBox.Invalidate();
             }
@@ -349,11 +349,7 @@ namespace CALDEREN.Layouts
                 // least 2. Height 30 gives 21 px; Height 2 gives 1.4, raised to 2. A new Font is
                 // assigned on every paint.
                 float font = (float)((float)this.Height * 0.7f);
-                Font newFont = new Font("Microsoft Sans Serif", font < 2? 2 : font, FontStyle.Regular, GraphicsUnit.Pixel);
-                // Only a changed font is set: Mono takes every new Font object as a change, which
-                // resizes the box, repaints this control and so sets the font again without end.
-                if (!newFont.Equals(textBox.Font))
-                    textBox.Font = newFont;
+                textBox.Font = new Font("Microsoft Sans Serif", font < 2? 2 : font, FontStyle.Regular, GraphicsUnit.Pixel);
             }
             else
                 textBox.Font = FontOverride;
@@ -377,17 +373,17 @@ namespace CALDEREN.Layouts
         /// The inner box can resize itself when its font changes, so this re-centres it and redraws
         /// the border.
         /// </summary>
-        private bool bSizing = false;
         private void OnTextBoxResize(object sender, EventArgs e)
         {
-            // Not re-entered: Mono lays out the docked box again inside SetTextBoxWidth, which
-            // resizes it and calls this again without end (.NET defers that nested layout).
-            if (bSizing) return;
-            bSizing = true;
+            // Under Mono the docking answers the new size at once with another resize; the nested
+            // one is left out, or the two go on without end.
+            if (_inTextBoxResize) return;
+            _inTextBoxResize = true;
             SetTextBoxWidth();
-            bSizing = false;
+            _inTextBoxResize = false;
             this.Invalidate();
         }
+        private bool _inTextBoxResize = false;
 
         private void TexBoxEx_VisibleChanged(object sender, EventArgs e)
         {
