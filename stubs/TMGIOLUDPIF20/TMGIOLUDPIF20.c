@@ -539,6 +539,9 @@ int IOL_ReadReq(int handle, uint32_t port, TParameter *parameter)
 	isdu_t *record = r ? find_isdu(pt->isdu, pt->n_isdu, parameter->Index, 0) : NULL;
 	if (record) parameter->Length = (uint8_t)get_bits(record, r, parameter->Result);
 	else if (item) { memcpy(parameter->Result, item->data, item->len); parameter->Length = item->len; }
+	/* IO-Link indexes 0x28/0x29: the process data inputs/outputs as they are now. */
+	else if (parameter->Index == 0x28) { memcpy(parameter->Result, d->pdin, (size_t)d->pdin_len); parameter->Length = (uint8_t)d->pdin_len; }
+	else if (parameter->Index == 0x29) { memcpy(parameter->Result, pt->pdout, (size_t)d->pdout_len); parameter->Length = (uint8_t)d->pdout_len; }
 	LEAVE(ERR_NONE);
 }
 
