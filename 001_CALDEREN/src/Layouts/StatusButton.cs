@@ -98,7 +98,9 @@ namespace CALDEREN.Layouts
         /// </summary>
         public override string Text
         {
-            get { return _Text; }
+            // Never null: Mono's X11 driver cannot create the window of a control whose text is
+            // null (the designer sets it null), and the control is then disposed.
+            get { return _Text ?? string.Empty; }
             set
             {
                 _Text = value;
