@@ -94,10 +94,12 @@ namespace CALDEREN.Layouts
 
         /// <summary>
         /// Kept in a private field instead of base.Text, so this setter repaints but does not raise
-        /// TextChanged. Read as empty while unset: Mono's window creation rejects a null caption.
+        /// TextChanged.
         /// </summary>
         public override string Text
         {
+            // Never null: Mono's X11 driver cannot create the window of a control whose text is
+            // null (the designer sets it null), and the control is then disposed.
             get { return _Text ?? string.Empty; }
             set
             {
