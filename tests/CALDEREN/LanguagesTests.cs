@@ -56,10 +56,13 @@ namespace Tests.CALDEREN
         public static void WhenShown<T>(Action<T> act) where T : Form
         {
             var timer = new Timer { Interval = 100 };
+            bool seen = false;
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+                // Acts on the second tick that finds it shown: on a loaded machine a click right
+                // after the form turns visible can come before it takes input.
+                if (form == null || !seen) { seen = form != null; return; }
                 timer.Dispose();
                 act(form);
             };
