@@ -51,7 +51,7 @@ namespace Tests.CALDEREN
         }
 
         // Key events sent to a window of the X server the test runs on, as typed keys arrive.
-        private class XKeys
+        internal class XKeys
         {
             public const int Control_L = 0xFFE3;
             public const uint ControlMask = 4;

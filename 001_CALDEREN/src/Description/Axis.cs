@@ -19,7 +19,10 @@ namespace CALDEREN.Description
             simplePositionToMin = 0x84,
             moveToAbsPosition = 0x104,
             grip = 0x108,
-            pressUpToPosition = 0x208
+            pressUpToPosition = 0x208,
+            start = 0x4000,
+            errorService = 0xF01,
+            warningService = 0xF02
         }
 
         public readonly Dictionary<string, int> wp_index_dict = new Dictionary<string, int>();
@@ -37,6 +40,9 @@ namespace CALDEREN.Description
             { (ushort)E_COMMANDS.moveToAbsPosition,     "localisetiontext_command_axis_move_to_abs_position"},
             { (ushort)E_COMMANDS.grip,                  "localisetiontext_command_axis_grip"},
             { (ushort)E_COMMANDS.pressUpToPosition,     "localisetiontext_command_axis_press_upto_position"},
+            { (ushort)E_COMMANDS.start,                 "localisetiontext_command_axis_start"},
+            { (ushort)E_COMMANDS.errorService,          "localisetiontext_command_axis_errorService"},
+            { (ushort)E_COMMANDS.warningService,        "localisetiontext_command_axis_warningService"},
         };
         public Axis()
         {

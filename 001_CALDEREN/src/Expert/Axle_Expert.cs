@@ -391,6 +391,7 @@ namespace CALDEREN.Expert
             _axleInterface.SetCommand(E_COMMANDS.noOperation, 0);          
             _axleInterface.onAxlePdiChangeEvent += onAxlePdiChange;
             _axleInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;
+            _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
 
             bool extended = ProgrammSettingsUtil.ProgSettings.expert_extended_view;
             btnEnable.Visible = !extended;

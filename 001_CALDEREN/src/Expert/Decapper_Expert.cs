@@ -9,13 +9,11 @@ using System.Data;
 using CALDEREN.Wizard;
 using CALDEREN.Languages;
 using CALDEREN.Enums;
-using CALDEREN.Expert.PDU;
 using CALDEREN.Utility;
 using CALDEREN.Constants;
 using CALDEREN.Themes;
 using CALDEREN.Interfaces;
 using CALDEREN.ModBus;
-using CALDEREN.Decapper;
 using Newtonsoft.Json;
 using System.Linq;
 
@@ -331,7 +329,7 @@ namespace CALDEREN.Expert
             {
                 if (this.Controls["expert_pdu"] != null)
                 {
-                    (this.Controls["expert_pdu"] as Expert_Axle_Parameters).UpdateConrtrolsValues(); 
+                    (this.Controls["expert_pdu"] as Expert_Axle_Parameters)?.UpdateConrtrolsValues(); 
                 }
             }
             catch (Exception ex)
@@ -387,6 +385,7 @@ namespace CALDEREN.Expert
             // Opening the panel takes HMI master control at once; btnPlug toggles it afterwards.
             _scm_interface.HMI_Master = true; //enable HMI-Master
             _decapperInterface.onDecapperPdiChangeEvent += new Decapper_Interface.EventSomethigChangedWithParam(onDecapperPdiChange);
+            _wInterface.onServiceViewClosedExternEvent += new WizardInterface.EventSomethigChanged(this.OnServiceViewClosedExtern);
             bool isExtendedView = ProgrammSettingsUtil.ProgSettings.expert_extended_view;
 
             // The timer starts disabled; only the Left and Right hotkeys enable it.

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CALDEREN.Description;
-using CALDEREN.Description.Z_IOL_Device;
+using static CALDEREN.Description.Z_IOL_Device;
 using CALDEREN.Languages;
 using CALDEREN.Utility;
 
@@ -257,7 +257,7 @@ namespace CALDEREN.Expert
             }
             statusWordDeviceBits.UpdateList(uiStatusWordMask);
             
-            if((iChanges & (int)Axle_PDI_Converter.E_PDI_UPDATE.errors)>0 || (iChanges & (int)Axle_PDI_Converter.E_PDI_UPDATE.warnings) > 0)
+            if((iChanges & (int)Interfaces.Axle_Interface.e_pdiChangeFlags.error_changed)>0 || (iChanges & (int)Interfaces.Axle_Interface.e_pdiChangeFlags.warning_changed) > 0)
             {
                 UpdateDiadnose();
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using CALDEREN.Description.Axis;
+using static CALDEREN.Description.Axis;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
 using CALDEREN.Themes;

@@ -8,6 +8,7 @@ using CALDEREN.Themes;
 using CALDEREN.Interfaces;
 using CALDEREN.Description;
 using CALDEREN.Languages;
+using Axis = System.Windows.Forms.DataVisualization.Charting.Axis;
 
 namespace CALDEREN.Expert
 {

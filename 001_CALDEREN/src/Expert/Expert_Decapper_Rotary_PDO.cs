@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CALDEREN.Description;
-using CALDEREN.Description.Decapper;
-using CALDEREN.Description.SwivelUnit;
-using CALDEREN.Description.Z_IOL_Device;
+using static CALDEREN.Description.Decapper;
+using static CALDEREN.Description.SwivelUnit;
+using static CALDEREN.Description.Z_IOL_Device;
 using CALDEREN.Enums;
 using CALDEREN.Constants;
 using CALDEREN.Languages;
@@ -489,7 +489,7 @@ namespace CALDEREN.Expert
             byte _tmpMaxTorq = _decapper_interface.GetMaxRotateLimitTorque();
             byte _tmpMinTorq = _decapper_interface.GetMinRotateLimitTorque();
 
-            Description.Decapper.PDO quePdo = _decapper_interface.GetDevicePDOValue();
+            Description.Decapper.PDO quePdo = (Description.Decapper.PDO)_decapper_interface.GetDevicePDOValue();
 
             if (_bExpert_Ext)
             {

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using CALDEREN.Interfaces;
-using CALDEREN.Description.FlexShim;
+using static CALDEREN.Description.FlexShim;
 
 namespace CALDEREN.Expert
 {

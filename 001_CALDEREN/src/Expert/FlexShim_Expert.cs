@@ -3,23 +3,19 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using static CALDEREN.IoLinkMasterCommonClass;
-using CALDEREN.Backend.Protokols.Lantronix;
 using CALDEREN.Constants;
-using CALDEREN.Context;
-using CALDEREN.Controls;
 using CALDEREN.Enums;
 using CALDEREN.Expert;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
 using CALDEREN.Layouts;
-using CALDEREN.Modbus.Backend;
 using CALDEREN.Utility;
 using CALDEREN.Wizard;
 
 
 namespace CALDEREN.Expert
 {
-    public partial class FlexShim_Expert : UserControl
+    public partial class FlexShim_Expert : UserControl, ILanguageChangable
     {
         private WizardInterface _wInterface = WizardInterface.GetInstance();
         private FlexShim_Interface _flexShimInterface = FlexShim_Interface.GetInstance();        
@@ -76,6 +72,7 @@ namespace CALDEREN.Expert
             // Every load starts with the panel as master, whatever was toggled before.
             _scm_interface.HMI_Master = true;
             _flexShimInterface.onDevicePdiChangeEvent += onDeviceUnitPdiChange;
+            _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
             bool test = ProgrammSettingsUtil.ProgSettings.expert_extended_view;
             UpdateView();
         }

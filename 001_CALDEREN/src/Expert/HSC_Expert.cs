@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 
-using TMG.IO.Link;
 
 
 
@@ -16,7 +15,6 @@ using System.Drawing.Drawing2D;
 
 using System.Reflection;
 
-using CALDEREN.DBUtility;
 using System.Diagnostics;
 using CALDEREN.Constants;
 using CALDEREN.Utility;
@@ -25,6 +23,7 @@ using CALDEREN.Wizard;
 using CALDEREN.Interfaces;
 using CALDEREN.Layouts;
 using CALDEREN.Languages;
+using SENSOR_CONVERTER = CALDEREN.Description.HighSpeedCutter;
 
 
 namespace CALDEREN.Expert
@@ -157,6 +156,7 @@ namespace CALDEREN.Expert
         {
             // set text language
             ChangeFormLanguage();
+            _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
 
             lstStrSC_OutputSignals.Clear();
             lstStrSC_ColletSignal.Clear();

@@ -8,10 +8,8 @@ using System.Drawing;
 using CALDEREN.Utility;
 using CALDEREN.Constants;
 using CALDEREN.Enums;
-using IOLink;
 using CALDEREN.Wizard;
 using CALDEREN.Languages;
-using CALDEREN.Layouts.IconGraphics;
 
 namespace CALDEREN.Expert{
     /// <summary>
@@ -96,6 +94,7 @@ namespace CALDEREN.Expert{
 
             //The HMI is the Master
             _scm_interface.HMI_Master = true;
+            _wInterface.onServiceViewClosedExternEvent += new WizardInterface.EventSomethigChanged(this.OnServiceViewClosedExtern);
 
             //Load Setting if extended view is active
             bool test = this.ProgrammSettingsUtil.ProgSettings.expert_extended_view;

@@ -10,17 +10,14 @@ using System.Reflection;
 
 using CALDEREN.Constants;
 using CALDEREN.Enums;
-using CALDEREN.GlobalData;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
 using CALDEREN.Utility;
 using CALDEREN.Themes;
 using CALDEREN.Layouts;
 using CALDEREN.Wizard;
-using static CALDEREN.Layouts.DialogWithListToSelect;
+using static CALDEREN.Utility.DialogWithListToSelect;
 using ListView = System.Windows.Forms.ListView;
-using CALDEREN.lang;
-using CALDEREN.Grid;
 
 
 namespace CALDEREN.Expert
@@ -318,7 +315,7 @@ namespace CALDEREN.Expert
             {
                 if (Controls["expert_pdu"] != null)
                 {
-                    (Controls["expert_pdu"] as Expert_Axle_Parameters).UpdateConrtrolsValues();
+                    (Controls["expert_pdu"] as Expert_Axle_Parameters)?.UpdateConrtrolsValues();
                 }
             }
             catch (Exception e)
@@ -381,6 +378,7 @@ namespace CALDEREN.Expert
             _scm_interface.HMI_Master = true;
 
             _swivelUnitInterface.onDevicePdiChangeEvent += onDeviceUnitPdiChange;
+            _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
 
             tmrHotkeyUpCheck.Enabled = false;
             UpdateView();
@@ -649,7 +647,7 @@ namespace CALDEREN.Expert
             // Jog keys are only forwarded while the process-data view exists.
             if (Controls["expert_pdu"] != null)
             {
-                (Controls["expert_pdu"] as Expert_Decapper_PDU).HotKeyPressed(presstKey);
+                (Controls["expert_pdu"] as Expert_SwivelUnit_PDU).HotKeyPressed(presstKey);
             }
         }
 

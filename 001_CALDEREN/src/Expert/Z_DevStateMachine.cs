@@ -6,7 +6,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using CALDEREN.Constants;
 using CALDEREN.Layouts;
-using CALDEREN.Settings;
 using CALDEREN.Utility;
 using CALDEREN.Wizard;
 using CALDEREN.Themes;

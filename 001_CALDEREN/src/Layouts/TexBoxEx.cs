@@ -72,7 +72,9 @@ namespace CALDEREN.Layouts
             // Set, not inherited: under Mono an unset colour is asked from this control, whose
             // ForeColor asks the text box again (endless recursion).
             textBox.ForeColor = SystemColors.WindowText;
-            textBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            // Anchored, not docked: SetTextBoxWidth places the box, and Mono's docking resized it
+            // again after each placement, endlessly.
+            textBox.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
             Controls.Add(textBox);
         }
 
