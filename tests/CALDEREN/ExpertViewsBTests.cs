@@ -477,17 +477,21 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
-        public void Hsc_collet_positions_are_taught_as_the_averaged_position_plus_the_models_offset_in_order()
+        public void Hsc_collet_positions_are_taught_as_the_averaged_position_plus_the_offset_in_order()
         {
             using (SimulatedDevice sim = Hsc())
             {
                 HSC_Expert view = sim.Show(new HSC_Expert());
                 for (int i = 0; i < 8; i++) sim.Cycle();
+                // The offset typed in replaces the model's -50.
+                TextBox offset = SimulatedDevice.Find<TextBox>(view, "txt_SC_OffsetWithoutToolMax");
+                offset.Text = "-100";
+                typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(offset, new object[] { EventArgs.Empty });
                 SimulatedDevice.Click(view, "btnSC_without_tool_max");
-                Assert.Equal("1950", sim.Isdu(65, E_DATA_TYPE.UINT16));
+                Assert.Equal("1900", sim.Isdu(65, E_DATA_TYPE.UINT16));
 
                 // A value not above the step before is refused.
-                sim.SetInputs("u16 1900 u16 0 u8 0");
+                sim.SetInputs("u16 1800 u16 0 u8 0");
                 for (int i = 0; i < 8; i++) sim.Cycle();
                 SimulatedDevice.Click(view, "btnSC_with_tool_min");
                 Assert.Equal("0", sim.Isdu(66, E_DATA_TYPE.UINT16));
