@@ -400,6 +400,14 @@ namespace Tests.CALDEREN
                 Assert.Equal(30, outputs[9]);
                 Assert.Equal(50, outputs[8]);
             }
+            // Closed, the view no longer acts on the keys.
+            using (SimulatedDevice sim = Axle())
+            {
+                sim.Show(new Axle_Expert()).Dispose();
+                sim.SetInputs("u16 0x0003 u16 0 u16 0 u16 0 i32 0 u32 0");
+                sim.Type(null, XK_Right);
+                Assert.Equal(0, SimulatedDevice.Word(sim.Outputs(), 2));
+            }
         }
 
         [Fact]

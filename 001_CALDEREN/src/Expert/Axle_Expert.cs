@@ -51,6 +51,8 @@ namespace CALDEREN.Expert
             InitializeComponent();
 
             RegisterHotKeys();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
+            Disposed += (s, e) => hook.Dispose();
             _axleInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;
 
             this.HandleDestroyed += new EventHandler((s, e) => {
