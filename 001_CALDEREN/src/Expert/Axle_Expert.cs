@@ -51,6 +51,8 @@ namespace CALDEREN.Expert
             InitializeComponent();
 
             RegisterHotKeys();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
+            Disposed += (s, e) => hook.Dispose();
             _axleInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;
 
             this.HandleDestroyed += new EventHandler((s, e) => {
@@ -391,6 +393,7 @@ namespace CALDEREN.Expert
             _axleInterface.SetCommand(E_COMMANDS.noOperation, 0);          
             _axleInterface.onAxlePdiChangeEvent += onAxlePdiChange;
             _axleInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;
+            _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
 
             bool extended = ProgrammSettingsUtil.ProgSettings.expert_extended_view;
             btnEnable.Visible = !extended;

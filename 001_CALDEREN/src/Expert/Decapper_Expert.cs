@@ -9,13 +9,11 @@ using System.Data;
 using CALDEREN.Wizard;
 using CALDEREN.Languages;
 using CALDEREN.Enums;
-using CALDEREN.Expert.PDU;
 using CALDEREN.Utility;
 using CALDEREN.Constants;
 using CALDEREN.Themes;
 using CALDEREN.Interfaces;
 using CALDEREN.ModBus;
-using CALDEREN.Decapper;
 using Newtonsoft.Json;
 using System.Linq;
 
@@ -69,6 +67,8 @@ namespace CALDEREN.Expert
             // presses no matter which window has focus, so hook_KeyPressed filters by the active
             // window title.
             RegisterHotKeys();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
+            Disposed += (s, e) => hook.Dispose();
 
             // This only runs when the handle goes away while the control is not disposing; the
             // disposing path is handled in VisibleChanged. Once the hook is disposed here, a
@@ -331,7 +331,7 @@ namespace CALDEREN.Expert
             {
                 if (this.Controls["expert_pdu"] != null)
                 {
-                    (this.Controls["expert_pdu"] as Expert_Axle_Parameters).UpdateConrtrolsValues(); 
+                    (this.Controls["expert_pdu"] as Expert_Axle_Parameters)?.UpdateConrtrolsValues(); 
                 }
             }
             catch (Exception ex)
@@ -387,6 +387,7 @@ namespace CALDEREN.Expert
             // Opening the panel takes HMI master control at once; btnPlug toggles it afterwards.
             _scm_interface.HMI_Master = true; //enable HMI-Master
             _decapperInterface.onDecapperPdiChangeEvent += new Decapper_Interface.EventSomethigChangedWithParam(onDecapperPdiChange);
+            _wInterface.onServiceViewClosedExternEvent += new WizardInterface.EventSomethigChanged(this.OnServiceViewClosedExtern);
             bool isExtendedView = ProgrammSettingsUtil.ProgSettings.expert_extended_view;
 
             // The timer starts disabled; only the Left and Right hotkeys enable it.
