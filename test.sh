@@ -13,6 +13,7 @@ dotnet build -nologo -v q 003_SOLTEREL/SOLTEREL.csproj || exit 1
 dotnet build -nologo -v q tests/Tests.csproj || exit 1
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out="$root/tests/bin/Debug/net48"
+rm -rf "$out/c:"  # each run starts without what earlier runs wrote under C:\Temp
 source "$root/env.sh" "$out"
 cd "$out"
 log=$(mktemp)
