@@ -5,7 +5,6 @@ using CALDEREN;
 using CALDEREN.Interfaces;
 using CALDEREN.Layouts;
 using CALDEREN.Utility;
-using CALDEREN.Utility.DialogHelper;
 
 
 namespace CALDEREN.Expert
