@@ -458,36 +458,10 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
-        public void Summary_on_the_udp_master_saves_the_work_piece_in_the_scm_and_starts_the_next()
-        {
-            Pump_Interface pump = Pump_Interface.GetInstance();
-            Open(0, E_DEVICE_PROFILES.PUMP_PI, E_DEVICE_TYPES.PUMP, pump, "PUMP_PI");
-            Click("btnVacuumOn");
-            SetInputs("PUMP_PI", "u8 0x01 u8 0 u16 650");
-            Next();
-            Next();
-            Click("btnVacuumOff");
-            SetInputs("PUMP_PI", "u8 0x20 u8 0 u16 0");
-            Next();
-            Assert.Equal("pump_vacuum_summary", PageName);
-
-            // The SCM view: save to the work piece administration, slot 2, save.
-            Click("btnSaveToWorkPiece");
-            Click("btn_2");
-            WaitUntil(() => Get<Control>("wpGrid").Visible);
-            Click("btnSaveToWorkPiece");
-            dynamic wp = pump.ReadWorkPiece(2);
-            Assert.Equal(E_WP_STATE.writen, (E_WP_STATE)wp.u8_Busy);
-            Assert.Equal(600, (int)wp.SetPointH1);
-            // The next work piece starts from the first page.
-            Assert.Equal("pump_vacuum_on", PageName);
-        }
-
-        [Fact]
-        public void Gripper_wizard_walks_its_pages_and_each_page_writes_to_the_gripper()
+        public void Gripper_wizard_walks_its_pages_to_the_summary_that_saves_the_work_piece_in_the_scm()
         {
             Gripper_Interface gripper = Gripper_Interface.GetInstance();
-            Open(0, E_DEVICE_PROFILES.ADVANCED_GRIPPING, E_DEVICE_TYPES.GRIPPER, gripper);
+            Open(0, E_DEVICE_PROFILES.ADVANCED_GRIPPING, E_DEVICE_TYPES.GRIPPER, gripper, "GRIPPER_ADV");
             Assert.Equal("g_start", PageName);
 
             // Start: motor on, then the reference run outward from the smallest position.
@@ -555,6 +529,18 @@ namespace Tests.CALDEREN
             Assert.Equal("70", Get<Control>("ctrl_driveVelocity_value").Text);
             Click("btnBeckhoffTC2");
             Assert.Equal("250", Get<Control>("ctrl_basePosition_value").Text);
+
+            // SCM view: the work piece saved in the SCM (slot 3), then the next one starts.
+            Click("btnComModul");
+            Click("btnSaveToWorkPiece");
+            Click("btn_3");
+            WaitUntil(() => Get<Control>("wpGrid").Visible);
+            Click("btnSaveToWorkPiece");
+            dynamic wp = gripper.ReadWorkPiece(3);
+            Assert.Equal(E_WP_STATE.writen, (E_WP_STATE)wp.u8_Busy);
+            Assert.Equal(600, (int)wp.u16_TeachPosition);
+            Assert.Equal(60, (int)wp.u8_GripForce);
+            Assert.Equal("g_start", PageName);
         }
     }
 }
