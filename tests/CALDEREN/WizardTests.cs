@@ -419,8 +419,12 @@ namespace Tests.CALDEREN
             ComboBox section = Get<ComboBox>("cmbSection1");
             section.SelectedIndex = section.FindString("2: ");
             Assert.Equal(2, IsduU8(272, 1));
+            // Loading the table marks the main window busy through the container until it is filled.
+            List<bool> busy = new List<bool>();
+            container.onSetHmiInProgress += set => { lock (busy) busy.Add(set); };
             Click("btnEdit1");
             WaitUntil(() => Get<Control>("btnEdit1").Enabled && Get<DataGridView>("dataGridLut_control").RowCount > 0);
+            Assert.Equal(new[] { true, false }, busy);
             DataGridView table = Get<DataGridView>("dataGridLut_control");
             table.Rows[0].Cells[1].Value = (2.5f).ToString();
             Raise(table, "OnCellEndEdit", new DataGridViewCellEventArgs(1, 0));
