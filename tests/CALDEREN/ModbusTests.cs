@@ -5,10 +5,15 @@ using System.Linq;
 using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
+using CALDEREN;
 using CALDEREN.Connection;
+using CALDEREN.Constants;
+using CALDEREN.Enums;
+using CALDEREN.Expert;
 using CALDEREN.Interfaces;
 using CALDEREN.Layouts;
 using CALDEREN.ModBus;
+using CALDEREN.Permission;
 using CALDEREN.Utility;
 using Xunit;
 
@@ -69,6 +74,47 @@ namespace Tests.CALDEREN
             Assert.True(done());
         }
 
+        // The Modbus window as MainSelection's Modbus button opens it (ShowModbus: protocol MODBUS,
+        // the menu hidden), with these settings; closed by its close button, which with the menu
+        // open disconnects, closes the service form and shows the menu; then the protocol is reset
+        // as the menu does (OnChildFormClosed).
+        private sealed class Window : IDisposable
+        {
+            private readonly Form menu = new Form { Name = "MainSelection" };
+            public readonly HMI_Main_ModBus Form;
+
+            public Window(string port = "undefinded", int baud = 0, int slaveId = 0)
+            {
+                ProgrammSettingsUtility.GetInstance().ProgSettings = new ProgrammSettingsUtility.ProgrammSettings
+                    { modbus_com_port = port, modbus_baudrate = baud, modbus_slave_id = slaveId };
+                menu.Show();
+                GlobalData.ActivProtokol = E_PROTOKOL_TYPES.MODBUS;
+                Form = new HMI_Main_ModBus { Owner = menu };
+                Form.Show(menu);
+                menu.Hide();
+                Application.DoEvents();
+            }
+
+            public Control this[string name] => Form.Controls.Find(name, true).FirstOrDefault();
+
+            public void Click(string button) => SimulatedDevice.Click(Form, button);
+
+            // The decapper's expert view, when the window is connected to it.
+            public Decapper_Expert Expert => this["ModBusDevice"]?.Controls["devExpertControl"] as Decapper_Expert;
+
+            public bool ConnectLit => ((ButtonWithLable)Form.Controls["btnConnect"]).BorderColor == LayoutConstants.clrOn;
+
+            public void Dispose()
+            {
+                Click("btnClose");
+                Assert.True(menu.Visible);
+                Form.Dispose();
+                menu.Dispose();
+                GlobalData.ActivProtokol = E_PROTOKOL_TYPES.UNDEFINDED;
+                Application.DoEvents();
+            }
+        }
+
         // Picks the entry shown as text, as the user does in the drop-down list.
         private static void Choose(Control panel, string combo, string text)
         {
@@ -79,53 +125,51 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
-        public void Applied_settings_are_kept_and_the_port_is_activated()
+        public void Applied_settings_are_kept_in_the_program_settings_and_connect_the_decapper()
         {
-            var settings = ProgrammSettingsUtility.GetInstance().ProgSettings;
-            using (var form = new Form { Size = new System.Drawing.Size(1000, 700) })
+            var settings = ProgrammSettingsUtility.GetInstance();
+            using (var window = new Window())
             {
-                var config = new ModBus_Settings { Dock = DockStyle.Fill };
-                bool? activated = null;
-                config.onActivateDevicePort += search => activated = search;
-                form.Controls.Add(config);
-                form.Show();
-                Application.DoEvents();
-
+                Assert.Null(window.Expert);   // no port set yet
+                window.Click("btnConfiguration");
+                Control config = window["ModBusSettings"];
                 Choose(config, "cmbComPort", fx.Port);
-                Choose(config, "cmbBaudrate", "57600");
+                Choose(config, "cmbBaudrate", "19200");
                 Choose(config, "cmbSlaveId", "undefinded");
-                ((Button)config.Controls["btnApply"]).PerformClick();
-                Assert.Null(activated);   // no slave id: kept, not activated
+                SimulatedDevice.Click(config, "btnApply");
+                Assert.Same(config, window["ModBusSettings"]);   // no slave id: kept, not connected
+                Assert.Equal(fx.Port, settings.ProgSettings.modbus_com_port);
 
-                Choose(config, "cmbSlaveId", "7");
-                ((Button)config.Controls["btnApply"]).PerformClick();
-                Assert.Equal(false, activated);
-                Assert.Equal(fx.Port, settings.modbus_com_port);
-                Assert.Equal(57600, settings.modbus_baudrate);
-                Assert.Equal(7, settings.modbus_slave_id);
+                Choose(config, "cmbSlaveId", "2");
+                SimulatedDevice.Click(config, "btnApply");
+                Assert.Equal(19200, settings.ProgSettings.modbus_baudrate);
+                Assert.Equal(2, settings.ProgSettings.modbus_slave_id);
+                Assert.Null(window["ModBusSettings"]);
+                Assert.NotNull(window.Expert);
+                Assert.True(window.ConnectLit);
+
+                // Opened again, the panel shows what is kept.
+                window.Click("btnConfiguration");
+                Assert.Equal("19200", ((ComboBoxStyled)window["cmbBaudrate"]).SelectedItem.ToString());
+                Assert.Equal(fx.Port, ((ComboBoxStyled)window["cmbComPort"]).SelectedItem.ToString());
             }
         }
 
         [Fact]
-        public void The_search_finds_the_slave_only_at_its_baud_rate_and_slave_id()
+        public void The_search_finds_the_slave_only_at_its_baud_rate_and_slave_id_and_connects_to_it()
         {
-            using (var form = new Form { Size = new System.Drawing.Size(1000, 700) })
+            using (var window = new Window())
             {
-                var search = new ModBus_Search { Dock = DockStyle.Fill };
-                ModBus_Search.FoundedDevice chosen = null;
-                search.onEndOfSelection += device => chosen = device;
-                form.Controls.Add(search);
-                form.Show();
-                Application.DoEvents();
-
+                window.Click("btnSearch");
+                Control search = window["ModBusSearch"];
                 var port = (ComboBoxStyled)search.Controls["cmbComPort"];
                 port.SelectedIndex = port.Items.IndexOf(fx.Port);
                 foreach (string baud in new[] { "1200", "2400", "4800", "38400", "57600", "115200" })
-                    ((Button)search.Controls["btn" + baud]).PerformClick();   // 9600 and 19200 stay
+                    SimulatedDevice.Click(search, "btn" + baud);   // 9600 and 19200 stay
                 var ids = (TrackBarTwoTrackerWithHeaderAndDisplay)search.Controls["tbSlaveID"];
                 ids.ValueHigh = 3;
                 ids.HighValueCallbackFunktion(3);   // as the slider reports a move
-                ((Button)search.Controls["btnSearch"]).PerformClick();
+                SimulatedDevice.Click(search, "btnSearch");
                 Assert.False(search.Controls["btn1200"].Enabled);
                 WaitFor(() => search.Controls["btn1200"].Enabled);   // enabled again at the end
 
@@ -137,9 +181,40 @@ namespace Tests.CALDEREN
 
                 found.Items[0].Selected = true;
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(found, new object[] { EventArgs.Empty });
-                Assert.Equal(fx.Port, chosen.comPort);
-                Assert.Equal(19200u, chosen.portBaudrate);
-                Assert.Equal(2, chosen.slaveId);
+                var settings = ProgrammSettingsUtility.GetInstance().ProgSettings;
+                Assert.Equal(new object[] { fx.Port, 19200, 2 }, new object[] { settings.modbus_com_port, settings.modbus_baudrate, settings.modbus_slave_id });
+                Assert.NotNull(window.Expert);
+                Assert.True(window.ConnectLit);
+            }
+        }
+
+        [Fact]
+        public void The_expert_view_shows_the_live_inputs_and_its_commands_write_the_outputs()
+        {
+            using (var window = new Window(fx.Port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId))
+            {
+                Decapper_Expert view = window.Expert;
+                Assert.Contains("DCP-MB-SIM Decapper Modbus RTU", view.Controls["lblDeviceName"].Text);
+                Control rotary = SimulatedDevice.Find<Control>(view, "dcp_rotate");
+                Control grip = SimulatedDevice.Find<Control>(view, "dcp_grip");
+                var rotaryBits = SimulatedDevice.Find<StatusWordBits>(view, "statusRotateBits");
+                System.Drawing.Color off = rotaryBits.Controls["ctrl_pb_1"].BackColor;
+
+                // Enable: the output registers (128 rotary, 136 grip) hold the control bit, and the
+                // device's status word (enabled) comes back through the poll.
+                SimulatedDevice.Click(rotary, "btnEnableRotary");
+                SimulatedDevice.Click(grip, "btnEnableGrip");
+                Assert.Equal(new ushort[] { 1, 1 }, new[] { master.ReadHoldingRegisters(128, 1)[0], master.ReadHoldingRegisters(136, 1)[0] });
+                WaitFor(() => rotaryBits.Controls["ctrl_pb_1"].BackColor != off, 5);
+
+                // A move to 450.00: target and command written, the position shown as it changes.
+                SimulatedDevice.Slide(rotary, "tbVelocity", 100);
+                SimulatedDevice.Slide(rotary, "tbPosition", 45000);   // device units, shown / 100
+                SimulatedDevice.Click(rotary, "btnRun");
+                ushort[] outputs = master.ReadHoldingRegisters(128, 8);
+                Assert.Equal(45000, outputs[3] | outputs[4] << 16);
+                Assert.NotEqual(0, outputs[2]);
+                WaitFor(() => SimulatedDevice.Shown(view, "dBoxActPositionRorate", 0) == "450.00", 10);
             }
         }
 
@@ -163,38 +238,99 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
-        public void The_register_view_reads_the_registers_and_writes_an_edited_one()
+        public void The_register_view_reads_every_register_and_writes_an_edited_one()
         {
-            master.Connect(fx.Port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId);
-            try
+            using (var window = new Window(fx.Port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId))
             {
-                using (var form = new Form { Size = new System.Drawing.Size(1000, 700) })
+                SimulatedDevice.Click(window.Expert, "btnIsdu");   // "Regs"
+                Control view = window.Expert.Controls["expert_isdu"];
+                Assert.IsType<ModBus_DeviceRegisters>(view);
+                WaitFor(() => Row(view, 288).GetModbusItem().s_value == "DECAPPER");   // the last row
+                Assert.All(view.Controls.Find("tl_regs_container", true)[0].Controls.OfType<Modbus_RegsItemControl>(),
+                    row => Assert.NotEqual("", row.GetModbusItem().s_value));
+                Assert.Equal("DCP-MB-SIM Decapper Modbus RTU", Row(view, 256).GetModbusItem().s_value);
+                Assert.Equal("1", Row(view, 0).GetModbusItem().s_value);   // rotary status word: control active
+
+                // Rotary control (128) set to 1 (enable): written, and the device enables the unit.
+                Edit(Row(view, 128), "1");
+                Assert.Equal(1, master.ReadHoldingRegisters(128, 1)[0]);
+                Assert.Equal("1", Row(view, 128).GetModbusItem().s_value);
+                Edit(Row(view, 0), null);
+                Assert.Equal("3", Row(view, 0).GetModbusItem().s_value);   // active and enabled
+
+                // The device refuses writes to its inputs: the row shows its value again.
+                Edit(Row(view, 0), "5");
+                Assert.Equal("3", Row(view, 0).GetModbusItem().s_value);
+            }
+        }
+
+        [Fact]
+        public void A_wrong_port_or_slave_id_or_a_slave_that_stops_answering_leaves_the_window_disconnected()
+        {
+            using (var window = new Window("/dev/ttyUSBnone", ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId))
+            {
+                Assert.Null(window.Expert);
+                Assert.False(window.ConnectLit);
+                Assert.False(master.Connected);
+            }
+            using (var window = new Window(fx.Port, ModbusSlaveFixture.Baud, 5))   // nobody answers id 5
+            {
+                Assert.Null(window.Expert);
+                Assert.False(window.ConnectLit);
+            }
+
+            string port = fx.Port + "b";
+            Process slave = ModbusSlaveFixture.StartSlave(port);
+            using (var window = new Window(port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId))
+            {
+                Assert.NotNull(window.Expert);
+                ModbusSlaveFixture.Stop(slave);
+                WaitFor(() => window.Expert == null, 10);
+                Assert.False(window.ConnectLit);
+                Assert.False(master.Connected);
+            }
+        }
+
+        [Fact]
+        public void The_service_button_opens_the_modbus_panel_that_reads_writes_and_sends_text()
+        {
+            using (var window = new Window(fx.Port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId))
+            {
+                foreach (string password in new[] { "wrong", "service" })
                 {
-                    var view = new ModBus_DeviceRegisters { Dock = DockStyle.Fill };
-                    // As the decapper's expert view: the table is fetched once the handle exists.
-                    view.HandleCreated += (s, e) => view.StartGetModBusTable(Decapper_Interface_Modbus.GetInstance());
-                    form.Controls.Add(view);
-                    form.Show();
-                    WaitFor(() => Row(view, 288).GetModbusItem().s_value == "DECAPPER");   // the last row
-                    Assert.Equal("DCP-MB-SIM Decapper Modbus RTU", Row(view, 256).GetModbusItem().s_value);
-                    Assert.Equal("1", Row(view, 0).GetModbusItem().s_value);   // rotary status word: control active
-
-                    // Rotary control (128) set to 1 (enable): written, and the device enables the unit.
-                    Edit(Row(view, 128), "1");
-                    Assert.Equal(1, master.ReadHoldingRegisters(128, 1)[0]);
-                    Assert.Equal("1", Row(view, 128).GetModbusItem().s_value);
-                    Edit(Row(view, 0), null);
-                    Assert.Equal("3", Row(view, 0).GetModbusItem().s_value);   // active and enabled
-
-                    // The device refuses writes to its inputs: the row shows its value again.
-                    Edit(Row(view, 0), "5");
-                    Assert.Equal("3", Row(view, 0).GetModbusItem().s_value);
+                    TestLanguage.WhenShown<Password_DialogForm>(dialog =>
+                    {
+                        dialog.Controls.OfType<TextBox>().Single().Text = password;
+                        dialog.AcceptButton.PerformClick();
+                    });
+                    window.Click("btnService");
                 }
+                ServiceForm service = Application.OpenForms.OfType<ServiceForm>().Single();
+                Control panel = service.Controls.Find("crtl_modbus_communication", true).Single();
+                Assert.NotEmpty(service.Controls.Find("crtl_user_tools", true));
+                Action<string, string> type = (box, text) => panel.Controls.Find(box, true)[0].Text = text;
+
+                type("rtbSlaveIdRead", "2");
+                type("rtbAdressRead", "256");
+                type("rtbNumberRegsRead", "2");
+                SimulatedDevice.Click(panel, "btnRead");
+                Assert.Equal("44 43 50 2D", panel.Controls.Find("rtbData", true)[0].Text.Trim());   // "DCP-"
+
+                type("rtbAdressRead", "141");
+                type("rtbNumberRegsRead", "1");
+                type("rtbData", "32 00");
+                SimulatedDevice.Click(panel, "btnWrite");
+                Assert.Equal(0x32, master.ReadHoldingRegisters(141, 1)[0]);
+
+                type("rtbAdressRead", "142");
+                type("rtbAsciiString", "AB");
+                SimulatedDevice.Click(panel, "btnSend");
+                Assert.Equal(0x4241, master.ReadHoldingRegisters(142, 1)[0]);   // first character low
+
+                window.Click("btnService");
+                Assert.Empty(Application.OpenForms.OfType<ServiceForm>());
             }
-            finally
-            {
-                master.Disconnect();
-            }
+            PermissionClass.GetInstance().SetPermission(" ");
         }
 
         [Fact]
