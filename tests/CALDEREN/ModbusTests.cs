@@ -83,10 +83,11 @@ namespace Tests.CALDEREN
             private readonly Form menu = new Form { Name = "MainSelection" };
             public readonly HMI_Main_ModBus Form;
 
-            public Window(string port = "undefinded", int baud = 0, int slaveId = 0)
+            public Window(string port = "undefinded", int baud = 0, int slaveId = 0, bool keepSettings = false)
             {
-                ProgrammSettingsUtility.GetInstance().ProgSettings = new ProgrammSettingsUtility.ProgrammSettings
-                    { modbus_com_port = port, modbus_baudrate = baud, modbus_slave_id = slaveId };
+                if (!keepSettings)
+                    ProgrammSettingsUtility.GetInstance().ProgSettings = new ProgrammSettingsUtility.ProgrammSettings
+                        { modbus_com_port = port, modbus_baudrate = baud, modbus_slave_id = slaveId };
                 menu.Show();
                 GlobalData.ActivProtokol = E_PROTOKOL_TYPES.MODBUS;
                 Form = new HMI_Main_ModBus { Owner = menu };
@@ -106,8 +107,11 @@ namespace Tests.CALDEREN
 
             public void Dispose()
             {
-                Click("btnClose");
-                Assert.True(menu.Visible);
+                if (!Form.IsDisposed)
+                {
+                    Click("btnClose");
+                    Assert.True(menu.Visible);
+                }
                 Form.Dispose();
                 menu.Dispose();
                 GlobalData.ActivProtokol = E_PROTOKOL_TYPES.UNDEFINDED;
@@ -215,6 +219,9 @@ namespace Tests.CALDEREN
                 Assert.Equal(45000, outputs[3] | outputs[4] << 16);
                 Assert.NotEqual(0, outputs[2]);
                 WaitFor(() => SimulatedDevice.Shown(view, "dBoxActPositionRorate", 0) == "450.00", 10);
+
+                window.Form.Close();   // by its title bar: the link closes with the window
+                Assert.False(master.Connected);
             }
         }
 
@@ -327,6 +334,15 @@ namespace Tests.CALDEREN
                 SimulatedDevice.Click(panel, "btnSend");
                 Assert.Equal(0x4241, master.ReadHoldingRegisters(142, 1)[0]);   // first character low
 
+            }
+            // Left open at the close, the service form is closed with the window and comes back
+            // with its password when the window connects again.
+            Assert.Empty(Application.OpenForms.OfType<ServiceForm>());
+            PermissionClass.GetInstance().SetPermission(" ");
+            using (var window = new Window(keepSettings: true))
+            {
+                ServiceForm service = Application.OpenForms.OfType<ServiceForm>().Single();
+                Assert.NotEmpty(service.Controls.Find("crtl_modbus_communication", true));
                 window.Click("btnService");
                 Assert.Empty(Application.OpenForms.OfType<ServiceForm>());
             }

@@ -45,6 +45,8 @@ namespace CALDEREN.ModBus
             DoubleBuffered = true;
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
+            // Mono raises no VisibleChanged while a control is disposed: the link closes with it.
+            Disposed += (s, e) => Disconnect();
             // The connection is tried before Load runs. LoadDynamicContent relies on the device
             // having been created here.
             CreateDevConnection();
