@@ -220,8 +220,13 @@ namespace Tests.CALDEREN
                 Assert.NotEqual(0, outputs[2]);
                 WaitFor(() => SimulatedDevice.Shown(view, "dBoxActPositionRorate", 0) == "450.00", 10);
 
-                window.Form.Close();   // by its title bar: the link closes with the window
+                // Closed by its title bar: the link closes with the window, and a password given
+                // afterwards (in the IO-Link window) opens no Modbus service form.
+                window.Form.Close();
                 Assert.False(master.Connected);
+                PermissionClass.GetInstance().SetPermission("service");
+                PermissionClass.GetInstance().SetPermission(" ");
+                Assert.Empty(Application.OpenForms.OfType<ServiceForm>());
             }
         }
 
