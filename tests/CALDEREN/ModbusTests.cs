@@ -310,6 +310,7 @@ namespace Tests.CALDEREN
             {
                 foreach (string password in new[] { "wrong", "service" })
                 {
+                    Assert.Empty(Application.OpenForms.OfType<ServiceForm>());   // also after a wrong password
                     TestLanguage.WhenShown<Password_DialogForm>(dialog =>
                     {
                         dialog.Controls.OfType<TextBox>().Single().Text = password;
