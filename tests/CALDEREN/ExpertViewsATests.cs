@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using CALDEREN;
 using CALDEREN.Description;
@@ -25,12 +27,14 @@ namespace Tests.CALDEREN
         private readonly IoLinkMasterUtility util = new IoLinkMasterUtility();
         private readonly WizardInterface wi = WizardInterface.GetInstance();
         private Form form;
+        private Control view;
         private Device dev;
 
         public void Dispose()
         {
-            if (form != null) form.Dispose();
+            Close();
             wi.ResetInterface();
+            wi.iAutomaticTime = 0;
             Plug("-");
             master.Destroy();
             Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", dataFile);
@@ -56,10 +60,12 @@ namespace Tests.CALDEREN
         }
 
         // What the main window does for the device on a port (GetIoMasterDeviceInfo, LoadDeviceIODD,
-        // UpdateWizardInterface), then the expert view of ExpertContainer in a shown window.
+        // TryToLoadAvaibleDeviceModes, UpdateWizardInterface), then its expert view as the main
+        // window's expert mode shows it: ExpertContainer.FillExpertContainer in a shown window.
         private T Open<T>(IDeviceInterface iface, E_DEVICE_PROFILES profile, E_DEVICE_TYPES type, string device) where T : Control
         {
             const int port = 0;
+            Close();
             // Plugged in anew: the stand-in's device starts with the values of its data file.
             Plug("-");
             master.Destroy();
@@ -79,19 +85,38 @@ namespace Tests.CALDEREN
             dev.info.gs_AppSpecTag = Isdu(port, Isdu_Adressen.ApplicationSpecificTag);
             dev.DeviceIdMasked = (E_DEVICE)(dev.info.gi_DeviceID & 0xff00ff);
             dev._iodd.load_device_iodd_data(dev, dev._iodd.GetIoddFileName(dev, false).Result, dev.info.gs_ProductID);
+            if (type == E_DEVICE_TYPES.GRIPPER)
+            {
+                util.WritePassword("PELVETIX", port);
+                for (int j = 0; j < 4; j++)
+                {
+                    byte[] modes = util.IOLINK_ReadIsdu_asRAW(port, (int)Isdu_Adressen.deviceModeList, j);
+                    Array.Reverse(modes);
+                    for (int i = 0; modes.Length >= 4 && i < 32; i++)
+                        if ((BitConverter.ToUInt32(modes, 0) & (1u << i)) != 0) dev.info.gl_DeviceModes.Add(j * 32 + i);
+                }
+            }
             wi.MasterType = master.MasterType;
             wi.Inititialize();
             iface.Inititialize(dev);
             wi.actDevInterface = iface;
+            Cycle();
 
             form = new Form() { Text = Theme.ProgrammTitle, Size = new System.Drawing.Size(1300, 800) };
-            // As ExpertContainer.FillExpertContainer creates and fills the view of the device type.
-            DMS_Expert view = new DMS_Expert() { Name = "devExpertControl", Dock = DockStyle.Fill };
-            form.Controls.Add(view);
+            ExpertContainer container = new ExpertContainer() { Dock = DockStyle.Fill };
+            form.Controls.Add(container);
             form.Show();
-            view.FillDmsExpert();
+            container.FillExpertContainer();
             Cycle();
+            view = container.Controls["devExpertControl"];
             return Assert.IsType<T>(view);
+        }
+
+        // The view closed as the program's window closes it: disposed (which ends its hot keys).
+        private void Close()
+        {
+            view?.Dispose();
+            form?.Dispose();
         }
 
         private string Isdu(int port, Isdu_Adressen index)
@@ -109,14 +134,28 @@ namespace Tests.CALDEREN
             object iface = wi.actDevInterface;
             iface.GetType().GetMethod("SetRawInputs").Invoke(iface, new object[] { inputs });
             iface.GetType().GetMethod("SetPDInput").Invoke(iface, new object[] { inputs });
+            DoEvents();
+        }
+
+        // An exception in a handler ends Mono's message loop: recorded and thrown where the test
+        // pumps the messages.
+        private Exception uiError;
+
+        private void DoEvents()
+        {
+            ThreadExceptionEventHandler record = (s, e) => uiError = e.Exception;
+            Application.ThreadException += record;
             Application.DoEvents();
+            Application.ThreadException -= record;
+            if (uiError != null) throw new Exception("UI error", uiError);
         }
 
         private byte[] Outputs()
         {
             byte[] outputs = new byte[16];
             util.IOLINK_ReadPortOutputs(dev.MasterPort, ref outputs);
-            return outputs;
+            // The master hands out its own buffer: a copy keeps this image.
+            return (byte[])outputs.Clone();
         }
 
         private static void Click(Control view, string name)
@@ -155,7 +194,7 @@ namespace Tests.CALDEREN
         // then whatever the test does while the loop runs; the window closes after it.
         private void PressCtrl(int key, Action whileRunning = null)
         {
-            Timer timer = new Timer() { Interval = 300 };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 300 };
             int tick = 0;
             timer.Tick += (s, e) =>
             {
@@ -178,6 +217,192 @@ namespace Tests.CALDEREN
             };
             timer.Start();
             Application.Run(form);
+        }
+
+        private Gripper_Expert Gripper()
+        {
+            return Open<Gripper_Expert>(Gripper_Interface.GetInstance(), E_DEVICE_PROFILES.ADVANCED_GRIPPING, E_DEVICE_TYPES.GRIPPER, "GRIPPER_ADV");
+        }
+
+        // Every different output image the device holds while the action runs (a command the
+        // interface sends and then replaces).
+        private List<byte[]> OutputsDuring(Action action)
+        {
+            List<byte[]> seen = new List<byte[]> { Outputs() };
+            bool done = false;
+            Thread poll = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    byte[] now = Outputs();
+                    lock (seen) if (!now.SequenceEqual(seen.Last())) seen.Add(now);
+                    Thread.Sleep(2);
+                }
+            });
+            poll.Start();
+            action();
+            Volatile.Write(ref done, true);
+            poll.Join();
+            return seen;
+        }
+
+        [Fact]
+        public void Gripper_buttons_send_acquire_grasp_release_motor_jog_and_auto()
+        {
+            wi.iAutomaticTime = 300;
+            Gripper_Expert view = Gripper();
+
+            Click(view, "btnAcquire");
+            Assert.Equal(1, ControlWord());
+            Click(view, "btnToWork");
+            Assert.Equal(512, ControlWord());
+            Click(view, "btnToBase");
+            Assert.Equal(256, ControlWord());
+            // Motor on: device mode 3 with acquire, then the mode before it again.
+            List<byte[]> seen = OutputsDuring(() => Click(view, "btnMotor"));
+            Assert.Contains(seen, o => o[2] == 3 && o[1] == 1);
+            // Jog + while the control word bit is held.
+            Raise(Find<Control>(view, "ctrl_btn_10"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(1024, ControlWord());
+            Raise(Find<Control>(view, "ctrl_btn_10"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(0, ControlWord());
+            // Auto: grasp and release in turn at the automatic time.
+            Click(view, "btnAuto");
+            Assert.True(Until(() => ControlWord() == 512) && Until(() => ControlWord() == 256));
+            Click(view, "btnAuto");
+        }
+
+        [Fact]
+        public void Gripper_pdu_sliders_and_device_modes_write_the_outputs()
+        {
+            Gripper_Expert view = Gripper();
+
+            Slide(view, "localisetiontext_grasping_power", 80);
+            Slide(view, "localisetiontext_grasping_speed", 40);
+            // Values in the device's units (0.01 mm).
+            Slide(view, "localisetiontext_position_tolerance", 50);
+            Slide(view, "localisetiontext_base_position", 150);
+            Slide(view, "localisetiontext_shift_position", 300);
+            Slide(view, "localisetiontext_teach_position", 500);
+            Slide(view, "localisetiontext_work_position", 800);
+            byte[] o = Outputs();
+            Assert.Equal(new byte[] { 50, 80, 40 }, o.Skip(5).Take(3).ToArray());
+            Assert.Equal(new[] { 150, 300, 500, 800 }, new[] { 8, 10, 12, 14 }.Select(i => o[i] << 8 | o[i + 1]).ToArray());
+
+            ListView inward = Find<ListView>(view, "listViewInward");
+            inward.Items[0].Selected = true;
+            Raise(inward, "OnClick", EventArgs.Empty);
+            Assert.Equal(inward.Items[0].Text, Outputs()[2].ToString());
+        }
+
+        [Fact]
+        public void Gripper_monitor_shows_status_diagnosis_and_position()
+        {
+            Gripper_Expert view = Gripper();
+
+            Plug("GRIPPER_ADV", "u16 0x0003 u16 0x0010 u16 1234");
+            Cycle();
+            Control values = Find<Control>(view, "displayBoxDevice");
+            Assert.Equal("3", Find<Label>(values, "ctrl_lbl_value_0").Text);
+            Assert.Equal("10", Find<Label>(values, "ctrl_lbl_value_1").Text);
+            Assert.Equal(12.34.ToString("0.00"), Find<Label>(values, "ctrl_lbl_value_2").Text);
+        }
+
+        [Fact]
+        public void Gripper_hot_keys_grasp_and_load_presets()
+        {
+            Gripper_Expert view = Gripper();
+            int word = 0;
+            PressCtrl(0xFF53, () => word = ControlWord());
+            Assert.Equal(512, word);
+
+            view = Gripper();
+            byte[] o = null;
+            PressCtrl(0x31, () => o = Outputs());
+            // Preset "Small part outside" of Presets/advanced.json.
+            Assert.Equal(new byte[] { 0, 100, 50, 50 }, new[] { 2, 5, 6, 7 }.Select(i => o[i]).ToArray());
+            Assert.Equal(1000, o[14] << 8 | o[15]);
+        }
+
+        private Pump_Expert Pump()
+        {
+            return Open<Pump_Expert>(Pump_Interface.GetInstance(), E_DEVICE_PROFILES.PUMP_PI, E_DEVICE_TYPES.PUMP, "PUMP_PI");
+        }
+
+        private void MouseDownClick(Control control, int x)
+        {
+            Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+            Raise(control, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+            Raise(control, "OnClick", EventArgs.Empty);
+        }
+
+        [Fact]
+        public void Pump_vacuum_drop_autoset_and_control_mode_write_the_output_bits()
+        {
+            Pump_Expert view = Pump();
+
+            Click(view, "btnVacuum");
+            Assert.Equal(0x01, Outputs()[0]);
+            Click(view, "btnDropOff");
+            Assert.Equal(0x03, Outputs()[0]);
+            Click(view, "btnVacuum");
+            Click(view, "btnDropOff");
+            Assert.Equal(0, Outputs()[0]);
+            // CM autoset, a toggle of the control bits.
+            MouseDownClick(Find<Control>(view, "ctrl_btn_3"), 5);
+            Assert.Equal(0x08, Outputs()[0]);
+            MouseDownClick(Find<Control>(view, "ctrl_btn_3"), 5);
+            // Control mode (EPC select) 2 of the switch's four cells.
+            Control epc = Find<Control>(view, "multiSwitchEPC");
+            MouseDownClick(epc, epc.Width * 5 / 8);
+            Assert.Equal(0x20, Outputs()[0]);
+        }
+
+        [Fact]
+        public void Pump_pdu_sliders_write_setpoints_speed_and_drop_off_time()
+        {
+            Pump_Expert view = Pump();
+
+            Slide(view, "localisetiontext_Setpoint_for_Energysaving_H1", 600);
+            Slide(view, "localisetiontext_Setpoint_for_Partpresent_H2", 450);
+            Slide(view, "localisetiontext_Profile_Speed_SPE_in_Proc", 70);
+            Slide(view, "localisetiontext_Profile_Duration_automatic_drop_off", 300);
+            Assert.Equal(60, Outputs()[1]);
+            Assert.Equal("600", util.IOLINK_ReadIsdu(0, 0x64, 0, E_DATA_TYPE.UINT16));
+            Assert.Equal("450", util.IOLINK_ReadIsdu(0, 0x66, 0, E_DATA_TYPE.UINT16));
+            Assert.Equal("70", util.IOLINK_ReadIsdu(0, 0x65, 0, E_DATA_TYPE.UINT8));
+            Assert.Equal("300", util.IOLINK_ReadIsdu(0, 0x6A, 0, E_DATA_TYPE.UINT16));
+        }
+
+        [Fact]
+        public void Pump_monitor_shows_the_control_values_signals_and_status()
+        {
+            Pump_Expert view = Pump();
+
+            // Status byte (H1, status 1), EPC value 1, EPC value 2.
+            Plug("PUMP_PI", "u8 0x42 u8 7 u16 650");
+            Cycle();
+            Control values = Find<Control>(view, "displayBoxDevice");
+            Assert.Equal(new[] { "7", "650", "1" }, Enumerable.Range(0, 3).Select(i => Find<Label>(values, "ctrl_lbl_value_" + i).Text).ToArray());
+        }
+
+        [Fact]
+        public void Pump_hot_keys_toggle_vacuum_and_drop_off()
+        {
+            Pump_Expert view = Pump();
+            byte bits = 0;
+            PressCtrl(0xFF51, () => bits = Outputs()[0]);
+            Assert.Equal(0x01, bits);
+            view = Pump();
+            PressCtrl(0xFF0D, () => bits = Outputs()[0]);
+            Assert.Equal(0x02, bits);
+        }
+
+        private bool Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!condition() && DateTime.Now < end) DoEvents();
+            return condition();
         }
 
         [Fact]
