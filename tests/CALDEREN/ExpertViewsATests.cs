@@ -398,6 +398,43 @@ namespace Tests.CALDEREN
             Assert.Equal(0x02, bits);
         }
 
+        private Recb_Expert Ejector()
+        {
+            return Open<Recb_Expert>(Recb_Interface.GetInstance(), E_DEVICE_PROFILES.RECB_1C, E_DEVICE_TYPES.RECB, "EJECTOR");
+        }
+
+        [Fact]
+        public void Ejector_vacuum_drop_control_mode_and_autoset_write_the_output_bits()
+        {
+            Recb_Expert view = Ejector();
+            int start = Outputs()[0];
+
+            Click(view, "btnVacuumE1");
+            Assert.Equal(start ^ 0x01, Outputs()[0]);
+            Click(view, "btnDropOffE1");
+            Assert.Equal(start ^ 0x03, Outputs()[0]);
+            Click(view, "btnVacuumE1");
+            Click(view, "btnDropOffE1");
+            Assert.Equal(start, Outputs()[0]);
+            Control item = Find<Control>(view, "ejector1");
+            MouseDownClick(Find<Control>(item, "ctrl_btn_2"), 5);
+            Assert.Equal(start | 0x04, Outputs()[0]);
+            MouseDownClick(Find<Control>(item, "ctrl_btn_3"), 5);
+            Assert.Equal(start | 0x0C, Outputs()[0]);
+        }
+
+        [Fact]
+        public void Ejector_monitor_shows_vacuum_errors_warnings_and_signals()
+        {
+            Recb_Expert view = Ejector();
+
+            // Signals (SP2 part present), reserve, errors, warnings, system vacuum.
+            Plug("EJECTOR", "u8 0x02 u8 0 u16 3 u16 1 u16 620 u16 0 u16 0 u16 0 u16 0");
+            Cycle();
+            Control values = Find<Control>(Find<Control>(view, "ejector1"), "displayBoxDevice");
+            Assert.Equal(new[] { "620", "3", "1" }, Enumerable.Range(0, 3).Select(i => Find<Label>(values, "ctrl_lbl_value_" + i).Text).ToArray());
+        }
+
         private bool Until(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(5);
