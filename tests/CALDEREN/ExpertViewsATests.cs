@@ -309,6 +309,35 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
+        public void Gripper_fine_tuning_drives_in_the_modes_direction_and_shows_the_position()
+        {
+            ProgrammSettingsUtility settings = ProgrammSettingsUtility.GetInstance();
+            settings.ProgSettings.expert_fine_tunung = true;
+            try
+            {
+                Gripper_Expert view = Gripper();
+                Assert.NotNull(Find<Expert_Gripper_DeviceFineTunen>(view, "expert_device"));
+                ListView outward = Find<ListView>(view, "listViewOutward");
+                outward.Items[0].Selected = true;
+                Raise(outward, "OnClick", EventArgs.Empty);
+                // Grasp outward: reset, the mode acquired, then the command to work.
+                Click(view, "btnToWork");
+                Assert.Equal(512, ControlWord());
+                Assert.Equal(outward.Items[0].Text, Outputs()[2].ToString());
+                Click(view, "btnToBase");
+                Assert.Equal(256, ControlWord());
+
+                Plug("GRIPPER_ADV", "u16 0x0003 u16 0 u16 1234");
+                Cycle();
+                Assert.Equal(12.34.ToString("0.00"), Find<Label>(Find<Control>(view, "displayBoxDevice"), "ctrl_lbl_value_0").Text);
+            }
+            finally
+            {
+                settings.ProgSettings.expert_fine_tunung = false;
+            }
+        }
+
+        [Fact]
         public void Gripper_hot_keys_grasp_and_load_presets()
         {
             Gripper_Expert view = Gripper();
@@ -322,6 +351,19 @@ namespace Tests.CALDEREN
             // Preset "Small part outside" of Presets/advanced.json.
             Assert.Equal(new byte[] { 0, 100, 50, 50 }, new[] { 2, 5, 6, 7 }.Select(i => o[i]).ToArray());
             Assert.Equal(1000, o[14] << 8 | o[15]);
+
+            // Ctrl+0 lists the presets; the one picked is loaded.
+            view = Gripper();
+            o = null;
+            PressCtrl(0x30, () =>
+            {
+                Form list = Application.OpenForms.OfType<DialogWithListToSelect>().FirstOrDefault();
+                if (list == null) { o = Outputs(); return; }
+                list.Controls.OfType<ListView>().First().Items[2].Selected = true;
+                list.Controls.OfType<Button>().First().PerformClick();
+            });
+            // "Part inside": mode 1, tolerance 0.5 mm, force 75 %.
+            Assert.Equal(new byte[] { 1, 50, 75 }, new[] { 2, 5, 6 }.Select(i => o[i]).ToArray());
         }
 
         private Pump_Expert Pump()
@@ -511,6 +553,26 @@ namespace Tests.CALDEREN
             Assert.Equal("-500", util.IOLINK_ReadIsdu(0, 16512, 1, E_DATA_TYPE.INT32));
             Assert.Equal("900", util.IOLINK_ReadIsdu(0, 16512, 2, E_DATA_TYPE.INT32));
             Assert.Equal("1054", util.IOLINK_ReadIsdu(0, 16512, 3, E_DATA_TYPE.UINT16));
+            Slide(view, "tbScale", -3);
+            Assert.Equal("-3", util.IOLINK_ReadIsdu(0, 16512, 4, E_DATA_TYPE.INT8));
+
+            // The unit picked from the list of the standard units.
+            string code = null;
+            System.Windows.Forms.Timer pick = new System.Windows.Forms.Timer() { Interval = 200 };
+            pick.Tick += (s, e) =>
+            {
+                Form list = Application.OpenForms.OfType<DialogWithListToSelect>().FirstOrDefault();
+                if (list == null) return;
+                pick.Stop();
+                ListViewItem unit = list.Controls.OfType<ListView>().First().Items[3];
+                code = unit.Text;
+                unit.Selected = true;
+                list.Controls.OfType<Button>().First().PerformClick();
+            };
+            pick.Start();
+            Click(view, "btnUnitHelp");
+            pick.Dispose();
+            Assert.Equal(code, util.IOLINK_ReadIsdu(0, 16512, 3, E_DATA_TYPE.UINT16));
         }
 
         [Fact]
