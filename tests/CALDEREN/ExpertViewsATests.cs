@@ -11,6 +11,7 @@ using CALDEREN.Description;
 using CALDEREN.Enums;
 using CALDEREN.Expert;
 using CALDEREN.Interfaces;
+using CALDEREN.Layouts;
 using CALDEREN.Themes;
 using CALDEREN.Utility;
 using CALDEREN.Wizard;
@@ -306,6 +307,23 @@ namespace Tests.CALDEREN
             Assert.Equal("3", Find<Label>(values, "ctrl_lbl_value_0").Text);
             Assert.Equal("10", Find<Label>(values, "ctrl_lbl_value_1").Text);
             Assert.Equal(12.34.ToString("0.00"), Find<Label>(values, "ctrl_lbl_value_2").Text);
+            // The finger picture of the device modes follows the position.
+            Assert.Equal(1234, Find<GripFingerPositon>(view, "FingerPositonControl").ActualPosition);
+        }
+
+        [Fact]
+        public void Gripper_isdu_view_lists_reads_and_writes_the_iodd_parameters()
+        {
+            Gripper_Expert view = Gripper();
+
+            Click(view, "btnIsdu");
+            Control item = Find<Control>(Find<ISDU_Container>(view, "expert_isdu"), "Item_65");
+            Assert.Equal("GripForceLimit", Find<Control>(item, "lblName").Text);
+            Control value = Find<Control>(item, "value_control");
+            Assert.Equal("100", value.Text);
+            value.Text = "90";
+            Raise(value.Controls.OfType<TextBox>().First(), "OnKeyPress", new KeyPressEventArgs('\r'));
+            Assert.Equal("90", util.IOLINK_ReadIsdu(0, 65, 0, E_DATA_TYPE.UINT8));
         }
 
         [Fact]
@@ -414,6 +432,11 @@ namespace Tests.CALDEREN
             Assert.Equal("450", util.IOLINK_ReadIsdu(0, 0x66, 0, E_DATA_TYPE.UINT16));
             Assert.Equal("70", util.IOLINK_ReadIsdu(0, 0x65, 0, E_DATA_TYPE.UINT8));
             Assert.Equal("300", util.IOLINK_ReadIsdu(0, 0x6A, 0, E_DATA_TYPE.UINT16));
+            // A device mode change shows the values the device holds.
+            byte[] h1 = { 0x03, 0x20 };
+            util.IOLINK_WritePortIsdu(0, 0x64, 0, ref h1);
+            Pump_Interface.GetInstance().DeviceModeChanged(0);
+            Assert.Equal(800, Find<TrackBarWithHeaderAndDisplay>(view, "localisetiontext_Setpoint_for_Energysaving_H1").Value);
         }
 
         [Fact]
