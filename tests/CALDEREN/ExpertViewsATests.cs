@@ -19,9 +19,10 @@ using Xunit;
 
 namespace Tests.CALDEREN
 {
-    // The expert views of grippers, pumps, ejectors and DMS (ExpertContainer) on the simulated
-    // devices of the USB master stand-in (stubs/TMGIOLUDPIF20/iolink_sim.txt): port 0 gripper
-    // GEH6000 (advanced), 2 pump ECBPi, 3 ejector GALNEREL 1C, 4 DMS DHS.
+    // The expert views of grippers, pumps, ejectors and DMS, opened through ExpertContainer as the
+    // main window's expert mode opens them, each on its simulated device (stubs/TMGIOLUDPIF20/
+    // iolink_sim.txt: gripper GEH6000 advanced, pump ECBPi, ejector GALNEREL 1C, DMS DHS) plugged
+    // alone into port 0 of the USB master stand-in.
     public partial class ExpertViewsATests : IDisposable
     {
         private readonly IoLinkMasterCommonClass master = IoLinkMasterCommonClass.GetInstance();
@@ -132,9 +133,8 @@ namespace Tests.CALDEREN
             util.IOLINK_ReadPortInputs(dev.MasterPort);
             byte[] inputs = master.GetPortInputs(dev.MasterPort);
             Array.Reverse(inputs);
-            object iface = wi.actDevInterface;
-            iface.GetType().GetMethod("SetRawInputs").Invoke(iface, new object[] { inputs });
-            iface.GetType().GetMethod("SetPDInput").Invoke(iface, new object[] { inputs });
+            wi.actDevInterface.SetRawInputs(inputs);
+            wi.actDevInterface.SetPDInput(inputs);
             DoEvents();
         }
 
@@ -159,17 +159,17 @@ namespace Tests.CALDEREN
             return (byte[])outputs.Clone();
         }
 
-        private static void Click(Control view, string name)
+        private void Click(Control view, string name)
         {
             ((Button)view.Controls.Find(name, true).Single()).PerformClick();
-            Application.DoEvents();
+            DoEvents();
         }
 
         // A mouse action on a control as the user's would raise it (OnMouseDown, OnClick, ...).
-        private static void Raise(Control control, string on, EventArgs e)
+        private void Raise(Control control, string on, EventArgs e)
         {
             typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-            Application.DoEvents();
+            DoEvents();
         }
 
         private static T Find<T>(Control view, string name) where T : Control
@@ -177,12 +177,12 @@ namespace Tests.CALDEREN
             return (T)view.Controls.Find(name, true).Single();
         }
 
-        private static void Slide(Control view, string name, double value)
+        private void Slide(Control view, string name, double value)
         {
             TrackBarWithHeaderAndDisplay row = Find<TrackBarWithHeaderAndDisplay>(view, name);
             row.Value = value;
             row.SaveValueWithRunCallback();
-            Application.DoEvents();
+            DoEvents();
         }
 
         private int ControlWord()
