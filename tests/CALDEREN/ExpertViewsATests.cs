@@ -580,7 +580,7 @@ namespace Tests.CALDEREN
             Assert.Equal("-3", util.IOLINK_ReadIsdu(0, 16512, 4, E_DATA_TYPE.INT8));
 
             // The unit picked from the list of the standard units.
-            string code = null;
+            string code = null, abbr = null;
             System.Windows.Forms.Timer pick = new System.Windows.Forms.Timer() { Interval = 200 };
             pick.Tick += (s, e) =>
             {
@@ -589,6 +589,7 @@ namespace Tests.CALDEREN
                 pick.Stop();
                 ListViewItem unit = list.Controls.OfType<ListView>().First().Items[3];
                 code = unit.Text;
+                abbr = unit.SubItems[1].Text;
                 unit.Selected = true;
                 list.Controls.OfType<Button>().First().PerformClick();
             };
@@ -596,6 +597,8 @@ namespace Tests.CALDEREN
             Click(view, "btnUnitHelp");
             pick.Dispose();
             Assert.Equal(code, util.IOLINK_ReadIsdu(0, 16512, 3, E_DATA_TYPE.UINT16));
+            // The device view beside it names the new unit.
+            Assert.EndsWith("[" + abbr + "]", Find<Label>(Find<Control>(view, "displayBoxDevice"), "ctrl_lbl_header_2").Text);
         }
 
         [Fact]
