@@ -40,12 +40,15 @@ namespace Tests.CALDEREN
             Plug("-");
             master.Destroy();
             Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", dataFile);
+            Environment.SetEnvironmentVariable("IOLINK_SIM_USB", null);
+            masterLine = "master usb";
             File.Delete(simFile);
         }
 
         private static readonly string dataFile = Environment.GetEnvironmentVariable("IOLINK_SIM_FILE");
         private static readonly string simFile = Path.Combine(Path.GetTempPath(), "iolink_sim_expert_a.txt");
         private static int stamp;
+        private static string masterLine = "master usb";
 
         // The stand-in's data file with the given device alone on port 0 of the USB master ("-":
         // none), its process data inputs replaced when given.
@@ -56,7 +59,7 @@ namespace Tests.CALDEREN
             for (int i = 0; i < devices.Length; i++)
                 if (pdin != null && devices[i].StartsWith(device + " "))
                     devices[i] = Regex.Replace(devices[i], "\npdin [^\n]*", "\npdin " + pdin);
-            File.WriteAllText(simFile, "master usb\nport 0 " + device + "\n" + string.Join("\ndevice ", devices));
+            File.WriteAllText(simFile, masterLine + "\nport 0 " + device + "\n" + string.Join("\ndevice ", devices));
             File.SetLastWriteTime(simFile, DateTime.Now.AddSeconds(++stamp));
             Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", simFile);
         }
@@ -486,6 +489,23 @@ namespace Tests.CALDEREN
             Assert.Equal(start | 0x04, Outputs()[0]);
             MouseDownClick(Find<Control>(item, "ctrl_btn_3"), 5);
             Assert.Equal(start | 0x0C, Outputs()[0]);
+        }
+
+        [Fact]
+        public void Ejector_plug_on_a_udp_master_hands_the_device_to_the_hmi_and_back()
+        {
+            masterLine = "master udp 10.0.0.5 SIM";
+            Environment.SetEnvironmentVariable("IOLINK_SIM_USB", "off");
+            SmartComModulInterface.GetInstance().HMI_Master = false;
+            Recb_Expert view = Ejector();
+            Assert.False(Find<Control>(view, "btnVacuumE1").Enabled);
+
+            Click(view, "btnPlug");
+            Assert.True(Find<Control>(view, "btnVacuumE1").Enabled);
+            Assert.Equal("1", util.IOLINK_ReadIsdu(0, 90, 0, E_DATA_TYPE.UINT8));
+            Click(view, "btnPlug");
+            Assert.False(Find<Control>(view, "btnVacuumE1").Enabled);
+            Assert.Equal("0", util.IOLINK_ReadIsdu(0, 90, 0, E_DATA_TYPE.UINT8));
         }
 
         [Fact]
