@@ -44,7 +44,7 @@ namespace Tests.CALDEREN
         public void Dispose()
         {
             Application.ThreadException -= OnUiError;
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainSelection)).ToList()) form.Dispose();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainSelection)).ToList()) { form.Close(); form.Dispose(); }
             menu?.Dispose();
             IoLinkMasterCommonClass.GetInstance().Destroy();
             PermissionClass.GetInstance().SetPermission(" ");
@@ -229,6 +229,50 @@ namespace Tests.CALDEREN
             Click(MainView(window), "btn_Search");
             Assert.Equal(names, Listed(window, names.Count).Select(i => i.Text));
             Back(window);
+        }
+
+        [Fact]
+        public void Udp_master_is_searched_without_usb_and_one_of_several_is_selected_and_none_is_reported()
+        {
+            Environment.SetEnvironmentVariable("IOLINK_SIM_USB", "off");
+            Start();
+            // The SCM function block (port 11) comes with an older mapping table: the program
+            // offers to write its own (declined here); the SCM ports get no port item.
+            string offer = null;
+            Answer(f => f is InputValue_DialogForm, f => { offer = ((InputValue_DialogForm)f).Message; f.DialogResult = DialogResult.Cancel; });
+            ZG_IO_LINK_HMI window = OpenIoLink();
+            List<string> names = ProductIds("master udp 10.0.0.5").Take(11).ToList();
+            Assert.Equal(names, Listed(window, names.Count).Select(i => i.Text));
+            Assert.Equal(IoLinkMasterCommonClass.E_MasterTypes.master_udp, IoLinkMasterCommonClass.GetInstance().MasterType);
+            Assert.Contains("MappingTable of your SCM is not equal", offer);
+            Back(window);
+
+            // Two masters answer: the user picks the second from the list.
+            Environment.SetEnvironmentVariable("IOLINK_SIM_UDP_MASTERS", "2");
+            List<string> masters = null;
+            Answer(f => f is DialogWithListToSelect, f =>
+            {
+                ListView list = f.Controls.OfType<ListView>().Single();
+                masters = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToList();
+                list.Items[1].Selected = true;
+                f.Controls.OfType<Button>().First(b => b.DialogResult != DialogResult.Cancel).PerformClick();
+            });
+            window = OpenIoLink();
+            Assert.Equal(ProductIds("master udp 10.0.0.6"), Listed(window, 2).Select(i => i.Text));
+            Assert.Equal(2, masters.Count);
+            Back(window);
+
+            // No master answers: the message; the window stays without ports until Search finds one.
+            Environment.SetEnvironmentVariable("IOLINK_SIM_UDP_MASTERS", "0");
+            string message = null;
+            AnswerMessageBox(text => message = text);
+            window = OpenIoLink();
+            Assert.True(Until(() => message != null && !MainView(window).InProgress));
+            Assert.Null(PortList(window));
+            Environment.SetEnvironmentVariable("IOLINK_SIM_UDP_MASTERS", null);
+            Click(MainView(window), "btn_Search");
+            Assert.Equal(names, Listed(window, names.Count).Select(i => i.Text));
+            Assert.Contains("No IO-Link Master connected", message);
         }
     }
 }
