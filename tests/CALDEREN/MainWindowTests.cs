@@ -126,7 +126,7 @@ namespace Tests.CALDEREN
         private void Plug(int port, string device)
         {
             string text = File.ReadAllText(simFile);
-            int usb = text.IndexOf("\nmaster usb", StringComparison.Ordinal);
+            int usb = text.IndexOf("master usb\n", StringComparison.Ordinal);
             Match line = new Regex("\nport " + port + @" \S+").Match(text, usb);
             File.WriteAllText(simFile, text.Substring(0, line.Index) + "\nport " + port + " " + device + text.Substring(line.Index + line.Length));
             File.SetLastWriteTime(simFile, DateTime.Now.AddSeconds(++writes));
@@ -273,6 +273,57 @@ namespace Tests.CALDEREN
             Click(MainView(window), "btn_Search");
             Assert.Equal(names, Listed(window, names.Count).Select(i => i.Text));
             Assert.Contains("No IO-Link Master connected", message);
+        }
+
+        [Fact]
+        public void Unplugged_active_device_is_noticed_and_found_again_when_plugged_in()
+        {
+            // One device: selected at once after the scan, its cockpit shown and cycled.
+            UsbWith("GRIPPER_ADV", "-");
+            Start();
+            ZG_IO_LINK_HMI window = OpenIoLink();
+            Assert.True(Until(() => Cockpit(window) != null));
+
+            Plug(0, "-");
+            Assert.True(Until(() => Cockpit(window) == null, 5000));
+            // The plug polling (3 s) scans again until a device is back.
+            Until(() => false, 4000);
+            Assert.Null(PortList(window));
+            Plug(0, "GRIPPER_ADV");
+            Assert.True(Until(() => Cockpit(window) != null, 15000));
+            Back(window);
+        }
+
+        [Fact]
+        public void Service_button_asks_the_password_and_the_open_service_form_is_restored_at_the_next_start()
+        {
+            UsbWith("GRIPPER_ADV");
+            Start();
+            ZG_IO_LINK_HMI window = OpenIoLink();
+            Assert.True(Until(() => Cockpit(window) != null));
+            // The service button toggles: password → service form, again → closed.
+            Answer(f => f is Password_DialogForm, f => { f.Controls.OfType<TextBox>().Single().Text = "service"; f.Controls.OfType<Button>().First().PerformClick(); });
+            Click(MainView(window), "btn_Service");
+            Assert.True(Until(() => Open<ServiceForm>() != null));
+            Click(MainView(window), "btn_Service");
+            Assert.True(Until(() => Open<ServiceForm>() == null));
+            Answer(f => f is Password_DialogForm, f => { f.Controls.OfType<TextBox>().Single().Text = "service"; f.Controls.OfType<Button>().First().PerformClick(); });
+            Click(MainView(window), "btn_Service");
+            Assert.True(Until(() => Open<ServiceForm>() != null));
+
+            // Closed with the service form open: kept in the settings file when the menu closes.
+            Back(window);
+            Click(menu, "btnMainSelectionClose");
+            JObject saved = JObject.Parse(File.ReadAllText(SettingsFile));
+            Assert.True((bool)saved["so"]);
+            Assert.Equal("service", new ZgCrypt().encryptDecrypt((string)saved["sp"]));
+
+            // The next start reads them: after the scan the service form opens again.
+            PermissionClass.GetInstance().SetPermission(" ");
+            settings.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
+            menu.Dispose();
+            Start("-iolink");
+            Assert.True(Until(() => Open<ServiceForm>() != null));
         }
     }
 }

@@ -191,6 +191,9 @@ namespace CALDEREN.ModBus
 
         private void HMI_Main_ModBus_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The singletons outlive this window: its handlers go with it.
+            UserPermission.onPermissionChangeEvent -= onPermissionChange;
+            _wInterface.onUpdateRequestEvent -= onUpdateRequest;
         }
 
         private void btnClose_Click(object sender, EventArgs e)
