@@ -110,7 +110,7 @@ namespace Tests.CALDEREN
         // The port items (port, name, picture) once the scan has listed count of them.
         private List<ImageView.LstItem> Listed(ZG_IO_LINK_HMI window, int count)
         {
-            Assert.True(Until(() => PortList(window)?.ItemsCounter == count && !MainView(window).InProgress), "ports listed: " + PortList(window)?.ItemsCounter + " " + MainView(window).InProgress + " " + PortList(window)?.Visible);
+            Assert.True(Until(() => PortList(window)?.ItemsCounter == count && !MainView(window).InProgress), "ports listed: " + PortList(window)?.ItemsCounter);
             return Enumerable.Range(0, count).Select(i => PortList(window).GetItem(i)).ToList();
         }
 
