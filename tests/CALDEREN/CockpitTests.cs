@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using CALDEREN;
+using CALDEREN.Cockpit;
+using CALDEREN.Expert;
+using CALDEREN.Layouts;
+using CALDEREN.Permission;
+using CALDEREN.Utility;
+using CALDEREN.Wizard;
+using Xunit;
+
+namespace Tests.CALDEREN
+{
+    // The cockpit, expert and wizard views of each device family as the program shows them: started
+    // as Program.Main starts it (MainSelection with -iolink), the IO-Link window scans the USB
+    // master of the stand-in (a copy of stubs/TMGIOLUDPIF20/iolink_sim.txt, IOLINK_SIM_FILE), the
+    // port is picked in the port list, the cycle timer carries the inputs of the data file.
+    public class CockpitTests : IDisposable
+    {
+        private readonly string dataFile = Environment.GetEnvironmentVariable("IOLINK_SIM_FILE");
+        private readonly string simFile = Path.Combine(Path.GetTempPath(), "iolink_sim_cockpit_" + Guid.NewGuid().ToString("N") + ".txt");
+        private readonly string simText;
+        private readonly List<Exception> uiErrors = new List<Exception>();
+        private int writes;
+        private MainSelection menu;
+
+        public CockpitTests()
+        {
+            simText = File.ReadAllText(dataFile);
+            Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", simFile);
+            Application.ThreadException += OnUiError;
+        }
+
+        private void OnUiError(object sender, ThreadExceptionEventArgs e) => uiErrors.Add(e.Exception);
+
+        public void Dispose()
+        {
+            Application.ThreadException -= OnUiError;
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainSelection)).ToList()) form.Dispose();
+            menu?.Dispose();
+            IoLinkMasterCommonClass.GetInstance().Destroy();
+            PermissionClass.GetInstance().SetPermission(" ");
+            ProgrammSettingsUtility.GetInstance().oneSassionSettings = new ProgrammSettingsUtility.OneSassionSettings();
+            Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", dataFile);
+            File.Delete(simFile);
+        }
+
+        // Pumps the messages until the condition holds (false after the timeout).
+        private bool Until(Func<bool> condition, int ms = 20000)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10))
+            {
+                Application.DoEvents();
+                if (uiErrors.Count > 0) throw new Exception("UI error", uiErrors[0]);
+                if (condition()) return true;
+            }
+            return condition();
+        }
+
+        private void Write(string text)
+        {
+            File.WriteAllText(simFile, text);
+            File.SetLastWriteTime(simFile, DateTime.Now.AddSeconds(++writes));
+        }
+
+        // The USB master with these devices on ports 0, 1, ... (the devices of the data file).
+        private void UsbWith(params string[] devices)
+        {
+            Write("master usb\n" + string.Concat(devices.Select((d, i) => "port " + i + " " + d + "\n")) + simText.Substring(simText.IndexOf("\ndevice ", StringComparison.Ordinal)));
+        }
+
+        // New process data inputs of a device: its "pdin" line in the data file.
+        private void SetInputs(string device, string pdin)
+        {
+            string text = File.ReadAllText(simFile);
+            int start = text.IndexOf("\ndevice " + device + " ", StringComparison.Ordinal);
+            Match line = new Regex("\npdin [^\n]*").Match(text, start);
+            Write(text.Substring(0, line.Index) + "\npdin " + pdin + text.Substring(line.Index + line.Length));
+        }
+
+        private static HMI_MainView MainView(ZG_IO_LINK_HMI window) => (HMI_MainView)window.Controls["Control_HMI_MainView"];
+
+        private static ImageView PortList(ZG_IO_LINK_HMI window) => MainView(window)?.Controls["DevicePortSelectionListView"] as ImageView;
+
+        // A user's mouse event on a control (OnMouseDown, OnMouseUp, OnClick).
+        private static void Raise(Control control, string on, EventArgs e)
+        {
+            typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        // The program from its start with -iolink, until the scan lists the ports.
+        private ZG_IO_LINK_HMI Start(int ports)
+        {
+            menu = new MainSelection(new[] { "-iolink" });
+            menu.Show();
+            ZG_IO_LINK_HMI window = null;
+            Assert.True(Until(() => (window = Application.OpenForms.OfType<ZG_IO_LINK_HMI>().FirstOrDefault(f => f.Visible)) != null));
+            Assert.True(Until(() => PortList(window)?.ItemsCounter == ports && PortList(window).Visible && !MainView(window).InProgress), "port list");
+            return window;
+        }
+
+        // A click on the port's row of the port list; the device's view is in the container then.
+        private void Select(ZG_IO_LINK_HMI window, int port)
+        {
+            ImageView list = PortList(window);
+            Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 20, port * list.ItemsHeight + list.ItemsHeight / 2, 0));
+            Assert.True(Until(() => PortList(window) == null && !MainView(window).InProgress && Shown(window, "DeviceContainerCockpit") != null));
+        }
+
+        // A click on the mode switch's item (0 guide, 1 expert, 2 cockpit).
+        private void Mode(ZG_IO_LINK_HMI window, int mode)
+        {
+            MultipositionsSwitch modes = (MultipositionsSwitch)MainView(window).Controls["multiSwitchMode"];
+            Raise(modes, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, modes.Width * (2 * mode + 1) / 6, modes.Height / 2, 0));
+            Raise(modes, "OnClick", EventArgs.Empty);
+            Until(() => false, 300);
+        }
+
+        // The container of the mode (DeviceContainerCockpit, ...Expert, ...Wizard) when it is shown.
+        private static Control Shown(ZG_IO_LINK_HMI window, string container)
+        {
+            Control c = MainView(window).Controls[container];
+            return c != null && c.Visible ? c : null;
+        }
+
+        private static Control View(ZG_IO_LINK_HMI window, string container, string name) =>
+            Shown(window, container)?.Controls.Find(name, true).FirstOrDefault();
+
+        private static IEnumerable<string> Texts(Control c) => new[] { c.Text }.Concat(c.Controls.Cast<Control>().Where(x => x.Visible).SelectMany(Texts));
+
+        public static IEnumerable<object[]> Families => new[]
+        {
+            // device, its cockpit, expert view and wizard (null: none), new inputs and a text they show
+            new object[] { "GRIPPER_ADV", typeof(Gripper_Cockpit), typeof(Gripper_Expert), typeof(Gripper_Wizard), "u16 0 u16 0x1234 u16 0x0001", "1234" },
+            new object[] { "PUMP_PI", typeof(Pump_Cockpit), typeof(Pump_Expert), typeof(Pump_Wizard), "u8 0x01 u8 0 u16 777", "777" },
+            new object[] { "EJECTOR", typeof(Recb_Cockpit), typeof(Recb_Expert), typeof(Recb_Wizard), "u16 0 u16 0 u16 0 u16 654 u16 0 u16 0 u16 0 u16 0", "654" },
+            new object[] { "DMS", typeof(DMS_Cockpit), typeof(DMS_Expert), typeof(DMS_Wizard), "i32 4321 i8 0 u8 0", "4321" },
+            new object[] { "HSC", typeof(HSC_Cockpit), typeof(HSC_Expert), null, "u16 1800 u16 0 u8 0", "1800" },
+            new object[] { "AXLE", null, typeof(Axle_Expert), null, "u16 0x0003 u16 0 u16 0 u16 0 i32 1234 u32 0", "1.23" },
+            new object[] { "DECAPPER", typeof(Decapper_Expert), typeof(Decapper_Expert), null, "u16 0x0003 u16 0 u16 0 u16 0 i32 45000 u32 0 u16 0x0007 u16 0 u16 0x0012 u16 0 i32 1234 u32 0", "450.00" },
+            new object[] { "SWIVEL", typeof(SwivelUnit_Expert), typeof(SwivelUnit_Expert), null, "u16 0x0003 u16 0 u16 0 u16 0 i32 -9000 u32 0", "-90.00" },
+            new object[] { "FLEXSHIM", typeof(FlexShim_Expert), typeof(FlexShim_Expert), null, "u16 0x0003 u16 0 u16 0 u16 0 i32 1234 u32 0", "12.34" },
+            new object[] { "MFS", null, typeof(MFS_Expert), null, "i16 1000 i8 50 u8 0", "1000" },
+        };
+
+        [Theory]
+        [MemberData(nameof(Families))]
+        public void Each_port_shows_its_cockpit_with_live_inputs_and_the_mode_switch_its_expert_view_and_wizard(
+            string device, Type cockpit, Type expert, Type wizard, string pdin, string shown)
+        {
+            // The device on port 1 behind another on port 0, so that the pick of the row counts.
+            UsbWith(device == "MFS" ? "GRIPPER_BASIC" : "MFS", device);
+            ZG_IO_LINK_HMI window = Start(2);
+            Select(window, 1);
+            Control view = View(window, "DeviceContainerCockpit", "devCockpitControl");
+            if (cockpit == null)
+                Assert.Null(view);
+            else
+            {
+                Assert.IsType(cockpit, view);
+                Assert.True(view.Visible);
+                Assert.DoesNotContain(shown, Texts(view));
+                SetInputs(device, pdin);
+                Assert.True(Until(() => Texts(view).Any(t => t.Contains(shown)), 5000), string.Join("|", Texts(view)));
+            }
+
+            Mode(window, 1);
+            Assert.Null(Shown(window, "DeviceContainerCockpit"));
+            view = View(window, "DeviceContainerExpert", "devExpertControl");
+            Assert.IsType(expert, view);
+            if (cockpit == null)
+            {
+                SetInputs(device, pdin);
+                Assert.True(Until(() => Texts(view).Any(t => t.Contains(shown)), 5000), string.Join("|", Texts(view)));
+            }
+
+            Mode(window, 0);
+            Assert.Null(Shown(window, "DeviceContainerExpert"));
+            Assert.NotNull(Shown(window, "DeviceContainerWizard"));
+            view = View(window, "DeviceContainerWizard", "devWizardControl");
+            if (wizard == null) Assert.Null(view); else Assert.IsType(wizard, view);
+
+            Mode(window, 2);
+            Assert.IsType(cockpit ?? typeof(CockpitContainer), View(window, "DeviceContainerCockpit", "devCockpitControl") ?? Shown(window, "DeviceContainerCockpit"));
+        }
+    }
+}
