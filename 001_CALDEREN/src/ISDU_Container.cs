@@ -619,7 +619,7 @@ namespace CALDEREN
         {
             try
             {
-                string path = @"C:\Temp\Pelvetix_Group\Reports\";
+                string path = FileUtility.PortablePath(@"C:\Temp\Pelvetix_Group\Reports\");
                 if (!Directory.Exists(path))
                 {
                     Directory.CreateDirectory(path);

@@ -113,13 +113,47 @@ namespace Tests.CALDEREN
             Assert.True(Until(() => PortList(window) == null && !MainView(window).InProgress && Shown(window, "DeviceContainerCockpit") != null));
         }
 
-        // A click on the mode switch's item (0 guide, 1 expert, 2 cockpit).
-        private void Mode(ZG_IO_LINK_HMI window, int mode)
+        // The program with the device on port 1 behind another on port 0 (so that the pick of the
+        // row counts), the device's port picked.
+        private ZG_IO_LINK_HMI Open(string device)
         {
-            MultipositionsSwitch modes = (MultipositionsSwitch)MainView(window).Controls["multiSwitchMode"];
-            Raise(modes, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, modes.Width * (2 * mode + 1) / 6, modes.Height / 2, 0));
-            Raise(modes, "OnClick", EventArgs.Empty);
+            UsbWith(device == "MFS" ? "GRIPPER_BASIC" : "MFS", device);
+            ZG_IO_LINK_HMI window = Start(2);
+            Select(window, 1);
+            return window;
+        }
+
+        // A click on the mode switch's item (0 guide, 1 expert, 2 cockpit).
+        private void Mode(ZG_IO_LINK_HMI window, int mode) => Switch((MultipositionsSwitch)MainView(window).Controls["multiSwitchMode"], mode);
+
+        private void Switch(MultipositionsSwitch control, int item)
+        {
+            Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, control.Width * (2 * item + 1) / (2 * control.ItemsCount), control.Height / 2, 0));
+            Raise(control, "OnClick", EventArgs.Empty);
             Until(() => false, 300);
+        }
+
+        // The output process data as the device on the port received it.
+        private static byte[] Outputs(int port)
+        {
+            byte[] outputs = new byte[16];
+            new IoLinkMasterUtility().IOLINK_ReadPortOutputs(port, ref outputs);
+            return outputs;
+        }
+
+        // Mono's MessageBox (a form of its own, MessageBoxForm): its text, then OK as a user would.
+        private static void AnswerMessageBox(Action<string> text)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                timer.Dispose();
+                text((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                box.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
         }
 
         // The container of the mode (DeviceContainerCockpit, ...Expert, ...Wizard) when it is shown.
@@ -154,10 +188,7 @@ namespace Tests.CALDEREN
         public void Each_port_shows_its_cockpit_with_live_inputs_and_the_mode_switch_its_expert_view_and_wizard(
             string device, Type cockpit, Type expert, Type wizard, string pdin, string shown)
         {
-            // The device on port 1 behind another on port 0, so that the pick of the row counts.
-            UsbWith(device == "MFS" ? "GRIPPER_BASIC" : "MFS", device);
-            ZG_IO_LINK_HMI window = Start(2);
-            Select(window, 1);
+            ZG_IO_LINK_HMI window = Open(device);
             Control view = View(window, "DeviceContainerCockpit", "devCockpitControl");
             if (cockpit == null)
                 Assert.Null(view);
@@ -188,6 +219,44 @@ namespace Tests.CALDEREN
 
             Mode(window, 2);
             Assert.IsType(cockpit ?? typeof(CockpitContainer), View(window, "DeviceContainerCockpit", "devCockpitControl") ?? Shown(window, "DeviceContainerCockpit"));
+        }
+
+        [Fact]
+        public void Pump_cockpit_epc_switch_selects_the_pumps_energy_profile()
+        {
+            ZG_IO_LINK_HMI window = Open("PUMP_PI");
+            MultipositionsSwitch epc = (MultipositionsSwitch)View(window, "DeviceContainerCockpit", "multiSwitchEPC");
+            Assert.Equal(0, Outputs(1)[0] & 0x30);
+            Switch(epc, 2);
+            Assert.Equal(0x20, Outputs(1)[0] & 0x30);
+            Switch(epc, 3);
+            Assert.Equal(0x30, Outputs(1)[0] & 0x30);
+            Switch(epc, 0);
+            Assert.Equal(0, Outputs(1)[0] & 0x30);
+        }
+
+        [Fact]
+        public void Hsc_cockpit_writes_an_edited_parameter_to_the_device_and_saves_the_table_as_a_report()
+        {
+            ZG_IO_LINK_HMI window = Open("HSC");
+            // The ISDU table (ISDU_Container), read from the device when the cockpit loads.
+            Control item = View(window, "DeviceContainerCockpit", "Item_64");
+            TextBox value = item.Controls["value_control"].Controls.OfType<TextBox>().Single();
+            Assert.True(Until(() => value.Text == "100"), value.Text);
+
+            // The user types a new value and Enter: it goes to the device (ISDU 64).
+            value.Text = "150";
+            Raise(value, "OnKeyPress", new KeyPressEventArgs('\r'));
+            Assert.Equal("150", new IoLinkMasterUtility().IOLINK_ReadIsdu(1, 64, 0, E_DATA_TYPE.UINT16));
+
+            // Save: the table as an XML report under C:\Temp\Pelvetix_Group\Reports, and a message saying so.
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            string message = null;
+            AnswerMessageBox(text => message = text);
+            ((Button)View(window, "DeviceContainerCockpit", "btnSave")).PerformClick();
+            Assert.True(message.StartsWith("Report saved successfully"), message);
+            string report = Directory.GetFiles("c:/Temp/Pelvetix_Group/Reports", "*_Parameters.xml").Single(f => File.GetLastWriteTime(f) >= before);
+            Assert.Contains(">150<", File.ReadAllText(report));
         }
     }
 }
