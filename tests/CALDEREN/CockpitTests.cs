@@ -48,6 +48,7 @@ namespace Tests.CALDEREN
             PermissionClass.GetInstance().SetPermission(" ");
             ProgrammSettingsUtility.GetInstance().oneSassionSettings = new ProgrammSettingsUtility.OneSassionSettings();
             Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", dataFile);
+            Environment.SetEnvironmentVariable("IOLINK_SIM_USB", null);
             File.Delete(simFile);
         }
 
@@ -69,10 +70,13 @@ namespace Tests.CALDEREN
             File.SetLastWriteTime(simFile, DateTime.Now.AddSeconds(++writes));
         }
 
-        // The USB master with these devices on ports 0, 1, ... (the devices of the data file).
-        private void UsbWith(params string[] devices)
+        // The USB master (or another of the data file's master lines) with these devices on ports
+        // 0, 1, ... (the devices of the data file).
+        private void UsbWith(params string[] devices) => MasterWith("master usb", devices);
+
+        private void MasterWith(string master, params string[] devices)
         {
-            Write("master usb\n" + string.Concat(devices.Select((d, i) => "port " + i + " " + d + "\n")) + simText.Substring(simText.IndexOf("\ndevice ", StringComparison.Ordinal)));
+            Write(master + "\n" + string.Concat(devices.Select((d, i) => "port " + i + " " + d + "\n")) + simText.Substring(simText.IndexOf("\ndevice ", StringComparison.Ordinal)));
         }
 
         // New process data inputs of a device: its "pdin" line in the data file.
@@ -257,6 +261,25 @@ namespace Tests.CALDEREN
             Assert.True(message.StartsWith("Report saved successfully"), message);
             string report = Directory.GetFiles("c:/Temp/Pelvetix_Group/Reports", "*_Parameters.xml").Single(f => File.GetLastWriteTime(f) >= before);
             Assert.Contains(">150<", File.ReadAllText(report));
+        }
+
+        [Fact]
+        public void Gripper_cockpit_on_the_smart_communication_module_shows_the_modules_outputs()
+        {
+            // The UDP master (the module) with its digital I/O port: the cockpit adds the module's outputs.
+            Environment.SetEnvironmentVariable("IOLINK_SIM_USB", "off");
+            MasterWith("master udp 10.0.0.5 IOLM-SIM-1", "GRIPPER_ADV", "MFS", "SCM_DIO");
+            ZG_IO_LINK_HMI window = Start(2);
+            Select(window, 0);
+            Control outputs = View(window, "DeviceContainerCockpit", "GripperScmIOs").Controls.Find("swOutputBits", true).Single();
+            Assert.True(outputs.Visible);
+            Control onBase = outputs.Controls["ctrl_pb_0"], onTeach = outputs.Controls["ctrl_pb_1"];
+            Assert.Equal(onTeach.BackColor, onBase.BackColor);
+
+            // The PLC sets the module's output "on base position" of port A: the cycle shows it.
+            byte[] dio = { 0, 0, 0, 0x01 };
+            new IoLinkMasterUtility().WritePortOutputs(2, ref dio);
+            Assert.True(Until(() => onBase.BackColor != onTeach.BackColor, 3000));
         }
     }
 }
