@@ -46,6 +46,7 @@ namespace Tests.CALDEREN
             menu?.Dispose();
             IoLinkMasterCommonClass.GetInstance().Destroy();
             PermissionClass.GetInstance().SetPermission(" ");
+            ProgrammSettingsUtility.GetInstance().ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
             ProgrammSettingsUtility.GetInstance().oneSassionSettings = new ProgrammSettingsUtility.OneSassionSettings();
             Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", dataFile);
             Environment.SetEnvironmentVariable("IOLINK_SIM_USB", null);
@@ -110,11 +111,11 @@ namespace Tests.CALDEREN
         }
 
         // A click on the port's row of the port list; the device's view is in the container then.
-        private void Select(ZG_IO_LINK_HMI window, int port)
+        private void Select(ZG_IO_LINK_HMI window, int port, string container = "DeviceContainerCockpit")
         {
             ImageView list = PortList(window);
             Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 20, port * list.ItemsHeight + list.ItemsHeight / 2, 0));
-            Assert.True(Until(() => PortList(window) == null && !MainView(window).InProgress && Shown(window, "DeviceContainerCockpit") != null));
+            Assert.True(Until(() => PortList(window) == null && !MainView(window).InProgress && Shown(window, container) != null));
         }
 
         // The program with the device on port 1 behind another on port 0 (so that the pick of the
@@ -223,6 +224,17 @@ namespace Tests.CALDEREN
 
             Mode(window, 2);
             Assert.IsType(cockpit ?? typeof(CockpitContainer), View(window, "DeviceContainerCockpit", "devCockpitControl") ?? Shown(window, "DeviceContainerCockpit"));
+        }
+
+        [Fact]
+        public void Expert_start_mode_setting_shows_the_expert_view_of_the_picked_port_first()
+        {
+            ProgrammSettingsUtility.GetInstance().ProgSettings.expertz_as_start_mode = true;
+            UsbWith("MFS", "PUMP_PI");
+            ZG_IO_LINK_HMI window = Start(2);
+            Select(window, 1, "DeviceContainerExpert");
+            Assert.IsType<Pump_Expert>(View(window, "DeviceContainerExpert", "devExpertControl"));
+            Assert.Null(Shown(window, "DeviceContainerCockpit"));
         }
 
         [Fact]
