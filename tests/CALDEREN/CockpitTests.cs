@@ -42,7 +42,7 @@ namespace Tests.CALDEREN
         public void Dispose()
         {
             Application.ThreadException -= OnUiError;
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainSelection)).ToList()) form.Dispose();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainSelection)).ToList()) { form.Close(); form.Dispose(); }
             menu?.Dispose();
             IoLinkMasterCommonClass.GetInstance().Destroy();
             PermissionClass.GetInstance().SetPermission(" ");
