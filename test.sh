@@ -15,6 +15,8 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 out="$root/tests/bin/Debug/net48"
 rm -rf "$out/c:"  # each run starts without what earlier runs wrote under C:\Temp
 source "$root/env.sh" "$out"
+# Temporary files (the tests' copies of the stand-in's data file) stay with this run: runs beside each other share /tmp.
+export TMPDIR="$out/tmp"; mkdir -p "$TMPDIR"
 cd "$out"
 log=$(mktemp)
 timeout -k 30 3600 xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$log"
