@@ -66,17 +66,21 @@ namespace Tests.CALDEREN
 
         // What the main window does for the device on a port (GetIoMasterDeviceInfo, LoadDeviceIODD,
         // TryToLoadAvaibleDeviceModes, UpdateWizardInterface), then its expert view as the main
-        // window's expert mode shows it: ExpertContainer.FillExpertContainer in a shown window.
-        private T Open<T>(IDeviceInterface iface, E_DEVICE_PROFILES profile, E_DEVICE_TYPES type, string device) where T : Control
+        // window's expert mode shows it: ExpertContainer.FillExpertContainer in a shown window
+        // (or in the container shown already).
+        private T Open<T>(IDeviceInterface iface, E_DEVICE_PROFILES profile, E_DEVICE_TYPES type, string device, ExpertContainer shown = null) where T : Control
         {
             const int port = 0;
-            Close();
+            if (shown == null) Close();
             // Plugged in anew: the stand-in's device starts with the values of its data file.
             Plug("-");
             master.Destroy();
             Plug(device);
             Assert.Equal(E_IOLINK_MASTER_STATS.e_state_ok, master.TryToConnect());
             util.IOLINK_ReadPortMode(port, false);
+            // As the main window's cycle, the port is asked again until the device answers.
+            for (int i = 0; i < 20 && master.GetPortDeviceId(port) == 0; i++) { Thread.Sleep(100); util.IOLINK_ReadPortMode(port, false); }
+            Assert.NotEqual(0, master.GetPortDeviceId(port));
             util.IOLINK_ReadPortInputs(port);
             dev = new Device(profile, port) { DeviceType = type, MasterPort = port };
             dev.info.gi_DeviceID = master.GetPortDeviceId(port);
@@ -107,13 +111,15 @@ namespace Tests.CALDEREN
             wi.actDevInterface = iface;
             Cycle();
 
-            form = new Form() { Text = Theme.ProgrammTitle, Size = new System.Drawing.Size(1300, 800) };
-            ExpertContainer container = new ExpertContainer() { Dock = DockStyle.Fill };
-            form.Controls.Add(container);
-            form.Show();
-            container.FillExpertContainer();
+            if (shown == null)
+            {
+                form = new Form() { Text = Theme.ProgrammTitle, Size = new System.Drawing.Size(1300, 800) };
+                form.Controls.Add(shown = new ExpertContainer() { Dock = DockStyle.Fill });
+                form.Show();
+            }
+            shown.FillExpertContainer();
             Cycle();
-            view = container.Controls["devExpertControl"];
+            view = shown.Controls["devExpertControl"];
             return Assert.IsType<T>(view);
         }
 
@@ -397,6 +403,19 @@ namespace Tests.CALDEREN
             Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
             Raise(control, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
             Raise(control, "OnClick", EventArgs.Empty);
+        }
+
+        [Fact]
+        public void Container_filled_for_another_device_hands_the_hot_keys_to_its_view()
+        {
+            Gripper_Expert gripper = Gripper();
+            Open<Pump_Expert>(Pump_Interface.GetInstance(), E_DEVICE_PROFILES.PUMP_PI, E_DEVICE_TYPES.PUMP, "PUMP_PI", (ExpertContainer)gripper.Parent);
+            // The user works in the new view.
+            Find<Control>(view, "btnVacuum").Focus();
+            byte[] o = null;
+            PressCtrl(0xFF0D, () => o = Outputs());
+            // Drop off of the pump (not an acquire of the gripper's view).
+            Assert.Equal(0x02, o[0]);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Constants;
 using CALDEREN.Enums;
@@ -67,7 +68,8 @@ namespace CALDEREN.Expert
                 // Clearing first makes the "devExpertControl" lookup in each fill method fail, so
                 // a fresh view of the matching type is always created. A view left from a previous
                 // device type would otherwise be reused, and the "as" cast to the new type would
-                // yield null.
+                // yield null. The views cleared are disposed, so that their hot keys end with them.
+                foreach (Control old in this.Controls.Cast<Control>().ToArray()) old.Dispose();
                 this.Controls.Clear();
                 if (t == E_DEVICE_TYPES.GRIPPER)
                     FillExpertGripperContainer();
