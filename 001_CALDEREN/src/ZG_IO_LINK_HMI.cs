@@ -1268,10 +1268,10 @@ namespace CALDEREN
                 tmrPlugPolling.Enabled = true;
             }
 
-            if (devices.Count > i_ActivePort) //stability check
+            if (devices.Count > i_ActDevice) //stability check
             {
-                Console.WriteLine("Disconnected and remove device: " + devices[i_ActivePort].info.gi_DeviceID.ToString());
-                devices.RemoveAt(i_ActivePort);
+                Console.WriteLine("Disconnected and remove device: " + devices[i_ActDevice].info.gi_DeviceID.ToString());
+                devices.RemoveAt(i_ActDevice);
             }
         }
 

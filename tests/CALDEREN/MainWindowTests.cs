@@ -278,18 +278,18 @@ namespace Tests.CALDEREN
         [Fact]
         public void Unplugged_active_device_is_noticed_and_found_again_when_plugged_in()
         {
-            // One device: selected at once after the scan, its cockpit shown and cycled.
-            UsbWith("GRIPPER_ADV", "-");
+            // One device (on port 1, port 0 empty): selected at once after the scan, its cockpit shown and cycled.
+            UsbWith("-", "GRIPPER_ADV");
             Start();
             ZG_IO_LINK_HMI window = OpenIoLink();
             Assert.True(Until(() => Cockpit(window) != null));
 
-            Plug(0, "-");
+            Plug(1, "-");
             Assert.True(Until(() => Cockpit(window) == null, 5000));
             // The plug polling (3 s) scans again until a device is back.
             Until(() => false, 4000);
             Assert.Null(PortList(window));
-            Plug(0, "GRIPPER_ADV");
+            Plug(1, "GRIPPER_ADV");
             Assert.True(Until(() => Cockpit(window) != null, 15000));
             Back(window);
         }
