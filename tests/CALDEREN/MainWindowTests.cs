@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CALDEREN;
 using CALDEREN.Crypt;
+using CALDEREN.Interfaces;
 using CALDEREN.Layouts;
 using CALDEREN.ModBus;
 using CALDEREN.Permission;
@@ -245,6 +246,11 @@ namespace Tests.CALDEREN
             Assert.Equal(names, Listed(window, names.Count).Select(i => i.Text));
             Assert.Equal(IoLinkMasterCommonClass.E_MasterTypes.master_udp, IoLinkMasterCommonClass.GetInstance().MasterType);
             Assert.Contains("MappingTable of your SCM is not equal", offer);
+            // The port count button switches the SCM (FB2) from two ports to one and scans again.
+            Assert.Equal(2, SmartComModulInterface.GetInstance().PortCount);
+            Click(MainView(window), "btn_PortCount");
+            Assert.Equal("1", new IoLinkMasterUtility().IOLINK_ReadIsdu(11, 0x44, 0, E_DATA_TYPE.UINT8));
+            Assert.Equal(names, Listed(window, names.Count).Select(i => i.Text));
             Back(window);
 
             // Two masters answer: the user picks the second from the list.
