@@ -421,14 +421,16 @@ namespace CALDEREN
 
         private void DestroyDeviceContainer()
         {
+            // Disposed (which removes them): a view only removed kept its hot keys and took them
+            // from the view shown next.
             if (this.Controls["DeviceContainerExpert"] != null)
-                this.Controls.Remove(this.Controls["DeviceContainerExpert"]);
+                this.Controls["DeviceContainerExpert"].Dispose();
             
             if (this.Controls["DeviceContainerCockpit"] != null)
-                this.Controls.Remove(this.Controls["DeviceContainerCockpit"]);
+                this.Controls["DeviceContainerCockpit"].Dispose();
 
             if (this.Controls["DeviceContainerWizard"] != null)
-                this.Controls.Remove(this.Controls["DeviceContainerWizard"]);
+                this.Controls["DeviceContainerWizard"].Dispose();
         }
 
         private void toggleExpertWizard_Click(object sender, EventArgs e)

@@ -116,6 +116,7 @@ namespace Tests.CALDEREN
             ImageView list = PortList(window);
             Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 20, port * list.ItemsHeight + list.ItemsHeight / 2, 0));
             Assert.True(Until(() => PortList(window) == null && !MainView(window).InProgress && Shown(window, container) != null));
+            Until(() => false, 500);  // a few cycles: the device's own inputs in the view
         }
 
         // The program with the device on port 1 behind another on port 0 (so that the pick of the
@@ -141,9 +142,32 @@ namespace Tests.CALDEREN
         // The output process data as the device on the port received it.
         private static byte[] Outputs(int port)
         {
-            byte[] outputs = new byte[16];
+            byte[] outputs = new byte[32];
             new IoLinkMasterUtility().IOLINK_ReadPortOutputs(port, ref outputs);
             return outputs;
+        }
+
+        // Ctrl and a key typed into the window (X key events) while the program's message loop runs
+        // (where KeyboardHook sees them).
+        private static void CtrlKey(ZG_IO_LINK_HMI window, int keysym)
+        {
+            var loop = new ApplicationContext();
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            int ticks = 0;
+            timer.Tick += (s, e) =>
+            {
+                if (ticks++ == 0)
+                {
+                    var keys = new KeyboardHookTests.XKeys(window.Handle);
+                    keys.Send(KeyboardHookTests.XKeys.Control_L, 0, true);
+                    keys.Send(keysym, KeyboardHookTests.XKeys.ControlMask, true);
+                    keys.Send(keysym, KeyboardHookTests.XKeys.ControlMask, false);
+                    keys.Send(KeyboardHookTests.XKeys.Control_L, KeyboardHookTests.XKeys.ControlMask, false);
+                }
+                else if (ticks > 4) { timer.Dispose(); loop.ExitThread(); }
+            };
+            timer.Start();
+            Application.Run(loop);
         }
 
         // Mono's MessageBox (a form of its own, MessageBoxForm): its text, then OK as a user would.
@@ -238,6 +262,27 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
+        public void Axle_hot_key_reaches_the_axles_view_after_another_devices_view_was_shown()
+        {
+            // The decapper's cockpit (its expert control, which takes Ctrl keys too) is gone with the
+            // next port's pick: Ctrl+Right moves the enabled axle to work (command word 0x104).
+            UsbWith("DECAPPER", "AXLE");
+            ZG_IO_LINK_HMI window = Start(2);
+            Select(window, 0);
+            Assert.IsType<Decapper_Expert>(View(window, "DeviceContainerCockpit", "devCockpitControl"));
+            ((Button)MainView(window).Controls["btn_Search"]).PerformClick();
+            Assert.True(Until(() => PortList(window)?.ItemsCounter == 2 && PortList(window).Visible && !MainView(window).InProgress));
+            Select(window, 1);
+            Mode(window, 1);
+            Assert.IsType<Axle_Expert>(View(window, "DeviceContainerExpert", "devExpertControl"));
+            SetInputs("AXLE", "u16 0x0003 u16 0 u16 0 u16 0 i32 0 u32 0");
+            Until(() => false, 500);
+            CtrlKey(window, 0xFF53);
+            byte[] outputs = Outputs(1);
+            Assert.Equal(0x104, outputs[2] << 8 | outputs[3]);
+        }
+
+        [Fact]
         public void Pump_cockpit_epc_switch_selects_the_pumps_energy_profile()
         {
             ZG_IO_LINK_HMI window = Open("PUMP_PI");
@@ -292,6 +337,22 @@ namespace Tests.CALDEREN
             byte[] dio = { 0, 0, 0, 0x01 };
             new IoLinkMasterUtility().WritePortOutputs(2, ref dio);
             Assert.True(Until(() => onBase.BackColor != onTeach.BackColor, 3000));
+        }
+
+        [Fact]
+        public void Ejector_cockpit_on_the_smart_communication_module_frees_the_ejectors_nfc_access()
+        {
+            // The ejector's NFC access locked (ISDU 90 = 1) until the module is master again: the
+            // cockpit hands the mastership back to the module and frees it.
+            Environment.SetEnvironmentVariable("IOLINK_SIM_USB", "off");
+            MasterWith("master udp 10.0.0.5 IOLM-SIM-1", "MFS", "EJECTOR", "SCM_DIO");
+            string text = File.ReadAllText(simFile);
+            Write(text.Insert(text.IndexOf('\n', text.IndexOf("\ndevice EJECTOR ", StringComparison.Ordinal) + 1), "\nisdu 90 0 u8 1"));
+            ZG_IO_LINK_HMI window = Start(2);
+            Assert.Equal("1", new IoLinkMasterUtility().IOLINK_ReadIsdu(1, 90, 0, E_DATA_TYPE.UINT8));
+            Select(window, 1);
+            Assert.IsType<Recb_Cockpit>(View(window, "DeviceContainerCockpit", "devCockpitControl"));
+            Assert.Equal("0", new IoLinkMasterUtility().IOLINK_ReadIsdu(1, 90, 0, E_DATA_TYPE.UINT8));
         }
     }
 }

@@ -50,6 +50,8 @@ namespace CALDEREN.Expert
             UpdateStyles();
 
             RegisterHotKeys();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
+            Disposed += (s, e) => hook.Dispose();
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
             _gripperInterface.onDeviceModeChangedEvent += onDeviceModeChanged;
             _gripperInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;

@@ -57,6 +57,8 @@ namespace CALDEREN.Expert
 
             ControlExtensions.DoubleBuffered(tl_PumpExpert, true);
             hook.KeyPressed += new EventHandler<KeyPressedEventArgs>(hook_KeyPressed);
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
+            Disposed += (s, e) => hook.Dispose();
             // If registering the hotkeys fails, the error is only logged and the page works
             // without shortcuts.
             try
