@@ -72,8 +72,6 @@ namespace CALDEREN.Expert
             {
                 Console.WriteLine("Exception in RegisterHotKeys:" + e.Message);
             }
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
         }
 
         public void ChangeFormLanguage()
