@@ -54,7 +54,7 @@ namespace Tests.CALDEREN
         }
     }
 
-    public class ModbusTests : IClassFixture<ModbusSlaveFixture>
+    public class ModbusTests : IClassFixture<ModbusSlaveFixture>, IDisposable
     {
         private readonly ModbusSlaveFixture fx;
         private readonly ModbusMasterClass master = ModbusMasterClass.GetInstance();
@@ -62,6 +62,13 @@ namespace Tests.CALDEREN
         public ModbusTests(ModbusSlaveFixture fx)
         {
             this.fx = fx;
+        }
+
+        // The service form's password kept at a close would reopen it in the next test's window.
+        public void Dispose()
+        {
+            ProgrammSettingsUtility.GetInstance().ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
+            PermissionClass.GetInstance().SetPermission(" ");
         }
 
         private static void WaitFor(Func<bool> done, int seconds = 30)
