@@ -116,10 +116,11 @@ namespace CALDEREN
                 if (picturePath != string.Empty)
                 {
                     // deviceSymbol is relative to the IODD's own folder, so everything up to and
-                    // including the last backslash is kept. For example, C:\Data\dev.xml with
-                    // pic.png gives C:\Data\pic.png. A path without a backslash gives LastIndexOf
-                    // -1, Remove(0) empties it, and only the picture name remains.
-                    picturePath = s_filepath.Remove(s_filepath.LastIndexOf('\\') + 1) + picturePath;
+                    // including the last separator (a file dialog under Mono gives '/') is kept. For
+                    // example, C:\Data\dev.xml with pic.png gives C:\Data\pic.png. A path without a
+                    // separator gives LastIndexOfAny -1, Remove(0) empties it, and only the picture
+                    // name remains.
+                    picturePath = s_filepath.Remove(s_filepath.LastIndexOfAny(new[] { '\\', '/' }) + 1) + picturePath;
                     if (!File.Exists(picturePath))
                     {
                         MessageBox.Show(string.Format("Picture {0} not found!",picturePath), "Loading device IODD for id " + device.info.gi_DeviceID.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
