@@ -296,15 +296,18 @@ namespace Tests.CALDEREN
             TestLanguage.WhenShown<MessageBoxDialog>(dialog => Click(dialog, "btnOk"));
             Click(form, "btnExport");
             string file = Directory.GetFiles(folder, "*_SCM_WPs.xml").Except(before).Single();
-            Console.WriteLine(File.ReadAllText(file));
+            Assert.Equal("SCM_FB_02", System.Xml.Linq.XDocument.Load(file).Root.Element("MasterDescription").Element("ProductID").Value);
+            bool listed = false;
 
             TestLanguage.WhenShown<WorkPieceImportDialog>(dialog =>
             {
                 ListBox files = Find<ListBox>(dialog, "listBoxFiles");
                 files.SelectedIndex = files.Items.Cast<string>().ToList().FindIndex(f => f.EndsWith(Path.GetFileName(file)));
+                listed = files.SelectedIndex >= 0;
                 Click(dialog, "btnImport");
             });
             Click(form, "btnImport");
+            Assert.True(listed);
             File.Delete(file);
         }
 
