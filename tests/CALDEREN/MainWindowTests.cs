@@ -25,6 +25,7 @@ namespace Tests.CALDEREN
     {
         private const string SettingsFile = "c:\\Temp\\Pelvetix_Group\\progsetting.json";
         private readonly ProgrammSettingsUtility settings = ProgrammSettingsUtility.GetInstance();
+        private readonly SmartComModulInterface scm = SmartComModulInterface.GetInstance();
         private readonly string dataFile = Environment.GetEnvironmentVariable("IOLINK_SIM_FILE");
         private readonly string simFile = Path.Combine(Path.GetTempPath(), "iolink_sim_main_" + Guid.NewGuid().ToString("N") + ".txt");
         private readonly string simText;
@@ -38,6 +39,12 @@ namespace Tests.CALDEREN
             File.WriteAllText(simFile, simText);
             Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", simFile);
             Application.ThreadException += OnUiError;
+            // The smart communication module's interface outlives the windows: each test starts
+            // as the program does, with no module found yet.
+            scm.ResetInterfaceDevice();
+            scm.PortCount = 0;
+            scm.mappingTable = null;
+            scm.mappingTableChecked = false;
         }
 
         private void OnUiError(object sender, ThreadExceptionEventArgs e) => uiErrors.Add(e.Exception);
@@ -47,6 +54,8 @@ namespace Tests.CALDEREN
             Application.ThreadException -= OnUiError;
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainSelection)).ToList()) { form.Close(); form.Dispose(); }
             menu?.Dispose();
+            Animator.Dispose();
+            scm.ResetInterfaceDevice();
             IoLinkMasterCommonClass.GetInstance().Destroy();
             PermissionClass.GetInstance().SetPermission(" ");
             WizardInterface.GetInstance().bServiceViewActive = false;
@@ -247,7 +256,7 @@ namespace Tests.CALDEREN
             Assert.Equal(IoLinkMasterCommonClass.E_MasterTypes.master_udp, IoLinkMasterCommonClass.GetInstance().MasterType);
             Assert.Contains("MappingTable of your SCM is not equal", offer);
             // The port count button switches the SCM (FB2) from two ports to one and scans again.
-            Assert.Equal(2, SmartComModulInterface.GetInstance().PortCount);
+            Assert.Equal(2, scm.PortCount);
             Click(MainView(window), "btn_PortCount");
             Assert.Equal("1", new IoLinkMasterUtility().IOLINK_ReadIsdu(11, 0x44, 0, E_DATA_TYPE.UINT8));
             Assert.Equal(names, Listed(window, names.Count).Select(i => i.Text));
