@@ -1325,6 +1325,7 @@ namespace CALDEREN
 
             // The singletons outlive this window: its handlers go with it.
             UserPermission.onPermissionChangeEvent -= onPermissionChange;
+            IolinkMaster.onMasterCommunicationEvent -= onMasterCommunicationEventHandler;
             wi.onGetWorkPiecesStatusEvent -= onGetWorkPiecesStatus;
             wi.OnGetWorkPiece -= OnGetWorkPiece;
             wi.onSetDefaultPduValuesEvent -= onSetDefaultPduValues;
