@@ -147,11 +147,10 @@ namespace Tests.CALDEREN
             return outputs;
         }
 
-        // Ctrl and a key typed into the window (X key events) while the program's message loop runs
-        // (where KeyboardHook sees them).
-        private static void CtrlKey(ZG_IO_LINK_HMI window, int keysym)
+        // Ctrl and a key typed into the window (X key events) in the window's message loop (where
+        // KeyboardHook sees them); then what the test reads, and the window closes.
+        private static void CtrlKey(ZG_IO_LINK_HMI window, int keysym, Action afterKeys)
         {
-            var loop = new ApplicationContext();
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             int ticks = 0;
             timer.Tick += (s, e) =>
@@ -164,10 +163,16 @@ namespace Tests.CALDEREN
                     keys.Send(keysym, KeyboardHookTests.XKeys.ControlMask, false);
                     keys.Send(KeyboardHookTests.XKeys.Control_L, KeyboardHookTests.XKeys.ControlMask, false);
                 }
-                else if (ticks > 4) { timer.Dispose(); loop.ExitThread(); }
+                else if (ticks > 4)
+                {
+                    timer.Stop();
+                    afterKeys();
+                    window.Close();
+                }
             };
             timer.Start();
-            Application.Run(loop);
+            Application.Run(window);
+            timer.Dispose();
         }
 
         // Mono's MessageBox (a form of its own, MessageBoxForm): its text, then OK as a user would.
@@ -277,8 +282,8 @@ namespace Tests.CALDEREN
             Assert.IsType<Axle_Expert>(View(window, "DeviceContainerExpert", "devExpertControl"));
             SetInputs("AXLE", "u16 0x0003 u16 0 u16 0 u16 0 i32 0 u32 0");
             Until(() => false, 500);
-            CtrlKey(window, 0xFF53);
-            byte[] outputs = Outputs(1);
+            byte[] outputs = null;
+            CtrlKey(window, 0xFF53, () => outputs = Outputs(1));
             Assert.Equal(0x104, outputs[2] << 8 | outputs[3]);
         }
 
