@@ -251,6 +251,9 @@ namespace CALDEREN.Expert
             _pumpInterface.onVacuumOffEvent += new Interfaces.Pump_Interface.EventSomethigChanged(onVacuumOffExtern);
             _pumpInterface.onSetDropEvent += new Interfaces.Pump_Interface.EventSomethigChangedWithParam(OnSetDropOffExtern);
             _pumpInterface.onEpcSelectEvent += new Interfaces.Pump_Interface.EventSomethigChangedWithParam(OnEpcSelected);
+            // Mono raises no VisibleChanged while a control is disposed: the handlers end with it.
+            Disposed += (s, args) => { _pumpInterface.onDeviceStateChangedEvent -= onDeviceStateChanged; _pumpInterface.onVacuumOnEvent -= onVacuumOnExtern;
+                _pumpInterface.onVacuumOffEvent -= onVacuumOffExtern; _pumpInterface.onSetDropEvent -= OnSetDropOffExtern; _pumpInterface.onEpcSelectEvent -= OnEpcSelected; };
 
             // This is set only after the handlers are attached. The legends are then refreshed
             // from the interface's selection rather than from the switch.
