@@ -59,7 +59,6 @@ namespace Tests.CALDEREN
             IoLinkMasterCommonClass.GetInstance().Destroy();
             PermissionClass.GetInstance().SetPermission(" ");
             WizardInterface.GetInstance().bServiceViewActive = false;
-            SmartComModulInterface.GetInstance().PortCount = 0;  // as at the program's start (the SCM's two ports stop the plug polling)
             settings.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
             settings.oneSassionSettings = new ProgrammSettingsUtility.OneSassionSettings();
             File.Delete(SettingsFile);
