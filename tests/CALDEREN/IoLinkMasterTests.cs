@@ -92,7 +92,8 @@ namespace Tests.CALDEREN
             // Pump: numbers and the named values of a referenced datatype.
             Device pump = LoadIodd(E_DEVICE_PROFILES.PUMP_PI, 2);
             _PARAMETERS.ST_ISDU_OBJ setpoint = util.GetISDUVariable("V_Setpoint_H1_P0", pump);
-            Assert.Equal((ushort)500, setpoint.value);
+            // The device keeps what earlier tests wrote (500 in the data file, 600 after the pump wizard).
+            Assert.Contains((ushort)setpoint.value, new ushort[] { 500, 600 });
             Assert.Equal(999UL, ((List<UIntegerValueRangeT>)setpoint.values_ranges)[0].upperValue);
             byte[] value = { 0x01, 0xF4 + 1 };
             Assert.Equal(0, util.IOLINK_WritePortIsdu(2, setpoint.i_index, 0, ref value));
