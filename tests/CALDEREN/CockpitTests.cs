@@ -258,9 +258,12 @@ namespace Tests.CALDEREN
         [Fact]
         public void Expert_start_mode_setting_shows_the_expert_view_of_the_picked_port_first()
         {
+            // The setting as the program keeps it (its settings file, read at the start).
             ProgrammSettingsUtility.GetInstance().ProgSettings.expertz_as_start_mode = true;
+            ProgrammSettingsUtility.GetInstance().WriteProgrammSettingsToFile("c:\\Temp\\Pelvetix_Group\\progsetting.json");
             UsbWith("MFS", "PUMP_PI");
             ZG_IO_LINK_HMI window = Start(2);
+            File.Delete("c:/Temp/Pelvetix_Group/progsetting.json");
             Select(window, 1, "DeviceContainerExpert");
             Assert.IsType<Pump_Expert>(View(window, "DeviceContainerExpert", "devExpertControl"));
             Assert.Null(Shown(window, "DeviceContainerCockpit"));
