@@ -165,6 +165,8 @@ namespace Tests.CALDEREN
                 string image = Path.Combine(Path.GetTempPath(), "test-newflag.png");
                 using (var flag = new Bitmap(30, 20)) flag.Save(image, ImageFormat.Png);
                 tool.Show();
+                // The first test of a run: the tool takes the click only once it is shown.
+                for (DateTime end = DateTime.Now.AddSeconds(1); DateTime.Now < end; ) Application.DoEvents();
                 TestLanguage.WhenShown<NewLanguageDialog>(dialog =>
                 {
                     TestLanguage.Find(dialog, "tbName").Text = "Newlanguage";
