@@ -17,6 +17,9 @@ rm -rf "$out/c:"  # each run starts without what earlier runs wrote under C:\Tem
 source "$root/env.sh" "$out"
 # Temporary files (the tests' copies of the stand-in's data file) stay with this run: runs beside each other share /tmp.
 export TMPDIR="$out/tmp"; mkdir -p "$TMPDIR"
+# So is the home folder: Mono's file dialogs keep their last folder there (~/.mono/mwf_config), and
+# with none that exists they open the Desktop folder, or stop on a message box when it is missing.
+export HOME="$out/home"; rm -rf "$HOME"; mkdir -p "$HOME/Desktop"
 cd "$out"
 log=$(mktemp)
 timeout -k 30 3600 xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$log"

@@ -299,7 +299,8 @@ static void data_file_path(char *path, size_t size)
 }
 
 /* Reads the data file again when its path or time stamp changed. Masters keep their open state;
- * ports that keep the same device keep its parameters, outputs and mode. */
+ * ports that keep the same device keep its mode, and in the same file its parameters and outputs
+ * (another file's devices start with their own). */
 static void sync_sim(void)
 {
 	char path[4096];
@@ -314,6 +315,7 @@ static void sync_sim(void)
 	parse(f, &next);
 	fclose(f);
 
+	int same_file = !strcmp(path, loaded_path);
 	for (int m = 0; m < next.n_masters && m < sim.n_masters; m++) {
 		master_t *nm = &next.masters[m], *om = &sim.masters[m];
 		if (strcmp(nm->ip, om->ip)) continue;
@@ -322,7 +324,7 @@ static void sync_sim(void)
 			port_t *np = &nm->ports[p], *op = &om->ports[p];
 			np->was_present |= op->was_present;
 			np->target_mode = op->target_mode;
-			if (np->dev >= 0 && op->dev >= 0 && device_id(&next.devices[np->dev]) == device_id(&sim.devices[op->dev])) {
+			if (same_file && np->dev >= 0 && op->dev >= 0 && device_id(&next.devices[np->dev]) == device_id(&sim.devices[op->dev])) {
 				free(np->isdu);
 				np->isdu = op->isdu; np->n_isdu = op->n_isdu;
 				op->isdu = NULL; op->n_isdu = 0;
