@@ -30,25 +30,16 @@ namespace Tests.CALDEREN
                 {
                     box.Focus();
                     XKeys keys = new XKeys(form.Handle);
-                    // Types once the window holds the focus (a window just shown may get it late),
-                    // and closes once the typed keys have arrived (at most 10 s on a loaded machine).
+                    keys.Send(XKeys.Control_L, 0, true);
+                    keys.Send('3', XKeys.ControlMask, true);
+                    keys.Send('3', XKeys.ControlMask, false);
+                    keys.Send(XKeys.Control_L, XKeys.ControlMask, false);
+                    keys.Send('7', 0, true);
+                    keys.Send('7', 0, false);
+                    // Closes once the typed keys have arrived (at most 10 s on a loaded machine).
                     DateTime until = DateTime.Now.AddSeconds(10);
-                    bool typed = false;
                     Timer timer = new Timer() { Interval = 100 };
-                    timer.Tick += (t, a) =>
-                    {
-                        if (!typed && box.Focused)
-                        {
-                            typed = true;
-                            keys.Send(XKeys.Control_L, 0, true);
-                            keys.Send('3', XKeys.ControlMask, true);
-                            keys.Send('3', XKeys.ControlMask, false);
-                            keys.Send(XKeys.Control_L, XKeys.ControlMask, false);
-                            keys.Send('7', 0, true);
-                            keys.Send('7', 0, false);
-                        }
-                        else if (box.Text.Length > 0 || DateTime.Now > until) { timer.Stop(); form.Close(); }
-                    };
+                    timer.Tick += (t, a) => { if (box.Text.Length > 0 || DateTime.Now > until) { timer.Stop(); form.Close(); } };
                     timer.Start();
                 };
                 // Through the message loop of the program, which runs the message filters.

@@ -46,6 +46,9 @@ namespace Tests.SOLTEREL
             });
             thread.Start();
             if (!thread.Join(60000)) throw new TimeoutException("test steps still running");
+            // Application.Exit on that thread, with no main form, posts its quit message to the
+            // first UI thread's queue, where it would end the next message loop of another test.
+            Application.DoEvents();
             if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
