@@ -53,7 +53,7 @@ namespace Tests.CALDEREN
         }
 
         /// <summary>Runs act on the first shown form of type T (for dialogs a click opens modally).</summary>
-        public static void WhenShown<T>(Action<T> act) where T : Form
+        public static Timer WhenShown<T>(Action<T> act) where T : Form
         {
             var timer = new Timer { Interval = 100 };
             bool seen = false;
@@ -67,6 +67,7 @@ namespace Tests.CALDEREN
                 act(form);
             };
             timer.Start();
+            return timer;
         }
 
         public static Control Find(Form form, string name) => form.Controls.Find(name, true)[0];

@@ -53,13 +53,15 @@ namespace Tests.CALDEREN
                 if (zg != null && !zg.IsDisposed) return zg;
                 Environment.SetEnvironmentVariable("IOLINK_SIM_USB", "off");
                 Sim();
-                // The simulated SCM holds an older mapping table: the program's own is written.
-                TestLanguage.WhenShown<InputValue_DialogForm>(dialog => ((Button)dialog.AcceptButton).PerformClick());
+                // The simulated SCM holds an older mapping table: the program's own is written (at
+                // the first opening; the answer waits for no later test's dialog).
+                Timer answer = TestLanguage.WhenShown<InputValue_DialogForm>(dialog => ((Button)dialog.AcceptButton).PerformClick());
                 zg = new ZG_IO_LINK_HMI();
                 zg.Show();
                 // Connected and every port scanned (the scan timer stops once the devices are listed).
                 Assert.True(Wait(() => Field<List<global::CALDEREN.Description.Device>>(zg, "devices").Count == 13 && !Field<Timer>(zg, "tmr_ScanIoLinkPorts").Enabled, 30000));
                 Wait(() => false, 1000);
+                answer.Dispose();
                 return zg;
             }
 
