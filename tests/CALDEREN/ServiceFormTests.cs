@@ -76,6 +76,10 @@ namespace Tests.CALDEREN
             public void Dispose()
             {
                 Close();
+                // The service form left open and the password stay with the program's settings:
+                // later tests start without them, as the program does.
+                ProgrammSettingsUtility.GetInstance().ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
+                PermissionClass.GetInstance().SetPermission(" ");
                 Environment.SetEnvironmentVariable("IOLINK_SIM_USB", null);
                 Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", dataFile);
                 File.Delete(simFile);
