@@ -33,6 +33,10 @@ namespace Tests.CALDEREN
             Assert.Equal("/dev/pts/7", util.ProgSettings.modbus_com_port);
             Assert.Equal(120, util.ProgSettings.sf_pos_x);
             Assert.Equal("service", new ZgCrypt().encryptDecrypt(util.ProgSettings.sp));
+
+            // The saved password would open the service form in the windows of later tests.
+            File.Delete(settingsFile);
+            util.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
         }
 
         [Fact]
