@@ -670,7 +670,7 @@ namespace CALDEREN
         }
         /// <summary>
         /// Does nothing without a callback. The callback gets the value divided by the factor and
-        /// cast to long, which truncates toward zero: text 2.57 with factor 0.1 gives 25.
+        /// rounded to a whole number: text 2.57 with factor 0.1 gives 26.
         /// </summary>
         private void trackBar_ValueChanged()
         {
@@ -683,12 +683,12 @@ namespace CALDEREN
                 if (string.IsNullOrEmpty(txbValue.Text))
                 {
                     value = (long) trackBar.Value;
-                    param = (long)(trackBar.Value  / _valFaktor );
+                    param = (long)Math.Round(trackBar.Value  / _valFaktor );
                 }
                 else
                 {
                     value = (long)(txbValue.DoubleValue);
-                    param = (long)(txbValue.DoubleValue / _valFaktor );
+                    param = (long)Math.Round(txbValue.DoubleValue / _valFaktor );
                 }
 
                 CallbackFunktion(param, 0);
@@ -706,10 +706,16 @@ namespace CALDEREN
             bChangingActive = false;
         }
 
+        private bool bLeaveActive = false;
         private void TrackBarWithHeaderAndDisplay_Leave(object sender, EventArgs e)
         {
-            // Leaving the control commits the value the same way as Enter.
-            SaveValueWithRunCallback();
+            // Leaving the control commits the value the same way as Enter, once: under Mono, a
+            // callback that moves the focus (the gripper's device mode list) raises Leave again
+            // before the active control changes.
+            if (bLeaveActive) return;
+            bLeaveActive = true;
+            try { SaveValueWithRunCallback(); }
+            finally { bLeaveActive = false; }
         }
 
         /// <summary>
@@ -766,7 +772,7 @@ namespace CALDEREN
                 // throw.
                 try
                 {
-                    CallbackFunktion((long)value1);
+                    CallbackFunktion((long)Math.Round(value1));
                 }
                 catch (Exception e)
                 {

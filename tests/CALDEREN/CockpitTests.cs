@@ -255,6 +255,52 @@ namespace Tests.CALDEREN
             Assert.IsType(cockpit ?? typeof(CockpitContainer), View(window, "DeviceContainerCockpit", "devCockpitControl") ?? Shown(window, "DeviceContainerCockpit"));
         }
 
+        // The gripper's mode in the expert view's mode lists.
+        private static ListViewItem MarkedMode(ZG_IO_LINK_HMI window) =>
+            Shown(window, "DeviceContainerExpert").Controls.Find("listViewOutward", true).Concat(Shown(window, "DeviceContainerExpert").Controls.Find("listViewInward", true))
+                .SelectMany(l => ((ListView)l).Items.Cast<ListViewItem>()).Single(i => i.Selected);
+
+        [Fact]
+        public void Gripper_expert_view_opens_after_the_guide_and_after_a_mode_pick_with_the_devices_mode_marked()
+        {
+            // The mode list's focus makes the device-mode slider leave, which writes its mode: once,
+            // not again at each new focus (Mono raises Leave again before the focus moves).
+            ZG_IO_LINK_HMI window = Open("GRIPPER_ADV");
+            for (int i = 0; i < 2; i++)
+            {
+                Mode(window, 0);
+                Assert.IsType<Gripper_Wizard>(View(window, "DeviceContainerWizard", "devWizardControl"));
+                Mode(window, 1);
+                Assert.Equal(Outputs(1)[2].ToString(), MarkedMode(window).Text);
+
+                ListViewItem inward = ((ListView)View(window, "DeviceContainerExpert", "listViewInward")).Items.Cast<ListViewItem>().First(m => m.Text == "70");
+                inward.ListView.Select();  // the mouse's press focuses the list, its click picks the mode
+                inward.Selected = true;
+                Raise(inward.ListView, "OnClick", EventArgs.Empty);
+                Assert.Equal("70", MarkedMode(window).Text);
+                Assert.Equal(70, Outputs(1)[2]);
+            }
+        }
+
+        [Fact]
+        public void Axle_target_typed_in_the_expert_view_reaches_the_device_as_shown()
+        {
+            // The range's work end typed as 35.50 mm (factor 0.001f): the axle moves to 35500, not 35499.
+            ZG_IO_LINK_HMI window = Open("AXLE");
+            Mode(window, 1);
+            TextBox box = View(window, "DeviceContainerExpert", "txbValueHigh").Controls.OfType<TextBox>().Single();
+            box.Text = "35.50";
+            Raise(box, "OnKeyPress", new KeyPressEventArgs('\r'));
+            SetInputs("AXLE", "u16 0x0003 u16 0 u16 0 u16 0 i32 0 u32 0");
+            Until(() => false, 500);
+            Control toWork = View(window, "DeviceContainerExpert", "btnToWork");
+            Raise(toWork, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Raise(toWork, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            byte[] outputs = Outputs(1);
+            Assert.Equal(0x104, outputs[2] << 8 | outputs[3]);
+            Assert.Equal(35500, outputs[4] << 24 | outputs[5] << 16 | outputs[6] << 8 | outputs[7]);
+        }
+
         [Fact]
         public void Expert_start_mode_setting_shows_the_expert_view_of_the_picked_port_first()
         {

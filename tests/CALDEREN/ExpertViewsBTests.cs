@@ -346,9 +346,9 @@ namespace Tests.CALDEREN
                 {
                     Expert_Axle_Parameters view = sim.Show(new Expert_Axle_Parameters());
                     Assert.Equal(50000, SimulatedDevice.Int32At(sim.Outputs(), 4));
-                    // 20.00 mm typed: the slider sends the value divided by its factor 0.001f, cut to 19999.
+                    // 20.00 mm: the slider sends the value divided by its factor 0.001f, rounded.
                     SimulatedDevice.Slide(view, "tbPosition", 20000);
-                    Assert.InRange(SimulatedDevice.Int32At(sim.Outputs(), 4), 19999, 20000);
+                    Assert.Equal(20000, SimulatedDevice.Int32At(sim.Outputs(), 4));
 
                     ComboBoxStyledItems(view, "cmbCommandsSet", "localisetiontext_command_axis_move_to_abs_position");
                     SimulatedDevice.Press(view, "btnApply", true);

@@ -500,7 +500,7 @@ namespace Tests.CALDEREN
 
             // Tolerance, distance (jog to the base position), force and speed.
             Assert.Equal("position_tolerance", PageName);
-            Slide("trackBarTolerance", 20);
+            Slide("trackBarTolerance", 19.8);
             Assert.Equal(20, Outputs()[5]);
             Click("btnGrasp");
             Assert.Equal(512, U16(Outputs(), 0));
@@ -515,12 +515,12 @@ namespace Tests.CALDEREN
             Next();
 
             Assert.Equal("gripping_force", PageName);
-            Slide("trackBarForce", 60);
+            Slide("trackBarForce", 59.7);  // a drag's value, shown as 60
             Assert.Equal(60, Outputs()[6]);
             Next();
 
             Assert.Equal("gripping_velocity", PageName);
-            Slide("trackBarSpeed", 70);
+            Slide("trackBarSpeed", 69.6);
             Assert.Equal(70, Outputs()[7]);
             Next();
 

@@ -15,7 +15,7 @@ namespace CALDEREN.Layouts
     public class TrackBarTwoTrackerWithHeaderAndDisplay : UserControl
     {
         /// <summary>
-        /// Callbacks get the unscaled value cut to a whole number. Calls in this class always leave
+        /// Callbacks get the unscaled value rounded to a whole number. Calls in this class always leave
         /// param2 at its default of 0.
         /// </summary>
         public delegate void SetValueCallback(long value, int param2 = 0);
@@ -492,8 +492,8 @@ namespace CALDEREN.Layouts
         }
         /// <summary>
         /// Does nothing unless a callback is set. The value is taken from the box text divided by
-        /// the factor, or from the slider unscaled when the box is empty. The cast to long cuts
-        /// toward zero: "25.00" with factor 10 gives 2.
+        /// the factor, or from the slider unscaled when the box is empty, rounded to a whole
+        /// number: "35.50" with factor 0.001 gives 35500.
         /// </summary>
         private void trackBarTwoTrackerWithLable1_LowValueChanged()
         {
@@ -504,12 +504,12 @@ namespace CALDEREN.Layouts
                 if (string.IsNullOrEmpty(txbValueLow.Text))
                 {
                     valueRAW = (long)trackBar.ValueLow;
-                    valueReal = (long)(trackBar.ValueLow / _valFaktor);
+                    valueReal = (long)Math.Round(trackBar.ValueLow / _valFaktor);
                 }
                 else
                 {
                     valueRAW = (long)txbValueLow.DoubleValue;
-                    valueReal = (long)(txbValueLow.DoubleValue / _valFaktor);
+                    valueReal = (long)Math.Round(txbValueLow.DoubleValue / _valFaktor);
                 }
                 LowValueCallbackFunktion(valueReal);
                 UpdateView();
@@ -533,12 +533,12 @@ namespace CALDEREN.Layouts
                 if (string.IsNullOrEmpty(txbValueHigh.Text))
                 {
                     valueRAW = (long)trackBar.ValueHigh;
-                    valueReal = (long)(trackBar.ValueHigh / _valFaktor);
+                    valueReal = (long)Math.Round(trackBar.ValueHigh / _valFaktor);
                 }
                 else
                 {
                     valueRAW = (long)txbValueHigh.DoubleValue;
-                    valueReal = (long)(txbValueHigh.DoubleValue / _valFaktor);
+                    valueReal = (long)Math.Round(txbValueHigh.DoubleValue / _valFaktor);
                 }
                 HighValueCallbackFunktion(valueReal);
                 UpdateView();
@@ -703,7 +703,7 @@ namespace CALDEREN.Layouts
                 // A failing callback is only logged, so the view refresh below still runs.
                 try
                 {
-                    LowValueCallbackFunktion((long)value);
+                    LowValueCallbackFunktion((long)Math.Round(value));
                 }
 
                 catch (Exception ex)
@@ -741,7 +741,7 @@ namespace CALDEREN.Layouts
                 SetValueHigh(value);
                 try
                 {
-                    HighValueCallbackFunktion((long)value);
+                    HighValueCallbackFunktion((long)Math.Round(value));
                 }
 
                 catch (Exception ex)

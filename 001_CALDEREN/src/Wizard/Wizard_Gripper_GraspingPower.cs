@@ -136,7 +136,7 @@ namespace CALDEREN.Wizard
         private void trackBarForce_ValueChanged()
         {
             // Convert.ToByte rounds half to even (12.5 gives 12, 12.7 gives 13) and throws outside
-            // 0..255. The (int) casts on release truncate instead (12.7 gives 12).
+            // 0..255. The value sent on release is rounded the same way.
             _gripperInterface.byteGrippingForce = Convert.ToByte(trackBarForce.Value);
             bChangingActive = false;
             UpdateView();
@@ -148,14 +148,14 @@ namespace CALDEREN.Wizard
         /// </summary>
         private void trackBarForce_MouseUp_1(object sender, MouseEventArgs e)
         {
-            _gripperInterface.SetGrippingForceChanged((int)trackBarForce.Value, 0);
+            _gripperInterface.SetGrippingForceChanged((int)Math.Round(trackBarForce.Value), 0);
             bChangingActive = false;
             _gripperInterface.Acquire(1); //Readback after changing
         }
 
         private void trackBarForce_KeyUp_1(object sender, KeyEventArgs e)
         {
-            _gripperInterface.SetGrippingForceChanged((int)trackBarForce.Value, 0);
+            _gripperInterface.SetGrippingForceChanged((int)Math.Round(trackBarForce.Value), 0);
             bChangingActive = false;
             _gripperInterface.Acquire(1); //Readback after changing
         }

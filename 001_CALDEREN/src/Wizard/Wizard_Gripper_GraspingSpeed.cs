@@ -126,7 +126,7 @@ namespace CALDEREN.Wizard
         {
             // The new speed goes to the device only when the key is released, not on every scroll
             // step.
-            _gripperInterface.SetDriveVelocityChanged((int)trackBarSpeed.Value, 0);
+            _gripperInterface.SetDriveVelocityChanged((int)Math.Round(trackBarSpeed.Value), 0);
             _gripperInterface.Acquire(1);
             bChangingActive = false;
         }
@@ -134,7 +134,7 @@ namespace CALDEREN.Wizard
         private void trackBarSpeed_MouseUp(object sender, MouseEventArgs e)
         {
             // As with KeyUp, the device is written once when the drag ends.
-            _gripperInterface.SetDriveVelocityChanged((int)trackBarSpeed.Value, 0);
+            _gripperInterface.SetDriveVelocityChanged((int)Math.Round(trackBarSpeed.Value), 0);
             _gripperInterface.Acquire(1);
             bChangingActive = false;
         }

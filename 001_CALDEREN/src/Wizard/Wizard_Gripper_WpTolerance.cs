@@ -161,13 +161,13 @@ namespace CALDEREN.Wizard
         {
             // Releasing the mouse or key commits the tolerance to the device, while Scroll only
             // updates the shown value.
-            _gripperInterface.SetPositionToleranceChanged((int)trackBarTolerance.Value, 0);
+            _gripperInterface.SetPositionToleranceChanged((int)Math.Round(trackBarTolerance.Value), 0);
             _gripperInterface.Acquire(1);
         }
 
         private void trackBarTolerance_KeyUp_1(object sender, KeyEventArgs e)
         {
-            _gripperInterface.SetPositionToleranceChanged((int)trackBarTolerance.Value, 0);
+            _gripperInterface.SetPositionToleranceChanged((int)Math.Round(trackBarTolerance.Value), 0);
             _gripperInterface.Acquire(1);
         }
 
