@@ -10,7 +10,8 @@
  * parameters (index/subindex; an unknown one reads as empty without error; subindexes of a
  * record declared with "rec" are bit fields of the record at subindex 0, zeros until written)
  * and keeps its process data outputs; a device with "wpstore" keeps outputs as a work piece when
- * its control word asks for it. The data file is read again whenever it changes, so a device can
+ * its control word asks for it; a serial written to 4001 is read at 0x15, and a write to 4011
+ * clears the cycle counter (66). The data file is read again whenever it changes, so a device can
  * be unplugged and plugged in at run time; devices that stay keep their parameters.
  * Settings: IOLINK_SIM_USB=off (no USB master), IOLINK_SIM_UDP_MASTERS=N (how many of the UDP
  * masters of the file answer the search, default 1).
@@ -609,6 +610,12 @@ int IOL_WriteReq(int handle, uint32_t port, TParameter *parameter)
 	isdu_t *record = r ? record_at(pt, d, parameter->Index) : NULL;
 	if (record) { set_bits(record, r, parameter->Result, len); LEAVE(ERR_NONE); }
 	keep(pt, parameter->Index, parameter->SubIndex, parameter->Result, len);
+	/* Service writes: the serial written to 4001 is the one 0x15 reads; a write to 4011 sets
+	 * the cycle counter (index 66) to 0. */
+	static const uint8_t zeros[MAX_ISDU_LEN];
+	isdu_t *counter = find_isdu(pt->isdu, pt->n_isdu, 66, 0);
+	if (parameter->Index == 4001) keep(pt, 0x15, 0, parameter->Result, len);
+	else if (parameter->Index == 4011) keep(pt, 66, 0, zeros, counter ? counter->len : 4);
 	LEAVE(ERR_NONE);
 }
 

@@ -398,8 +398,13 @@ namespace Tests.CALDEREN
             Find<TexBoxEx>(panel, "tb_SerialNumber").Text = "GEH-0042";
             Click(panel, "btnWriteSerial");
             Assert.Equal("GEH-0042", Isdu(0, 4001));
+            Find<TexBoxEx>(panel, "tb_SerialNumber").Text = "";
+            Click(panel, "btnReadSerial");
+            Assert.Equal("GEH-0042", Find<TexBoxEx>(panel, "tb_SerialNumber").Text.TrimEnd('\0'));
+            Assert.Equal("100", Find<Control>(panel, "lblCyclusCounterValue").Text);
             Click(panel, "btnResetCycleCounter");
             Assert.Equal("170", util.IOLINK_ReadIsdu(0, 4011, 0, E_DATA_TYPE.UINT8));
+            Assert.Equal("0", Find<Control>(panel, "lblCyclusCounterValue").Text);
             Assert.Equal("***", Isdu(0, 0x18));
 
             SelectPort(4);
