@@ -17,7 +17,10 @@ if [ -n "${CALDEREN_PRIVATE_NS:-}" ]; then
   rm -rf "$_out/installed"; mkdir -p /usr/share/Pelvetix_Group "$_out/installed"
   mount --bind "$_out/installed" /usr/share/Pelvetix_Group
 fi
-if [ -d "$_root/001_CALDEREN/data" ]; then cp -r "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo cp -r "$_root/001_CALDEREN/data/." /usr/share/; fi
+# start.sh ("keep" as the second argument) copies only what is missing or older than the shipped
+# file, so that what the program added or changed there (languages, texts) stays between starts.
+_cp="cp -r"; [ "${2:-}" = keep ] && _cp="cp -r -u"
+if [ -d "$_root/001_CALDEREN/data" ]; then $_cp "$_root/001_CALDEREN/data/." /usr/share/ 2>/dev/null || sudo $_cp "$_root/001_CALDEREN/data/." /usr/share/; fi
 mkdir -p /DiskOnChip/PP_APP 2>/dev/null || sudo mkdir -p -m 777 /DiskOnChip/PP_APP
 # IO-Link stand-ins (stubs/TMGIOLUDPIF20): the data file describing masters, ports and devices; it is
 # read again when it changes. IOLINK_SIM_USB=off and IOLINK_SIM_UDP_MASTERS=N are their other settings.

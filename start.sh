@@ -13,7 +13,7 @@ esac
 [ -f "$exe" ] || dotnet build -nologo -v q "$proj" || exit 1
 work="$root/run/$prog"
 mkdir -p "$work"
-source "$root/env.sh" "$work"
+source "$root/env.sh" "$work" keep
 cd "$work"
 if [ -n "${DISPLAY:-}" ]; then exec mono "$exe" "$@"; fi
 exec xvfb-run -a -s "-screen 0 1920x1080x24" mono "$exe" "$@"
