@@ -15,8 +15,8 @@ namespace CALDEREN.Layouts
     public class TrackBarTwoTrackerWithHeaderAndDisplay : UserControl
     {
         /// <summary>
-        /// Callbacks get the unscaled value rounded to a whole number. Calls in this class always leave
-        /// param2 at its default of 0.
+        /// Callbacks get the unscaled value rounded to a whole number. Calls in this class always
+        /// leave param2 at its default of 0.
         /// </summary>
         public delegate void SetValueCallback(long value, int param2 = 0);
         public SetValueCallback LowValueCallbackFunktion = null;
