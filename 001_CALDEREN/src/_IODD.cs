@@ -27,7 +27,8 @@ namespace CALDEREN
         /// has to bring its own leading separator.
         /// </summary>
         string IODDFolderPath = Themes.Theme.dataFolderPath + @"StandardDefinitions\";
-        const string DownloadIODDFolderPath = @"C:\Temp\Pelvetix_Group\Download\Download IODDs\";
+        // Portable under Mono (a folder c: in the working folder), and full: Mono lists a relative folder given with a backslash as missing.
+        static readonly string DownloadIODDFolderPath = Path.GetFullPath(FileUtility.PortablePath(@"C:\Temp\Pelvetix_Group\Download\Download IODDs\"));
 
 
         String picturePath = string.Empty;
@@ -1323,8 +1324,8 @@ namespace CALDEREN
                                 downloadRequest += ioddId + @"/files/zip/rated";
 
                                 string strDevice = ((E_DEVICE)dev.info.gi_DeviceFamilyID).ToString();
-                                string extractPath = @"C:\Temp\Pelvetix_Group\Download\Download IODDs\\Temp\";
-                                string sFullZipFileName = @"C:\Temp\Pelvetix_Group\Download\Download IODDs\\Temp\";
+                                string extractPath = FileUtility.PortablePath(@"C:\Temp\Pelvetix_Group\Download\Download IODDs\\Temp\");
+                                string sFullZipFileName = FileUtility.PortablePath(@"C:\Temp\Pelvetix_Group\Download\Download IODDs\\Temp\");
                                 string sZipFileName = "";
 
                                 //Get Ioddname from ProductVariantID
