@@ -20,10 +20,20 @@ export TMPDIR="$out/tmp"; mkdir -p "$TMPDIR"
 # So is the home folder: Mono's file dialogs keep their last folder there (~/.mono/mwf_config), and
 # with none that exists they open the Desktop folder, or stop on a message box when it is missing.
 export HOME="$out/home"; rm -rf "$HOME"; mkdir -p "$HOME/Desktop"
+# The stand-in of the two web services (stubs/WebServices) on a loopback address of this run (runs beside each
+# other, or one started by hand on 127.0.0.1, keep their own), its names mapped in a hosts file of this run's own;
+# its certificate is trusted under this HOME. The tests find its store and its process in WEB_SERVICES_*.
+if [ -n "${CALDEREN_PRIVATE_NS:-}" ]; then
+  cp /etc/hosts "$out/hosts" && mount --bind "$out/hosts" /etc/hosts && rm -rf "$out/web_services"
+  bash "$root/stubs/WebServices/start.sh" "$out/web_services" "127.19.$(($$ / 250 % 250)).$(($$ % 250 + 1))" >"$out/web_services.log" 2>&1 & disown
+  export WEB_SERVICES_PID=$! WEB_SERVICES_STORE="$out/web_services/store"
+  for _ in $(seq 100); do grep -q "^web services" "$out/web_services.log" && break; sleep 0.1; done
+fi
 cd "$out"
 log=$(mktemp)
 timeout -k 30 3600 xvfb-run -a -s "-screen 0 1920x1080x24" mono "$runner" Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
+[ -n "${WEB_SERVICES_PID:-}" ] && kill "$WEB_SERVICES_PID" 2>/dev/null
 summary=$(grep -aE "Total: [0-9]+" "$log" | tail -1); rm -f "$log"
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
