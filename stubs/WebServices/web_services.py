@@ -24,7 +24,7 @@ address = sys.argv[5] if len(sys.argv) > 5 else "127.0.0.1"
 
 
 def iodds():
-    """(ioddId, path, vendorId, deviceId, [(productId, picture names)]) of every IODD in the folder."""
+    """(ioddId, path, vendorId, deviceId, [(productId, its picture names)], vendor logo names) of every IODD in the folder."""
     files = sorted(os.path.join(d, f) for d, _, fs in os.walk(iodd_folder) for f in fs if f.lower().endswith(".xml"))
     found = []
     for path in files:
@@ -64,7 +64,7 @@ class Handler(BaseHTTPRequestHandler):
         else:
             body = self.rfile.read(int(self.headers.get("Content-Length", 0)))
         path = unquote(urlsplit(self.path).path)
-        target = os.path.normpath(os.path.join(store, path[len("/webdav/"):]))
+        target = os.path.abspath(os.path.join(store, path[len("/webdav/"):]))
         if not path.startswith("/webdav/") or not target.startswith(os.path.abspath(store) + os.sep):
             return self.answer(403)
         os.makedirs(os.path.dirname(target), exist_ok=True)
