@@ -20,12 +20,12 @@ export TMPDIR="$out/tmp"; mkdir -p "$TMPDIR"
 # So is the home folder: Mono's file dialogs keep their last folder there (~/.mono/mwf_config), and
 # with none that exists they open the Desktop folder, or stop on a message box when it is missing.
 export HOME="$out/home"; rm -rf "$HOME"; mkdir -p "$HOME/Desktop"
-# The stand-in of the two web services (stubs/WebServices) on a loopback address of this run (runs beside each
-# other, or one started by hand on 127.0.0.1, keep their own), its names mapped in a hosts file of this run's own;
-# its certificate is trusted under this HOME. The tests find its store and its process in WEB_SERVICES_*.
+# The stand-in of the two web services (stubs/WebServices) on 127.0.0.1, its names mapped in a hosts
+# file of this run's own; its certificate is trusted under this HOME. The tests find its store and
+# its process in WEB_SERVICES_*.
 if [ -n "${CALDEREN_PRIVATE_NS:-}" ]; then
   cp /etc/hosts "$out/hosts" && mount --bind "$out/hosts" /etc/hosts && rm -rf "$out/web_services"
-  bash "$root/stubs/WebServices/start.sh" "$out/web_services" "127.19.$(($$ / 250 % 250)).$(($$ % 250 + 1))" >"$out/web_services.log" 2>&1 & disown
+  bash "$root/stubs/WebServices/start.sh" "$out/web_services" >"$out/web_services.log" 2>&1 & disown
   export WEB_SERVICES_PID=$! WEB_SERVICES_STORE="$out/web_services/store"
   for _ in $(seq 100); do grep -q "^web services" "$out/web_services.log" && break; sleep 0.1; done
 fi

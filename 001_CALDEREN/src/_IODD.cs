@@ -27,7 +27,8 @@ namespace CALDEREN
         /// has to bring its own leading separator.
         /// </summary>
         string IODDFolderPath = Themes.Theme.dataFolderPath + @"StandardDefinitions\";
-        // Portable under Mono (a folder c: in the working folder), and full: Mono lists a relative folder given with a backslash as missing.
+        // Portable under Mono (a folder c: in the working folder), and full: Mono lists a relative
+        // folder given with a backslash as missing.
         static readonly string DownloadIODDFolderPath = Path.GetFullPath(FileUtility.PortablePath(@"C:\Temp\Pelvetix_Group\Download\Download IODDs\"));
 
 
