@@ -45,9 +45,13 @@ namespace CALDEREN.Cockpit
             // Otherwise it keeps its previous text.
             if (FillCPIgain.single_values is List<UIntegerValueT> dd1)
             {
-                // This expects the current gain value to appear among the single values.
-                string name = dd1.FirstOrDefault(p => p.value == (ulong)FillCPIgain.value).Name.textId;
-                lblGainValue.Text = _dms_interface.GetDeviceCollectionText(name);
+                // If the current gain value is not among the single values, the label keeps its previous text.
+                UIntegerValueT match = dd1.FirstOrDefault(p => p.value == (ulong)FillCPIgain.value);
+                if (match != null)
+                {
+                    string name = match.Name.textId;
+                    lblGainValue.Text = _dms_interface.GetDeviceCollectionText(name);
+                }
             }
                 
             // A missing value is shown as 0.
