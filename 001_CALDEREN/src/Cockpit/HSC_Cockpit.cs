@@ -166,7 +166,7 @@ namespace CALDEREN.Cockpit
             this.tl_HSC_Cocpit.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 63F));
             this.tl_HSC_Cocpit.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 8.5F));
             this.tl_HSC_Cocpit.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 8.5F));
-            this.tl_HSC_Cocpit.Controls.Add(this.btnSave, 4, 2);
+            this.tl_HSC_Cocpit.Controls.Add(this.btnSave, 3, 2);
             this.tl_HSC_Cocpit.Controls.Add(this.expert_HSC_Monitor1, 0, 1);
             this.tl_HSC_Cocpit.Controls.Add(this.lblDeviceName, 0, 0);
             this.tl_HSC_Cocpit.Controls.Add(this.isdu_tgc, 1, 1);
