@@ -94,6 +94,8 @@ namespace CALDEREN.Connection
             {
                 // Parity even, 8 data bits and one stop bit are fixed. Only port, baud rate and
                 // slave id come from the caller.
+                _modbus?.Close();
+                _modbus = null;
                 _modbus = new ModbusRtuClient(_com_port, _com_baudrate, Parity.Even, 8, StopBits.One);
 
                 // If the slave does not answer within 1000 ms, Connected still becomes true while
@@ -121,6 +123,7 @@ namespace CALDEREN.Connection
         {
             // Safe to call before Connect because of the null check.
             _modbus?.Close();
+            _modbus = null;
             _bConnected = false;
             _bSlaveAvaible = false;
             Console.WriteLine("Modbus RTU connection closed.");
@@ -137,17 +140,23 @@ namespace CALDEREN.Connection
             }
 
             ushort[] registers = new ushort[0];
-            registers = _modbus.ReadHoldingRegisters(_slave_id, adress, count);
-            // Assuming registers is an ushort[] array
-            _last_read_value = new byte[registers.Length * 2];
-            // BlockCopy copies the ushorts in memory order, which is little-endian on Windows.
-            // Register 0x1234 becomes bytes 0x34, 0x12.
-            Buffer.BlockCopy(registers, 0, _last_read_value, 0, registers.Length * 2);
+            try
+            {
+                registers = _modbus.ReadHoldingRegisters(_slave_id, adress, count);
+                // Assuming registers is an ushort[] array
+                _last_read_value = new byte[registers.Length * 2];
+                // BlockCopy copies the ushorts in memory order, which is little-endian on Windows.
+                // Register 0x1234 becomes bytes 0x34, 0x12.
+                Buffer.BlockCopy(registers, 0, _last_read_value, 0, registers.Length * 2);
 
-            // Handlers run on the calling thread while the mutex is still held. A handler on the
-            // same thread may read again because the mutex is re-entrant, but other threads wait.
-            onNewInputValuesEvent?.Invoke();
-            ModBusConnectMutex.ReleaseMutex();
+                // Handlers run on the calling thread while the mutex is still held. A handler on the
+                // same thread may read again because the mutex is re-entrant, but other threads wait.
+                onNewInputValuesEvent?.Invoke();
+            }
+            finally
+            {
+                ModBusConnectMutex.ReleaseMutex();
+            }
             return registers;
         }
 
@@ -255,8 +264,14 @@ namespace CALDEREN.Connection
         {
             ModBusConnectMutex.WaitOne();
             ushort[] registers;
-            registers = _modbus.ReadHoldingRegisters(SlaveID, adress, count);
-            ModBusConnectMutex.ReleaseMutex();
+            try
+            {
+                registers = _modbus.ReadHoldingRegisters(SlaveID, adress, count);
+            }
+            finally
+            {
+                ModBusConnectMutex.ReleaseMutex();
+            }
             return registers;
         }
         public bool WriteRegistersFromBytes(ushort adress, byte[] data)
