@@ -43,18 +43,18 @@ namespace CALDEREN
 
         public void SetDiagnosisValue(int diagnose, string ErrorCodeFromISDU = " ")
         {
+            bDirectText = false;
             if (diagnose != _DiagnosisValue)
             {
                 _DiagnosisValue = diagnose;
                 _IsduString = ErrorCodeFromISDU;
                 UpdateView();
             }
-            bDirectText = false;
         }
 
         public void SetDirectDiagnosisText(int diagnose, string DirectDiagnosisText)
         {
-            if ((diagnose != _DiagnosisValue) || (string.Compare(DirectDiagnosisText, lblDiagnosis.Text) > 0))
+            if ((diagnose != _DiagnosisValue) || (string.Compare(DirectDiagnosisText, lblDiagnosis.Text) != 0))
             {
                 _DiagnosisValue = diagnose;
                 lblDiagnosis.Text = DirectDiagnosisText;
