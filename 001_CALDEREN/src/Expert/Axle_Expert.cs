@@ -392,6 +392,7 @@ namespace CALDEREN.Expert
             _scm_interface.HMI_Master = true;
             _axleInterface.SetCommand(E_COMMANDS.noOperation, 0);          
             _axleInterface.onAxlePdiChangeEvent += onAxlePdiChange;
+            _axleInterface.onAutomaticTimeChangeEvent -= onAutomaticTimeChanged;
             _axleInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;
             _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
 
