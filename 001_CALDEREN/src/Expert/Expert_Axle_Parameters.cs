@@ -154,7 +154,7 @@ namespace CALDEREN.Expert
 
                 // Runs only after Load has fetched the commands; before that dictCommands is null
                 // and the list stays empty.
-                cmbCommandsSet.SelectedIndex = 0;
+                if (cmbCommandsSet.Items.Count > 0) cmbCommandsSet.SelectedIndex = 0;
             }
         }
 
