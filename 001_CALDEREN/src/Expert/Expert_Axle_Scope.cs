@@ -247,9 +247,23 @@ namespace CALDEREN.Expert
 
             Axis yAxis = (this.Controls["chartPlot"] as Chart).ChartAreas["MainArea"].AxisY;
 
+            double dataMin = double.MaxValue;
+            double dataMax = double.MinValue;
+            foreach (DataPoint point in series.Points)
+            {
+                dataMin = Math.Min(dataMin, point.YValues[0]);
+                dataMax = Math.Max(dataMax, point.YValues[0]);
+            }
+
+            // The automatic interval is zero; fall back to the data width, and keep the limits for a flat trace.
+            double interval = yAxis.Interval > 0 ? yAxis.Interval : (dataMax - dataMin);
+            if (interval <= 0) return;
+
             // Runden auf saubere Grenzen
-            double visibleMin = Math.Floor(yAxis.Minimum / yAxis.Interval) * yAxis.Interval;
-            double visibleMax = Math.Ceiling(yAxis.Maximum / yAxis.Interval) * yAxis.Interval;
+            double visibleMin = Math.Floor(dataMin / interval) * interval;
+            double visibleMax = Math.Ceiling(dataMax / interval) * interval;
+            // A flat trace on a multiple of the interval would give Minimum == Maximum.
+            if (visibleMax <= visibleMin) visibleMax = visibleMin + interval;
 
             (this.Controls["chartPlot"] as Chart).ChartAreas["MainArea"].AxisY.Minimum = visibleMin;
             (this.Controls["chartPlot"] as Chart).ChartAreas["MainArea"].AxisY.Maximum = visibleMax;
