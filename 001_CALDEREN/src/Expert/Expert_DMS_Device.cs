@@ -260,6 +260,10 @@ namespace CALDEREN.Expert
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _dms_interface.onChangedUnitCodeEvent -= OnChangeUnitCode;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
