@@ -18,6 +18,8 @@ namespace CALDEREN.Expert
             InitializeComponent();
             // Zoom fits the device picture into the cell while keeping its aspect ratio.
             pbDeviceImage.SizeMode = PictureBoxSizeMode.Zoom;
+            // Removes the subscription made in Load once the control is disposed.
+            Disposed += (s, args) => _gripperInterface.onDeviceStateChangedEvent -= new Gripper_Interface.EventSomethigChanged(onDeviceStateChanged);
         }
 
         /// <summary>
