@@ -51,7 +51,7 @@ namespace CALDEREN.Expert
             tl_PumpMonitor.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 27F));
             tl_PumpMonitor.Controls.Add(statBitsExt, 2, 4);
             tl_PumpMonitor.Controls.Add(multiSwitchEPC, 0, 3);
-            tl_PumpMonitor.Controls.Add(controlWordDeviceBits, 6, 0);
+            tl_PumpMonitor.Controls.Add(controlWordDeviceBits, 4, 0);
             tl_PumpMonitor.Controls.Add(statusWordDeviceBits, 2, 0);
             tl_PumpMonitor.Controls.Add(diagnosisControlDisplay, 0, 8);
             tl_PumpMonitor.Controls.Add(pbDeviceImage, 0, 4);
