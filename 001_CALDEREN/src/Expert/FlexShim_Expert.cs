@@ -311,7 +311,7 @@ namespace CALDEREN.Expert
         }
         private void HotKeyPressed(Keys presstKey)
         {
-            if (Controls["expert_pdu"] != null)
+            if (Controls["expert_pdu"] is Expert_Decapper_PDU)
             {
                 (Controls["expert_pdu"] as Expert_Decapper_PDU).HotKeyPressed(presstKey);
             }
