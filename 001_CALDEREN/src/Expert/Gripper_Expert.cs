@@ -517,8 +517,8 @@ namespace CALDEREN.Expert
 
         private void CreateDeviceExpert()
         {
-            // The list is cleared first because AddView adds an entry only when it creates the
-            // control.
+            // The list is cleared first and rebuilt by AddView, which records an entry for each
+            // view it adds or finds already present.
             ExpertActiveViewList.Clear();
             AddView(E_EXPERTVIEWS.device);
             AddView(E_EXPERTVIEWS.pdu);
@@ -549,7 +549,7 @@ namespace CALDEREN.Expert
             {
                 case E_EXPERTVIEWS.device:
                     // The control name is the guard against adding a view twice. The list entry is
-                    // only added when the control is actually created.
+                    // added when the control is created, or restored if the control already exists.
                     if (this.Controls["expert_device"] == null)
                     {
                         if (!ProgrammSettingsUtil.ProgSettings.expert_fine_tunung)
@@ -566,6 +566,10 @@ namespace CALDEREN.Expert
                             device.Dock = DockStyle.None;
                             this.Controls.Add(device);
                         }
+                        ExpertActiveViewList.Add(_view);
+                    }
+                    else if (!ExpertActiveViewList.Contains(_view))
+                    {
                         ExpertActiveViewList.Add(_view);
                     }
                     break;
@@ -891,11 +895,16 @@ namespace CALDEREN.Expert
 
                         if (this.Controls["expert_pdu"] != null)
                         {
-                            this.Controls.Remove(this.Controls["expert_pdu"]);
+                            Control pduView = this.Controls["expert_pdu"];
+                            this.Controls.Remove(pduView);
+                            pduView.Dispose();
                         }
                         if (this.Controls["expert_dev_modes"] != null)
                         {
-                            this.Controls.Remove(this.Controls["expert_dev_modes"]);
+                            Control devModesView = this.Controls["expert_dev_modes"];
+                            (devModesView as Expert_Gripper_DeviceModes).onDeviceModeSelectedEvent -= onDeviceModeSelected;
+                            this.Controls.Remove(devModesView);
+                            devModesView.Dispose();
                         }
                     }
                     break;
