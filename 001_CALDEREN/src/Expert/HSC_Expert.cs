@@ -267,10 +267,11 @@ namespace CALDEREN.Expert
                 }
                 if (cmbSensorType.Items.Count > 0)
                 {
-                    // This preselects the second distinct type. Setting it fires
+                    // This preselects the second distinct type, or the first when there is only
+                    // one. Setting it fires
                     // cmbSensorType_SelectedIndexChanged, which fills subtypes and loads defaults
                     // before the line below runs.
-                    cmbSensorType.SelectedIndex = 1;
+                    cmbSensorType.SelectedIndex = (cmbSensorType.Items.Count > 1) ? 1 : 0;
                     FillPossibleSubTypes();
                 }
 
