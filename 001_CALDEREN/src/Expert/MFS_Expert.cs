@@ -279,7 +279,7 @@ namespace CALDEREN.Expert{
                     if (this.ExpertActiveViewList.Contains(E_EXPERTVIEWS.pdu))
                     {
                         this.ExpertActiveViewList.Remove(E_EXPERTVIEWS.pdu);
-                        if (this.Controls["expert_pdu"] != null) this.Controls.Remove(this.Controls["expert_pdu"]);
+                        if (this.Controls["expert_pdu"] != null) { Control ctrl = this.Controls["expert_pdu"]; this.Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
                 #endregion pdu
@@ -288,7 +288,7 @@ namespace CALDEREN.Expert{
                     if (this.ExpertActiveViewList.Contains(E_EXPERTVIEWS.isdu))
                     {
                         this.ExpertActiveViewList.Remove(E_EXPERTVIEWS.isdu);
-                        if (this.Controls["expert_isdu"] != null) this.Controls.Remove(this.Controls["expert_isdu"]);
+                        if (this.Controls["expert_isdu"] != null) { Control ctrl = this.Controls["expert_isdu"]; this.Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
                     #endregion isdu
@@ -427,8 +427,8 @@ namespace CALDEREN.Expert{
             // 
             // lblDeviceName
             // 
-            this.lblDeviceName.AutoSize = true;
-            this.lblDeviceName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblDeviceName.AutoSize = false;
+            this.lblDeviceName.Dock = System.Windows.Forms.DockStyle.None;
             this.lblDeviceName.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDeviceName.ForeColor = System.Drawing.Color.White;
             this.lblDeviceName.Location = new System.Drawing.Point(0, 0);
