@@ -407,7 +407,7 @@ namespace CALDEREN.Expert
                 {
                     tl_PumpExpert.Controls["expert_isdu"].Dispose();
                 }
-                foreach (Control c in tl_PumpExpert.Controls)
+                foreach (Control c in tl_PumpExpert.Controls.Cast<Control>().ToList())
                 {
                     tl_PumpExpert.Controls.Remove(c);
                     c.Dispose();
