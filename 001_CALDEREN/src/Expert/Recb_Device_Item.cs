@@ -406,6 +406,7 @@ namespace CALDEREN.Expert
       if (Visible && !Disposing)
       {
         LoadLastPdoValues();
+        UpdateView();
       }
       // Newly created delegates compare equal by target and method, so these removals detach the
       // handlers added in Load. Without them, the shared interface instance would keep calling
