@@ -208,8 +208,9 @@ namespace CALDEREN.Expert
                 {
                     tl_RecbExpert.Controls["expert_isdu"].Dispose();
                 }
-                foreach (Control con in tl_RecbExpert.Controls)
+                for (int i = tl_RecbExpert.Controls.Count - 1; i >= 0; i--)
                 {
+                    Control con = tl_RecbExpert.Controls[i];
                     tl_RecbExpert.Controls.Remove(con);
                     con.Dispose();
                 }
