@@ -93,7 +93,7 @@ namespace CALDEREN.Expert
         private void Recb_Overal_Resize(object sender, EventArgs e)
         {
             // A zero height would give a font size of 0, so the font is left as it is.
-            if (ClientSize == new System.Drawing.Size(0, 0)) return;
+            if (ClientSize.Height <= 0) return;
 
             // The panel's design height is 584, where the font is 16; a 292-high panel gets 8, a
             // 1168-high one 32.
