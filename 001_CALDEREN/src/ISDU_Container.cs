@@ -452,7 +452,7 @@ namespace CALDEREN
                 System.Console.WriteLine("----> Thread FillIsduContainer Start");
                 thFillIsduContainer.Start();
                 // The caller waits here until the batch is read, so thFillIsduContainer is back to
-                // null when this returns and onReadyEvent fires after the values are set.
+                // null when this returns and onReadyEvent fires after the values are read.
                 thFillIsduContainer.Join();
                 thFillIsduContainer = null;
                 System.Console.WriteLine("<---- Thread FillIsduContainer End");
@@ -491,7 +491,9 @@ namespace CALDEREN
                             if ((itm.rights != _PARAMETERS.E_RIGHTS.WO) && (!itm.record))
                             {
                                 string sValue = io_util.IOLINK_ReadIsdu(devPort, itm.index, itm.subindex, DatatypeConverter.RevertEnumDataType(itm.type.ToString()));
-                                (ctrl as ISDU_Item_Control).SetValue(sValue);
+                                ISDU_Item_Control itemCtrl = ctrl as ISDU_Item_Control;
+                                if (itemCtrl.InvokeRequired) itemCtrl.BeginInvoke((MethodInvoker)(() => itemCtrl.SetValue(sValue)));
+                                else itemCtrl.SetValue(sValue);
                                 count += 1;
                             }
                             _startReadIndex = itm.index;
