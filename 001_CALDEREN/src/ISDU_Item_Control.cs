@@ -343,7 +343,7 @@ namespace CALDEREN
                 if (Controls["value_control"].GetType() == typeof(TexBoxEx))
                     dict.Add(column_names[3], (Controls["value_control"] as TexBoxEx).Text);
                 else if (Controls["value_control"].GetType() == typeof(ComboBox ))
-                    dict.Add(column_names[3], (Controls["value_control"] as ComboBox).SelectedValue.ToString());
+                    dict.Add(column_names[3], (Controls["value_control"] as ComboBox).SelectedValue != null ? (Controls["value_control"] as ComboBox).SelectedValue.ToString() : Controls["value_control"].Text);
                 else
                     dict.Add(column_names[3], string.Empty);
             }
