@@ -87,7 +87,8 @@ namespace CALDEREN
                 devIodd = devInterface.GetIoddTable();
                 sDeviceName = devInterface.GetDeviceName();
 
-                // Clearing the rows also stops any fill still running, at its row-count check.
+                // A fill still running for a previous device stops at its next check, since it is
+                // no longer the current fill thread, and it no longer writes into the rows.
                 dgv_para.Rows.Clear();
 
                 LoadTableRows();    // rows without data values
@@ -143,6 +144,8 @@ namespace CALDEREN
 
         private void FillIsduTable()
         {
+            Thread self = Thread.CurrentThread;
+
             // Runs on the UI thread. The grid stays read-only while values arrive, and the finally
             // block makes it editable again.
             Invoke(new MethodInvoker(() =>
@@ -161,7 +164,7 @@ namespace CALDEREN
                 int currentCount = 0;
                 foreach (_PARAMETERS.ST_ISDU_OBJ isdu_object in param)
                 {
-                    if (_shouldStop)
+                    if (_shouldStop || thFillIsduTable != self)
                     {
                         break;
                     }
@@ -185,15 +188,21 @@ namespace CALDEREN
 
                         // Rows can be cleared on the UI thread while this loop runs, so every row
                         // access is guarded by the current count.
-                        if (dgv_para.Rows.Count > currentCount)
-                            SetCellValue(isdu_object, sShowValue, dgv_para.Rows[currentCount]);
+                        Invoke(new MethodInvoker(() =>
+                        {
+                            if (thFillIsduTable == self && dgv_para.Rows.Count > currentCount)
+                                SetCellValue(isdu_object, sShowValue, dgv_para.Rows[currentCount]);
+                        }));
                     }
                     else
                     {
                         // INFO write empty string on record iso head 
 
-                        if (dgv_para.Rows.Count > currentCount)
-                            dgv_para.Rows[currentCount].Cells[valueColumn].Value = "";
+                        Invoke(new MethodInvoker(() =>
+                        {
+                            if (thFillIsduTable == self && dgv_para.Rows.Count > currentCount)
+                                dgv_para.Rows[currentCount].Cells[valueColumn].Value = "";
+                        }));
                     }
                     currentCount++;
 
@@ -201,7 +210,7 @@ namespace CALDEREN
                     {
                         foreach (_PARAMETERS.ST_ISDU_OBJ RecodrItem in isdu_object.RecodrItems)
                         {
-                            if (_shouldStop)
+                            if (_shouldStop || thFillIsduTable != self)
                             {
                                 break;
                             }
@@ -211,19 +220,25 @@ namespace CALDEREN
                             if (RecodrItem.e_data_type == E_DATA_TYPE.BOOL)
                             {
                                 // BOOL record items are not read one by one. Each takes one bit of
-                                // the parent's value, which must parse as a 64-bit integer.
-                                // Subindex 1 is bit 0. For example, a parent value of 5 gives
-                                // subindex 1 True, 2 False and 3 True.
-                                long dWorkValue = Int64.Parse(sReadValue);
-                                System.Collections.BitArray ba1 = new System.Collections.BitArray(BitConverter.GetBytes(dWorkValue));
-                                RecordReadValue = ba1[RecodrItem.i_subindex - 1].ToString();
+                                // the parent's value; one that does not parse as a 64-bit integer
+                                // leaves the cell empty. Subindex 1 is bit 0. For example, a parent
+                                // value of 5 gives subindex 1 True, 2 False and 3 True.
+                                long dWorkValue;
+                                if (Int64.TryParse(sReadValue, out dWorkValue))
+                                {
+                                    System.Collections.BitArray ba1 = new System.Collections.BitArray(BitConverter.GetBytes(dWorkValue));
+                                    RecordReadValue = ba1[RecodrItem.i_subindex - 1].ToString();
+                                }
                             }
                             else if (RecodrItem.e_rights != _PARAMETERS.E_RIGHTS.WO)
                                 RecordReadValue = io_util.IOLINK_ReadIsdu(devPort, RecodrItem.i_index, RecodrItem.i_subindex
                                     , DatatypeConverter.RevertEnumDataType(RecodrItem.e_data_type.ToString()));
 
-                            if (dgv_para.Rows.Count > currentCount)
-                                SetCellValue(RecodrItem, RecordReadValue, dgv_para.Rows[currentCount]);
+                            Invoke(new MethodInvoker(() =>
+                            {
+                                if (thFillIsduTable == self && dgv_para.Rows.Count > currentCount)
+                                    SetCellValue(RecodrItem, RecordReadValue, dgv_para.Rows[currentCount]);
+                            }));
 
                             currentCount++;
                         }
@@ -240,7 +255,7 @@ namespace CALDEREN
                     // maxCount is taken before the loop. For example, 7 of 20 rows done gives 35
                     // percent. TableProgressChange clamps the value to 0..100.
                     if (maxCount > 0)
-                        TableProgressChange((currentCount * 100) / maxCount);
+                        Invoke(new MethodInvoker(() => TableProgressChange((currentCount * 100) / maxCount)));
                     Thread.Sleep(100);
                 }
             }
@@ -258,17 +273,28 @@ namespace CALDEREN
                 //INFO prevent error when thread.invoke is called while disposing (when switching tabs during reading)
                 if (!this.Disposing)
                 {
-                    if (dgv_para.RowCount > 0)
+                    try
                     {
-                        dgv_para.ClearSelection();
-                        dgv_para.Rows[0].Selected = true;
-                        dgv_para.FirstDisplayedScrollingRowIndex = 0;
-                        dgv_para.PerformLayout();  //without this line, selection is not visible when control returns visible
-                    }
-                    ControlProgressBar(false);
+                        Invoke(new MethodInvoker(() =>
+                        {
+                            if (thFillIsduTable != self)
+                                return;
+                            if (dgv_para.RowCount > 0)
+                            {
+                                dgv_para.ClearSelection();
+                                dgv_para.Rows[0].Selected = true;
+                                dgv_para.FirstDisplayedScrollingRowIndex = 0;
+                                dgv_para.PerformLayout();  //without this line, selection is not visible when control returns visible
+                            }
+                            ControlProgressBar(false);
                   
-                    if (dgv_para != null)
-                        dgv_para.ReadOnly = false;
+                            if (dgv_para != null)
+                                dgv_para.ReadOnly = false;
+                        }));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
             }
         }
@@ -516,7 +542,7 @@ namespace CALDEREN
                 bool success = false;
                 string combobox_diconary_error_string = string.Empty;
 
-                string formatedInput = $"{FormatedInputObject}";
+                string formatedInput = $"{dgv_para.Rows[e.RowIndex].Cells[e.ColumnIndex].Value}";
 
                 //check if textbox is cleared by user
                 if (string.IsNullOrEmpty(formatedInput) || dgv_para.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null)
@@ -537,7 +563,7 @@ namespace CALDEREN
                 {
                     // Only a value that differs from the one saved at edit start is validated and
                     // written.
-                    if (dgv_para.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() != FormatedInputObject.ToString())
+                    if (dgv_para.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() != $"{FormatedInputObject}")
                     {
                         combobox_diconary_error_string = InputValidating(e.RowIndex, dgv_para.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                         success = String.IsNullOrEmpty(combobox_diconary_error_string);
