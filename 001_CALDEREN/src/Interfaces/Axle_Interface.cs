@@ -216,27 +216,26 @@ namespace CALDEREN.Interfaces
                 }
 
                 int iChange = 0;
-                // Only one flag is raised per call, in the order error, status word, position,
-                // warning, reserve_1. All fields are still copied to last_axle below, so a warning
-                // change that arrives together with a position change is never reported.
+                // Every field that changed raises its own flag. All fields are then copied to
+                // last_axle below.
                 if ((dev.pd as Axis).pdi.error != last_axle.pdi.error)
                 {
                     iChange |= (int) e_pdiChangeFlags.error_changed;
                 }
-                else if ((dev.pd as Axis).pdi.statusWord != last_axle.pdi.statusWord)
+                if ((dev.pd as Axis).pdi.statusWord != last_axle.pdi.statusWord)
                 {
                     iChange |= (int)e_pdiChangeFlags.values_changed;
                     Console.WriteLine("->StatusWord" + (dev.pd as Axis).pdi.statusWord.ToString());
                 }
-                else if ((dev.pd as Axis).pdi.actualPosition != last_axle.pdi.actualPosition)
+                if ((dev.pd as Axis).pdi.actualPosition != last_axle.pdi.actualPosition)
                 {
                     iChange |= (int)e_pdiChangeFlags.values_changed;
                 }
-                else if ((dev.pd as Axis).pdi.warning != last_axle.pdi.warning)
+                if ((dev.pd as Axis).pdi.warning != last_axle.pdi.warning)
                 {
                     iChange |= (int)e_pdiChangeFlags.warning_changed;
                 }
-                else if ((dev.pd as Axis).pdi.reserve_1 != last_axle.pdi.reserve_1)
+                if ((dev.pd as Axis).pdi.reserve_1 != last_axle.pdi.reserve_1)
                 {
                     iChange |= (int)e_pdiChangeFlags.reserve1_changed;
                 }
