@@ -557,7 +557,7 @@ namespace CALDEREN.Interfaces
         //-----------------------------------------------------------------------------
         byte TryToGetMinRotateVelocityLimitFromISDU() { return 0x00; }
         //-----------------------------------------------------------------------------
-        byte TryToGetMaxRotateTorqueLimitFromISDU() { return 255; }
+        byte TryToGetMaxRotateTorqueLimitFromISDU() { return 0x64; }
         //-----------------------------------------------------------------------------
         byte TryToGetMinRotateTorqueLimitFromISDU() { return 0x00; }
         //-----------------------------------------------------------------------------
@@ -758,8 +758,7 @@ namespace CALDEREN.Interfaces
         {
             if (dev != null)
             {
-                // GetMaxRotateLimitTorque returns 255. Values 101–255 are written as given, and
-                // only values above 255 are set to 100.
+                // GetMaxRotateLimitTorque returns 100. Values above 100 are set to 100.
                 if (percent > GetMaxRotateLimitTorque())
                     (dev.pd as Decapper).pdo.pdoRotate.torque = 100;
                 else if (percent < 0)
