@@ -42,7 +42,7 @@ namespace CALDEREN.Interfaces
         public string positionUnit = "mm";
 
         /// <summary>
-        /// These are bit flags passed to onDevicePdiChangeEvent. SetPDInput sets at most one of
+        /// These are bit flags passed to onDevicePdiChangeEvent. SetPDInput may set several of
         /// them.
         /// </summary>
         public enum e_pdiChangeFlags
@@ -175,23 +175,22 @@ namespace CALDEREN.Interfaces
                     ((Description.FlexShim)dev.pd).pdi.actualPosition = (Int32)BitConverter.ToInt32(Inputs, 4);
                     ((Description.FlexShim)dev.pd).pdi.reserve_2 = (UInt16)BitConverter.ToUInt16(Inputs, 0);
                 }
-                // The else-if chain sets at most one flag per call, in the priority error, then
-                // status word or position, then warning. The last values are always updated below,
-                // so a warning that changes in the same cycle as the error is never reported.
+                // Each compared field is checked on its own, so every flag whose field changed in
+                // this cycle is set. The last values are always updated below.
                 int changes = 0;
                 if (((Description.FlexShim)dev.pd).pdi.error != last_flexShim.pdi.error)
                 {
                     changes = changes | (int)e_pdiChangeFlags.error_changed;
                 }
-                else if (((Description.FlexShim)dev.pd).pdi.statusWord != last_flexShim.pdi.statusWord)
+                if (((Description.FlexShim)dev.pd).pdi.statusWord != last_flexShim.pdi.statusWord)
                 {
                     changes = changes | (int)e_pdiChangeFlags.values_changed;
                 }
-                else if (((Description.FlexShim)dev.pd).pdi.actualPosition != last_flexShim.pdi.actualPosition)
+                if (((Description.FlexShim)dev.pd).pdi.actualPosition != last_flexShim.pdi.actualPosition)
                 {
                     changes = changes | (int)e_pdiChangeFlags.values_changed;
                 }
-                else if (((Description.FlexShim)dev.pd).pdi.warning != last_flexShim.pdi.warning)
+                if (((Description.FlexShim)dev.pd).pdi.warning != last_flexShim.pdi.warning)
                 {
                     changes = changes | (int)e_pdiChangeFlags.warning_changed;
                 }
