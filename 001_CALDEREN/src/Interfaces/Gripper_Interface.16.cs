@@ -31,6 +31,11 @@ namespace CALDEREN.Interfaces
                 }
             }
 
+            if (WP == null || dev == null)
+            {
+                return null;
+            }
+
             String strF2;
             CALDEREN.Enums.E_WP_STATE e_state;
 
