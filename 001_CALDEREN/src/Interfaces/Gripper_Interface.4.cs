@@ -103,8 +103,7 @@ namespace CALDEREN.Interfaces
                else if (dev.Profile == E_DEVICE_PROFILES.BASIC_GRIPPING)
                {
                   dev.pd.u16_ControlWord = 0;                                                                                                                                   // 00 Control Word.
-                  // u8_DeviceMode is not assigned for this profile, so whatever value pd already
-                  // holds is written.
+                  dev.pd.u8_DeviceMode = byteDeviceMode;                                                                                                                        // 01 Parameterized Operation Mode.
                   dev.pd.u8_WorkpieceNo = 0;                                                                                                                                    // 02 Workpiece Number.
                   dev.pd.u8_PositionTolerance = 0x0A;                                                                                                                           // 03 Parameterized Position Tolerance.
 
