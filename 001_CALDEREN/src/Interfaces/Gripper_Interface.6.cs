@@ -207,6 +207,7 @@ namespace CALDEREN.Interfaces
                 // first and the shift is then held below the work position.
                 SetShiftPositionsChanged(i64ShiftPosition, 0);
                 SetLimitPositionChanged(Convert.ToInt32(i64BasePosition), Convert.ToInt32(i64WorkPosition));
+                Write_PDU();
             }
             else
             {
