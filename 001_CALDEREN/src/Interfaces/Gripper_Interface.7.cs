@@ -187,18 +187,17 @@ namespace CALDEREN.Interfaces
             {
                 // In preposition mode, outward gripping needs the shift position at least
                 // tolerance + 300 below the teach position. For example, teach 5000 with tolerance
-                // 50 allows a shift of at most 4650. Convert.ToUInt16 throws OverflowException if
-                // this bound drops below 0, e.g. teach 200 with tolerance 50.
-                if (bGripOutside && i64ShiftPosition > Convert.ToUInt16(i64TeachPosition - bytePositionTolerance - 300))
+                // 50 allows a shift of at most 4650. If this bound drops below 0, e.g. teach 200
+                // with tolerance 50, no non-negative shift position passes.
+                if (bGripOutside && i64ShiftPosition > (i64TeachPosition - bytePositionTolerance - 300))
                 {
                     bCheck = false;
                 }
                 else
                 {
                     // Inward gripping mirrors the outward rule: teach 5000 with tolerance 50 needs
-                    // a shift of at least 5350. A bound above 65535 also makes Convert.ToUInt16
-                    // throw.
-                    if (!bGripOutside && i64ShiftPosition < Convert.ToUInt16(i64TeachPosition + bytePositionTolerance + 300))
+                    // a shift of at least 5350.
+                    if (!bGripOutside && i64ShiftPosition < (i64TeachPosition + bytePositionTolerance + 300))
                     {
                         bCheck = false;
                     }
