@@ -24,12 +24,12 @@ namespace CALDEREN.Interfaces
                     //GaldeliaPumpMini
                     GaldeliaPumpMini.Profile profile = new GaldeliaPumpMini.Profile();
 
-                    // The setpoints are tested for a missing object, not a missing value, and keep
+                    // The setpoints are tested for a missing object or a missing value, and keep
                     // the profile's own defaults when absent.
-                    if(setpoint1 != null)
+                    if(setpoint1 != null && setpoint1.value != null)
                         profile.SetPointH1 = (ushort)(setpoint1.value);
 
-                    if(setpoint2 != null)
+                    if(setpoint2 != null && setpoint2.value != null)
                         profile.SetPointH2 = (ushort)(setpoint2.value);
 
                     // Hysteresis is never read from the pump here; it is always fixed at 20.
@@ -54,12 +54,13 @@ namespace CALDEREN.Interfaces
                     _PARAMETERS.ST_ISDU_OBJ ctr = io_util.GetISDUVariable("V_CTR_P0", dev);
 
                     GaldeliaPump.Profile profile = new GaldeliaPump.Profile();
-                    profile.ctr = (byte)ctr.value;
+                    if (ctr != null && ctr.value != null)
+                        profile.ctr = (byte)ctr.value;
 
-                    if (setpoint1 != null)
+                    if (setpoint1 != null && setpoint1.value != null)
                         profile.SetPointH1 = (ushort)(setpoint1.value);
 
-                    if (setpoint2 != null)
+                    if (setpoint2 != null && setpoint2.value != null)
                         profile.SetPointH2 = (ushort)(setpoint2.value);
 
                     profile.SpeedSPE = 100;
