@@ -32,20 +32,23 @@ namespace CALDEREN.Interfaces
                 else if ( dev.Profile == E_DEVICE_PROFILES.PUMP_PMI )
                     WP = new CALDEREN.Description.GaldeliaPumpMini.Profile();
             }
-            // Comment and busy state are saved before the descriptor may be replaced, so they are
-            // kept when a new profile object is created below.
-            string strComment = WP.strComment;
-            E_WP_STATE u8_Busy = WP.u8_Busy;
+            if ( WP != null && dev != null )
+            {
+                // Comment and busy state are saved before the descriptor may be replaced, so they are
+                // kept when a new profile object is created below.
+                string strComment = WP.strComment;
+                E_WP_STATE u8_Busy = WP.u8_Busy;
 
-            // wrong descripter? Change it
-            if ( dev.Profile == E_DEVICE_PROFILES.PUMP_PI && WP.GetType() != typeof( CALDEREN.Description.GaldeliaPump.Profile ) )
-                WP = new CALDEREN.Description.GaldeliaPump.Profile();
-            else if ( dev.Profile == E_DEVICE_PROFILES.PUMP_PMI && WP.GetType() != typeof( CALDEREN.Description.GaldeliaPumpMini.Profile ) )
-                WP = new CALDEREN.Description.GaldeliaPumpMini.Profile();
+                // wrong descripter? Change it
+                if ( dev.Profile == E_DEVICE_PROFILES.PUMP_PI && WP.GetType() != typeof( CALDEREN.Description.GaldeliaPump.Profile ) )
+                    WP = new CALDEREN.Description.GaldeliaPump.Profile();
+                else if ( dev.Profile == E_DEVICE_PROFILES.PUMP_PMI && WP.GetType() != typeof( CALDEREN.Description.GaldeliaPumpMini.Profile ) )
+                    WP = new CALDEREN.Description.GaldeliaPumpMini.Profile();
 
-            // Restores the saved values onto the profile, which may be a new object by now.
-            WP.u8_Busy = u8_Busy;
-            WP.strComment = strComment;
+                // Restores the saved values onto the profile, which may be a new object by now.
+                WP.u8_Busy = u8_Busy;
+                WP.strComment = strComment;
+            }
 
             if ( WP != null )
             {
