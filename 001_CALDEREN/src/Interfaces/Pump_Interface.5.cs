@@ -32,7 +32,7 @@ namespace CALDEREN.Interfaces
             // The appended NUL makes sure IndexOf finds a terminator, so the tag is cut at its
             // first NUL, e.g. "AB\0xy" compares as "AB".
             wpAppSpecTag += "\0";
-            int cutIndex = (wpAppSpecTag.IndexOf('\0') > 0 ? wpAppSpecTag.IndexOf('\0') : wpAppSpecTag.Length);
+            int cutIndex = (wpAppSpecTag.IndexOf('\0') >= 0 ? wpAppSpecTag.IndexOf('\0') : wpAppSpecTag.Length);
             string str = wpAppSpecTag.Substring(0, cutIndex);
 
             //Compare only workpieces matching the profile of the device.
