@@ -85,7 +85,7 @@ namespace CALDEREN.Interfaces
             wpAppSpecTag = wpAppSpecTag + '\0';
             // The tag is cut at the first NUL, so trailing padding from the device string does not
             // affect the comparison.
-            int ind = wpAppSpecTag.IndexOf('\0') > 0 ? wpAppSpecTag.IndexOf('\0') : wpAppSpecTag.Length;
+            int ind = wpAppSpecTag.IndexOf('\0') >= 0 ? wpAppSpecTag.IndexOf('\0') : wpAppSpecTag.Length;
             string wpAppSpecTagWithoutNull = wpAppSpecTag.Substring(0, ind);
 
             /** RECB **/
