@@ -187,10 +187,12 @@ namespace CALDEREN
                     // -1, so the active button turns orange while the tool runs.
                     UpdateView();
                     process.OutputDataReceived += new DataReceivedEventHandler(processDataReceived);
+                    process.ErrorDataReceived += new DataReceivedEventHandler(processDataReceived);
                     process.Start();
                     // This must follow Start(), and the handler must be attached before it so that
                     // no output line is missed.
                     process.BeginOutputReadLine();
+                    process.BeginErrorReadLine();
                     // WaitForExit has no timeout, so this call returns only when the tool exits.
                     process.WaitForExit();
                 }
@@ -200,7 +202,8 @@ namespace CALDEREN
                     // caller.
                     throw new Exception("OS error while executing WriteParameter: " + ex.Message, ex);
                 }
-                AddListBoxItems("Stop. " + processName + " done."); ;
+                // Posted like the tool's lines, so it is listed after them.
+                BeginInvoke(new Action(() => AddListBoxItems("Stop. " + processName + " done.")));
 
                 
 
@@ -215,7 +218,8 @@ namespace CALDEREN
         private void processDataReceived(object sender, DataReceivedEventArgs e)
         {
             // Handle the received data
-            AddListBoxItems(e.Data);
+            string data = e.Data;
+            BeginInvoke(new Action(() => AddListBoxItems(data)));
         }
 
         private void AddListBoxItems(string str)
