@@ -51,11 +51,16 @@ namespace CALDEREN
         {
             try
             {
+                try
+                {
                     if (IolinkMaster_UDP != null)
                         IolinkMaster_UDP.Destroy();
-
+                }
+                finally
+                {
                     if (IolinkMaster_USB != null)
                         IolinkMaster_USB.Destroy();
+                }
             }
             catch (ObjectDisposedException)
             {
