@@ -830,6 +830,7 @@ namespace CALDEREN.Languages {
                             }
                         }
                         xml_doc_destination.Save(filePathDestination);
+                        result = true;
 
                     }
                     catch
