@@ -257,8 +257,8 @@ namespace CALDEREN.Layouts
             Point baseP, workP, teachP, shiftP;
             float minmaxDiff = _MaxPosition - _MinPosition;
             // Pixels per position unit across 85 % of the width; the other 15 % is the finger. For
-            // example, 180 px over 0..65000 gives 153 / 65000 ≈ 0.00235. Positions are scaled as
-            // absolute values, not relative to _MinPosition.
+            // example, 180 px over 0..65000 gives 153 / 65000 ≈ 0.00235. Positions are scaled
+            // relative to _MinPosition.
             float percent = minmaxDiff > 0 ? (workWidth*0.85F) / (_MaxPosition - _MinPosition) : 1;
 
             int teachPworkWidth;
@@ -267,10 +267,10 @@ namespace CALDEREN.Layouts
             {
                 // Markers are shifted right by the finger width. The workpiece area runs from the
                 // teach marker to the right edge and is two bar heights tall.
-                workP = new Point(rectDrawClient.X + iFingerWidth + (int)(_WorkPosition * percent), rectArrows.Top);
-                baseP = new Point(rectDrawClient.X + iFingerWidth + (int)(_BasePosition * percent), rectArrows.Top);
-                teachP = new Point(rectDrawClient.X + iFingerWidth + (int)(_TeachPosition * percent), rectArrows.Top);
-                shiftP = new Point(rectDrawClient.X + iFingerWidth + (int)(_ShiftPosition * percent), rectArrows.Top);
+                workP = new Point(rectDrawClient.X + iFingerWidth + (int)((_WorkPosition - _MinPosition) * percent), rectArrows.Top);
+                baseP = new Point(rectDrawClient.X + iFingerWidth + (int)((_BasePosition - _MinPosition) * percent), rectArrows.Top);
+                teachP = new Point(rectDrawClient.X + iFingerWidth + (int)((_TeachPosition - _MinPosition) * percent), rectArrows.Top);
+                shiftP = new Point(rectDrawClient.X + iFingerWidth + (int)((_ShiftPosition - _MinPosition) * percent), rectArrows.Top);
 
                 teachPworkWidth = rectDrawClient.X + workWidth - teachP.X;
                 rectWorkPiecePosition = new Rectangle(teachP.X, rectDrawClient.Y, teachPworkWidth, heightY * 2);
@@ -278,10 +278,10 @@ namespace CALDEREN.Layouts
             }
             else
             {
-                workP = new Point(rectDrawClient.X + (int)(_WorkPosition * percent), rectArrows.Top);
-                baseP = new Point(rectDrawClient.X + (int)(_BasePosition * percent), rectArrows.Top);
-                teachP = new Point(rectDrawClient.X + (int)(_TeachPosition * percent), rectArrows.Top);
-                shiftP = new Point(rectDrawClient.X + (int)(_ShiftPosition * percent), rectArrows.Top);
+                workP = new Point(rectDrawClient.X + (int)((_WorkPosition - _MinPosition) * percent), rectArrows.Top);
+                baseP = new Point(rectDrawClient.X + (int)((_BasePosition - _MinPosition) * percent), rectArrows.Top);
+                teachP = new Point(rectDrawClient.X + (int)((_TeachPosition - _MinPosition) * percent), rectArrows.Top);
+                shiftP = new Point(rectDrawClient.X + (int)((_ShiftPosition - _MinPosition) * percent), rectArrows.Top);
 
 
                 teachPworkWidth = teachP.X - rectDrawClient.X;
@@ -412,7 +412,7 @@ namespace CALDEREN.Layouts
 
             //finger with position
 
-            Point actPos = new Point((int)(rectDrawClient.X + _ActualPosition * percent), rectFinger.Top + iFingerHeight);
+            Point actPos = new Point((int)(rectDrawClient.X + (_ActualPosition - _MinPosition) * percent), rectFinger.Top + iFingerHeight);
             // The finger X omits the iFingerWidth offset. For direction > 0 its tall right edge
             // lines up with the shifted markers; otherwise its tall left edge does. It occupies
             // the top half, down to rectFinger.Top + iFingerHeight.
