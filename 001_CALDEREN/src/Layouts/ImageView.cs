@@ -199,8 +199,8 @@ namespace CALDEREN.Layouts
 
 			var _mainRect = new Rectangle(0, 0, Width - 1, Height - 1);
 
-			_g.FillRectangle(new SolidBrush(BackColor), _mainRect);
-			_g.DrawRectangle(new Pen(BorderColor, BorderWidth), _mainRect);
+			using (var _brush = new SolidBrush(BackColor)) _g.FillRectangle(_brush, _mainRect);
+			using (var _pen = new Pen(BorderColor, BorderWidth)) _g.DrawRectangle(_pen, _mainRect);
 
 
 			// Rows start 2 px from the top; icons sit at x=2 and text at 2+32+10=44 with the
@@ -214,7 +214,7 @@ namespace CALDEREN.Layouts
 				if (ItemBorderWidth > 0)
                 {
 					var itemBounds = new Rectangle(0, 0, Width - 1, ItemsHeight);
-					_g.DrawRectangle(new Pen(BorderColor, BorderWidth), itemBounds);
+					using (var _pen = new Pen(BorderColor, BorderWidth)) _g.DrawRectangle(_pen, itemBounds);
                 }
 
 				//draw image
@@ -234,7 +234,7 @@ namespace CALDEREN.Layouts
 				//draw text				
 				var _decalYText = _currentRow + ItemsHeight / 2.0f - Font.Height / 2.0f;
 				var _rect = new Rectangle(_currentRowOffsetText, (int)_decalYText, _maxWidth + textOffset, Font.Height);
-				_g.DrawString(lstItems[i].Text, Font, new SolidBrush(ForeColor), _rect, _SF);
+				using (var _brush = new SolidBrush(ForeColor)) _g.DrawString(lstItems[i].Text, Font, _brush, _rect, _SF);
 
 				_currentRow += ItemsHeight;
 			}
@@ -246,15 +246,15 @@ namespace CALDEREN.Layouts
 			{
 				if (MouseEntered == true)
 				{
-					_g.DrawRectangle(new Pen(Color.FromArgb(30, Color.White), BorderWidth), MouseItemRect);
-					_g.FillRectangle(new SolidBrush(Color.FromArgb(30, Color.White)), MouseItemRect);
+					using (var _pen = new Pen(Color.FromArgb(30, Color.White), BorderWidth)) _g.DrawRectangle(_pen, MouseItemRect);
+					using (var _brush = new SolidBrush(Color.FromArgb(30, Color.White))) _g.FillRectangle(_brush, MouseItemRect);
 				}
 			}
 			else
 			{
 				
-					_g.DrawRectangle(new Pen(Color.FromArgb(60, Color.White), BorderWidth), _animationRectangle);
-					_g.FillRectangle(new SolidBrush(Color.FromArgb(60, Color.White)), _animationRectangle);
+					using (var _pen = new Pen(Color.FromArgb(60, Color.White), BorderWidth)) _g.DrawRectangle(_pen, _animationRectangle);
+					using (var _brush = new SolidBrush(Color.FromArgb(60, Color.White))) _g.FillRectangle(_brush, _animationRectangle);
 			}
 
 			//mouse click fill
@@ -264,16 +264,16 @@ namespace CALDEREN.Layouts
 				{
 					var rectFill = MouseItemRect;
 					rectFill.Inflate(-3, -3);
-					_g.DrawRectangle(new Pen(Color.FromArgb(50, Color.Black), BorderWidth), rectFill);
-					_g.FillRectangle(new SolidBrush(Color.FromArgb(50, Color.Black)), rectFill);
+					using (var _pen = new Pen(Color.FromArgb(50, Color.Black), BorderWidth)) _g.DrawRectangle(_pen, rectFill);
+					using (var _brush = new SolidBrush(Color.FromArgb(50, Color.Black))) _g.FillRectangle(_brush, rectFill);
 				}
 			}
 			else
 			{
 				if (RippleButtonAnim.Value > 0 && RippleButtonAnim.Value < RippleButtonAnim.TargetValue)
 				{
-					_g.DrawEllipse(new Pen(Color.FromArgb(30, Color.Black), BorderWidth), _rippleAnimationRectangle);
-					_g.FillEllipse(new SolidBrush(Color.FromArgb(30, Color.Black)), _rippleAnimationRectangle);
+					using (var _pen = new Pen(Color.FromArgb(30, Color.Black), BorderWidth)) _g.DrawEllipse(_pen, _rippleAnimationRectangle);
+					using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) _g.FillEllipse(_brush, _rippleAnimationRectangle);
 				}
 				else if (RippleButtonAnim.Value == RippleButtonAnim.TargetValue)
 				{
