@@ -291,13 +291,14 @@ namespace CALDEREN.Layouts
             {
                 if (rect.Contains(e.Location))
                 {
-                    int _offset = 2 * BorderWidth;
+                    int _offset = innenRect.Location.X + BorderWidth;
                     if (!togglerRect.Contains(e.Location))
                     {
-                        // Example: X 140 with toggler width 61 and BorderWidth 3 gives 140 / 67 =
-                        // 2.
-                        int i = e.Location.X / (togglerRect.Width + _offset);
-                        SwitchToggle(i);
+                        // Example: X 140 with toggler width 61 and BorderWidth 3 gives
+                        // (140 - 6) / 64 = 2.
+                        int i = (e.Location.X - _offset) / (togglerRect.Width + BorderWidth);
+                        if (i < lstItems.Count)
+                            SwitchToggle(i);
                     }
                 }
             }
