@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -144,9 +145,9 @@ namespace CALDEREN.Layouts
             g.FillRectangle((Brush)new SolidBrush(BackColor), rectButton);
             g.DrawRectangle(new Pen(_borderColor, BorderWidth), rectButton);
             //Calc nearest
-            int nearest = (int)((float)rectBar.Width * 0.25f);
+            int nearest = Math.Min((int)((float)rectBar.Width * 0.25f), rectBar.Height / 2);
             int offset = rectBar.Height / 4 - nearest / 2;
-            Rectangle rectEllipse = new Rectangle(offset, offset, nearest, nearest);
+            Rectangle rectEllipse = new Rectangle(rectBar.X + offset, rectBar.Y + offset, nearest, nearest);
             g.FillEllipse((Brush)new SolidBrush(_statusColor), rectEllipse);
             //Draw 1st text
             Rectangle rectUpText = new Rectangle(rectBar.X + rectEllipse.Width + offset * 2, rectBar.Y + nearest / 2,
