@@ -15,6 +15,7 @@ namespace CALDEREN.Layouts
         TextBox textBox = new TextBox();
         Color borderColor = Color.Gray;
         string _toolTipText = string.Empty;
+        ToolTip _toolTip;
 
         public event EventValueChanged onValueChangedEvent;
         public event EventKeyPressed onKeyPressChangedEvent;
@@ -416,7 +417,9 @@ namespace CALDEREN.Layouts
         {
             if (!string.IsNullOrEmpty(_toolTipText))
             {
-                ToolTip t = new ToolTip();
+                if (_toolTip == null)
+                    _toolTip = new ToolTip();
+                ToolTip t = _toolTip;
                 // AutomaticDelay also sets the other three delays, so the explicit values must
                 // come after it. With them the tip appears after 10 ms and stays for 5 s.
                 t.AutomaticDelay = 100;
@@ -446,6 +449,11 @@ namespace CALDEREN.Layouts
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && _toolTip != null)
+            {
+                _toolTip.Dispose();
+                _toolTip = null;
             }
             base.Dispose(disposing);
         }
