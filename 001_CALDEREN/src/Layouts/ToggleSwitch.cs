@@ -97,7 +97,27 @@ namespace CALDEREN.Layouts
                 Invalidate();
             }
         }
-        public E_Toggler_Style TogglerStyle { get; set; }
+        private E_Toggler_Style _togglerStyle;
+        public E_Toggler_Style TogglerStyle
+        {
+            get { return _togglerStyle; }
+            set
+            {
+                _togglerStyle = value;
+                rect = new Rectangle(0, 0, Width - 1, Height - 1);
+                if (_togglerStyle == E_Toggler_Style.e_square)
+                {
+                    TogglePosX_OFF = rect.X + BorderWidth;
+                    TogglePosX_ON = rect.X + (rect.Width / 2);
+                }
+                else
+                {
+                    TogglePosX_OFF = rect.X + (2 * BorderWidth);
+                    TogglePosX_ON = rect.X + rect.Width - rect.Height - (2 * BorderWidth);
+                }
+                SetCheckedValue();
+            }
+        }
         /// <summary>
         /// Setting Checked moves the toggler straight to its rest position without animation. Only
         /// a mouse press animates.
