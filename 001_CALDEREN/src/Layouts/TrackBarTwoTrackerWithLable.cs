@@ -490,12 +490,12 @@ namespace CALDEREN.Layouts
             {
                 if (rectTrackerLow.MousePressed)
                 {
-                    // Maps the cursor, taken as the marker centre, to a value. Defaults with e.X =
-                    // 50: iLength 47, divisor (93 - 3) - 7 = 83, value 20*47/83 - 10, about 1.33.
-                    // Positions beyond the track give values outside the range, which
-                    // SetTrackBarValue clamps.
-                    int iLength = e.X - rectTrackerLow.rectTracker.Width / 2;
-                    float ratio = (float)(iLength) / ((innerRect.Width - innerRect.X) - rectTrackerLow.rectTracker.Width);
+                    // Maps the cursor, taken as the marker centre, to a value (the inverse of
+                    // CalcTrackerRectangleLow). Defaults with e.X = 50: iLength 50 - 3 - 6 = 41,
+                    // travel 67, value 20*41/67 - 10, about 2.24. Positions beyond the track give
+                    // values outside the range, which SetTrackBarValue clamps.
+                    int iLength = e.X - rectTrackerLow.rectTracker.Width / 2 - (innerRect.X + BorderWidth);
+                    float ratio = (float)(iLength) / (innerRect.Width - 2 * rectTrackerLow.rectTracker.Width - (4 * BorderWidth));
                     float newValue = _absScale * ratio + _trackBarMinValue;
                     SetTrackBarValue(newValue, true);
                     // Scroll events fire on every move while pressed, even when clamping left the
@@ -504,8 +504,8 @@ namespace CALDEREN.Layouts
                 }
                 else if (rectTrackerHigh.MousePressed)
                 {
-                    int iLength = e.X - rectTrackerHigh.rectTracker.Width / 2;
-                    float ratio = (float)(iLength) / ((innerRect.Width - innerRect.X) - rectTrackerHigh.rectTracker.Width);
+                    int iLength = e.X - rectTrackerHigh.rectTracker.Width / 2 - (innerRect.X + (3 * BorderWidth) + rectTrackerHigh.rectTracker.Width);
+                    float ratio = (float)(iLength) / (innerRect.Width - 2 * rectTrackerHigh.rectTracker.Width - (4 * BorderWidth));
                     float newValue = _absScale * ratio + _trackBarMinValue;
                     SetTrackBarValue(newValue, false);
                     OnHighScroll();
