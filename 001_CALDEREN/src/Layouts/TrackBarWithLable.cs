@@ -365,6 +365,7 @@ namespace CALDEREN.Layouts
         {
             _trackBarMinValue = value;
             _absScale = CalcScaleValue();
+            SetTrackBarValue(_trackBarValue);
 
             Invalidate();
         }
@@ -372,6 +373,7 @@ namespace CALDEREN.Layouts
         {
             _trackBarMaxValue = value;
             _absScale = CalcScaleValue();
+            SetTrackBarValue(_trackBarValue);
 
             Invalidate();
         }
