@@ -207,6 +207,9 @@ namespace CALDEREN.ModBus
                 // while that window is still open, otherwise it stores it as closed.
                 SaveServiceFormSettings();
                 CloseServiceView();
+                // The hidden window is not shown again (the menu opens a new one): its handlers go.
+                UserPermission.onPermissionChangeEvent -= onPermissionChange;
+                _wInterface.onUpdateRequestEvent -= onUpdateRequest;
 
                 Application.OpenForms["MainSelection"].Show();
                 this.Hide();
@@ -486,11 +489,6 @@ namespace CALDEREN.ModBus
             }
 
             bServiceViewActive = false;
-            // Removing with a new delegate instance works because delegates compare by target and
-            // method.
-            UserPermission.onPermissionChangeEvent -= new PermissionClass.EventPermissionChange(onPermissionChange);
-
-            _wInterface.onUpdateRequestEvent -= new WizardInterface.EventSomethigChanged(onUpdateRequest);
 
             UpdateView();
         }
