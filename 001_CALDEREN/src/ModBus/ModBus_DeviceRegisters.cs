@@ -63,6 +63,8 @@ namespace CALDEREN.ModBus
         private void ClearContainer()
         {
             
+            foreach (Control c in tl_regs_container.Controls.Cast<Control>().ToList())
+                c.Dispose();
             tl_regs_container.Controls.Clear();
             tl_regs_container.RowStyles.Clear();
             tl_regs_container.ColumnStyles.Clear();
@@ -109,9 +111,8 @@ namespace CALDEREN.ModBus
                 _shouldStop = false;
                 Console.WriteLine("----> Thread FillIsduContainer Start");
                 thFillIsduContainer.Start();
-                // The field is cleared right after Start, so it never refers to a running fill.
+                // The field is cleared when the fill finishes, so it refers to a running fill.
                 // The thread keeps going after the "End" line is logged.
-                thFillIsduContainer = null;
                 Console.WriteLine("<---- Thread FillIsduContainer End");
             }
 
@@ -145,6 +146,7 @@ namespace CALDEREN.ModBus
                     }
                 }
             }
+            thFillIsduContainer = null;
         }
         #endregion
 
