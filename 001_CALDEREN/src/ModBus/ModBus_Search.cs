@@ -632,7 +632,9 @@ namespace CALDEREN.ModBus
                 return;
 
             // get the last parameters
-            FoundedDevice selected = this.foundedDevices.Find(x => x.deviceName == this.listViewToSelect.SelectedItems[0].Text);
+            FoundedDevice selected = this.foundedDevices.Find(x => x.deviceName == this.listViewToSelect.SelectedItems[0].Text
+                && x.portBaudrate.ToString() == this.listViewToSelect.SelectedItems[0].SubItems[1].Text
+                && x.slaveId.ToString() == this.listViewToSelect.SelectedItems[0].SubItems[2].Text);
 
             // Set the selected COM port
             if (cmbComPort.SelectedIndex > -1)
