@@ -59,9 +59,8 @@ namespace CALDEREN.ModBus
             dgv_regs.ReadOnly = false;
             dgv_regs.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
 
-            // FillRegsTable writes cells, the progress bar and the layout rows straight from its
-            // worker thread. This switch stops Windows Forms from throwing on those cross-thread
-            // calls.
+            // FillRegsTable hands its writes to cells, the progress bar and the layout rows to the
+            // UI thread. This switch stops Windows Forms from throwing on cross-thread calls.
             CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -169,7 +168,7 @@ namespace CALDEREN.ModBus
                 ModbusMasterClass modbusConnection = ModbusMasterClass.GetInstance();
                 // This row count is taken once. It is the divisor for progress: with 50 rows, the
                 // 10th register gives 10 * 100 / 50 = 20 %.
-                int count1 = dgv_regs.Rows.Count;
+                int count1 = (int)Invoke((Func<int>)(() => dgv_regs.Rows.Count));
                 int nRow = 0;
                 foreach (ModBusItem m_BusItem in _decapperInterface.modBusItems)
                 {
@@ -186,18 +185,23 @@ namespace CALDEREN.ModBus
 
                     // There can be fewer rows than items if row loading stopped early or the grid
                     // was cleared, so an item without a row is skipped.
-                    if (dgv_regs.Rows.Count > nRow)
+                    int rowsLeft = 0;
+                    Invoke((MethodInvoker)(() =>
                     {
-                        dgv_regs.Rows[nRow].Cells[valueColumn].Value = s_buffer;
-                    }
+                        if (dgv_regs.Rows.Count > nRow)
+                        {
+                            dgv_regs.Rows[nRow].Cells[valueColumn].Value = s_buffer;
+                        }
+                        rowsLeft = dgv_regs.Rows.Count;
+                    }));
                     nRow++;
 
-                    if (dgv_regs.Rows.Count == 0)
+                    if (rowsLeft == 0)
                     {
                         break;
                     }
 
-                    if (count1 > 0) TableProgressChange((nRow * 100 / count1));
+                    if (count1 > 0) Invoke((MethodInvoker)(() => TableProgressChange((nRow * 100 / count1))));
 
                     // Each register adds a 100 ms pause, so 50 registers take at least 5 s.
                     Thread.Sleep(100);
@@ -216,19 +220,22 @@ namespace CALDEREN.ModBus
             finally
             {
                 // The grid and progress bar are left alone while the control is being disposed.
-                if (!Disposing)
+                if (!Disposing && IsHandleCreated)
                 {
-                    if (0 < dgv_regs.RowCount)
+                    Invoke((MethodInvoker)(() =>
                     {
-                        dgv_regs.ClearSelection();
-                        dgv_regs.Rows[0].Selected = true;
-                        dgv_regs.FirstDisplayedScrollingRowIndex = 0;
-                        dgv_regs.PerformLayout();
-                    }
+                        if (0 < dgv_regs.RowCount)
+                        {
+                            dgv_regs.ClearSelection();
+                            dgv_regs.Rows[0].Selected = true;
+                            dgv_regs.FirstDisplayedScrollingRowIndex = 0;
+                            dgv_regs.PerformLayout();
+                        }
 
-                    ControlProgressBar(false);
+                        ControlProgressBar(false);
 
-                    if (dgv_regs != null) dgv_regs.ReadOnly = false;
+                        if (dgv_regs != null) dgv_regs.ReadOnly = false;
+                    }));
                 }
             }
         }
