@@ -196,7 +196,8 @@ namespace CALDEREN.Service
 
                 byte[] bytes = new byte[4]{ 42, 42, 42, 0 };
                 // This overwrites errorStatus, and the result is never checked.
-                _IolinkMaster.WritePortIsdu(_wInterface.actDevInterface.GetMasterPort(), Convert.ToByte(0x18), 0, ref bytes, ref errorStatus);
+                if (_wInterface.actDevInterface != null)
+                    _IolinkMaster.WritePortIsdu(_wInterface.actDevInterface.GetMasterPort(), Convert.ToByte(0x18), 0, ref bytes, ref errorStatus);
             }
             else
             {
