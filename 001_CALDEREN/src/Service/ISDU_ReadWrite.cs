@@ -64,6 +64,7 @@ namespace CALDEREN.Service
             this.multiSwitchPortSelect.BorderWidth = 2;
             multiSwitchPortSelect.Margin = new Padding(0, 0, 0, 0);
             this.InitializeModeControl();         
+            this.Disposed += (s, ev) => this._wInterface.onActiveIntarfaceChangedEvent -= new Wizard.WizardInterface.EventActiveIntarfaceChanged(OnActiveIntarfaceChanged);
 		}
 
 
@@ -125,7 +126,7 @@ namespace CALDEREN.Service
 			
             this.multiSwitchPortSelect.SelectedIndex = this.devPort;
 
-            // The handler is removed again in ISDU_ReadWrite_VisibleChanged. Removing with a new
+            // The handler is removed again when the control is disposed. Removing with a new
             // delegate works because delegates compare equal by target and method.
             this._wInterface.onActiveIntarfaceChangedEvent += new Wizard.WizardInterface.EventActiveIntarfaceChanged(OnActiveIntarfaceChanged);
 
@@ -168,9 +169,8 @@ namespace CALDEREN.Service
 
         /// <summary>
         /// Parses an index or subindex typed by the operator. A leading "0x", "0X", "x" or "X"
-        /// means hex, so "0x1F" and "x1F" both give 31, while "31" is read as decimal. Empty text,
-        /// bad digits or a value outside Int32 all return 0, so a mistyped field addresses index or
-        /// subindex 0.
+        /// means hex, so "0x1F" and "x1F" both give 31, while "31" is read as decimal. Empty text
+        /// returns 0; bad digits or a value outside Int32 throw, and the caller reports the error.
         /// </summary>
         private int RichTextToInt(string rtbText)
         {
@@ -212,6 +212,7 @@ namespace CALDEREN.Service
             }
             catch
             {
+                throw;
             }
 
             return hexValue;
