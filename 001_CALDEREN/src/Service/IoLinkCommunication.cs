@@ -162,7 +162,7 @@ namespace CALDEREN.Service
         private void IoLinkCommunication_Resize(object sender, EventArgs e)
         {
             // With a zero height the font size would be 0, which the Font constructor rejects.
-            if (ClientSize == new System.Drawing.Size(0, 0)) return;
+            if (ClientSize.Height <= 0) return;
 
             // 773 px is the reference height for a 12 pt caption. At the designer height of 642
             // px, zoom is about 0.83 and the font about 10 pt.
