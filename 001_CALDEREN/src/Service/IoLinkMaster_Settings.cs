@@ -231,7 +231,7 @@ namespace CALDEREN.Service
         private void IoLinkMaster_Settings_Resize(object sender, System.EventArgs e)
         {
             // A minimized control has height 0, and a Font of size 0 cannot be created.
-            if (this.ClientSize == new Size(0, 0)) return; // minimize
+            if (this.ClientSize.Height == 0) return; // minimize
 
             // 773 is the reference height: at the designed 613 px the caption is 12 * 613 / 773 ≈
             // 9.5 pt, and at 1546 px it is 24 pt.
