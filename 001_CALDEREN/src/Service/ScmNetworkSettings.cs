@@ -335,6 +335,8 @@ namespace CALDEREN.Service
                 {
                     IPAddress ip = IPAddress.Parse(ipAddress);
                     // IP address is valid
+                    // unlock write
+                    _scm.WriteScmPassword(1);
                     _scm.WriteScmIpAdress(ipAddress);
                 }
                 catch (Exception ex)
