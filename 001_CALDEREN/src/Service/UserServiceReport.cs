@@ -341,6 +341,7 @@ namespace CALDEREN.Service
                                 isduCaptureTypeOrderData.subindexValues.Add(subindexValue);
 
                                 actProgressValue += stepValue;
+                                if (actProgressValue > 99.0f) actProgressValue = 99.0f;
                                 progBarLoadParam.Value = (int)actProgressValue;
                             }
                         }
