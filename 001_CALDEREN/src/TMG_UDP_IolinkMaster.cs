@@ -754,15 +754,21 @@ namespace CALDEREN
         {
             UInt16 res = 0;
             mutIoLinkTMG_UDP_Dll.WaitOne();
-            if ((IOLMs.Count() > selectedMaster) && (selectedMaster > -1))
+            try
             {
-                // The event is read into the DeviceState field of the master's own port object.
-                // Port indexes the master's Port array, not the Ports list. Returns 0 when no
-                // master is selected.
-                IOLMs[selectedMaster].LastEvent.IOL_ReadEvent(ref IOLMs[selectedMaster].Port[Port].DeviceState);
-                res = IOLMs[selectedMaster].LastEvent.EventCode;
+                if ((IOLMs.Count() > selectedMaster) && (selectedMaster > -1))
+                {
+                    // The event is read into the DeviceState field of the master's own port object.
+                    // Port indexes the master's Port array, not the Ports list. Returns 0 when no
+                    // master is selected.
+                    IOLMs[selectedMaster].LastEvent.IOL_ReadEvent(ref IOLMs[selectedMaster].Port[Port].DeviceState);
+                    res = IOLMs[selectedMaster].LastEvent.EventCode;
+                }
             }
-            mutIoLinkTMG_UDP_Dll.ReleaseMutex();
+            finally
+            {
+                mutIoLinkTMG_UDP_Dll.ReleaseMutex();
+            }
             return res;
         }
 
@@ -799,7 +805,7 @@ namespace CALDEREN
             index = selectedMaster;
             info = "";
             // With no selection, index is -1 and info is empty.
-            if (selectedMaster > -1)
+            if ((IOLMs.Count() > selectedMaster) && (selectedMaster > -1))
             {
                 info = "UDP master ip: " + IOLMs[selectedMaster].Name;
             }
