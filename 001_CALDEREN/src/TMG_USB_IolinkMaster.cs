@@ -351,7 +351,8 @@ namespace CALDEREN
         public void ReadPortInputs(int Port)
         {
             // Mutex --------------
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            if (!mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec))
+                return;
 
             var port = GetPort(Port);
             E_IOL_COMMUNICATION_ERROR retStatus = E_IOL_COMMUNICATION_ERROR.none;
@@ -574,7 +575,7 @@ namespace CALDEREN
                 InfoList.Add(" ");
 
                 // Hardware revisions are read from IOLM only when the last recorded state is ok.
-                if (_State == E_IOLINK_MASTER_STATS.e_state_ok)
+                if (_State == E_IOLINK_MASTER_STATS.e_state_ok && IOLM != null)
                 {
                     InfoList.Add("IO-Link USB V2 Master");
                     InfoList.Add("    Firmware Revision:      " + IOLM.RevisionFirmware);
@@ -610,12 +611,17 @@ namespace CALDEREN
 
             mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
 
-            // Port is used directly as an index into IOLM.Port. This matches the ids assigned
-            // during the scan.
-            IOLM.LastEvent.IOL_ReadEvent(ref IOLM.Port[Port].DeviceState);
-            EventCode = IOLM.LastEvent.EventCode;
-
-            mutIoLinkTMG_Dll.ReleaseMutex();
+            try
+            {
+                // Port is used directly as an index into IOLM.Port. This matches the ids assigned
+                // during the scan.
+                IOLM.LastEvent.IOL_ReadEvent(ref IOLM.Port[Port].DeviceState);
+                EventCode = IOLM.LastEvent.EventCode;
+            }
+            finally
+            {
+                mutIoLinkTMG_Dll.ReleaseMutex();
+            }
 
             return EventCode;
         }
