@@ -338,10 +338,12 @@ namespace CALDEREN
             {
                 return Error_Getway((Int32)error);
             }
+            clsTMGIOLUSBIF20.eConfiguredMode previousMode = _PortRef.Configuration.ConfiguredMode;
             _PortRef.Configuration.ConfiguredMode = clsTMGIOLUSBIF20.eConfiguredMode.OPERATE;
             error = _PortRef.Configuration.IOL_SetPortConfig();
             if (error != clsTMGIOLUSBIF20.eError.NO_ERROR)
             {
+                _PortRef.Configuration.ConfiguredMode = previousMode;
                 return Error_Getway((Int32)error);
             }
             return result;
@@ -363,10 +365,12 @@ namespace CALDEREN
             {
                 return Error_Getway((Int32)error);
             }
+            clsTMGIOLUSBIF20.eConfiguredMode previousMode = _PortRef.Configuration.ConfiguredMode;
             _PortRef.Configuration.ConfiguredMode = clsTMGIOLUSBIF20.eConfiguredMode.PREOPERATE;
             error = _PortRef.Configuration.IOL_SetPortConfig();
             if (error != clsTMGIOLUSBIF20.eError.NO_ERROR)
             {
+                _PortRef.Configuration.ConfiguredMode = previousMode;
                 return Error_Getway((Int32)error);
             }
             return result;
