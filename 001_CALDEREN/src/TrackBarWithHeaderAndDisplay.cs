@@ -557,7 +557,7 @@ namespace CALDEREN
             {
                 //validate the text in the textbox
                 if (txbValue.IsDigitalValue && 
-                    txbValue.DoubleValue >= _valueLowLimit && txbValue.DoubleValue <= _valueHighLimit)
+                    txbValue.DoubleValue / _valFaktor >= _valueLowLimit && txbValue.DoubleValue / _valFaktor <= _valueHighLimit)
                 {
                     trackBar.Value = txbValue.DoubleValue / _valFaktor;
 
