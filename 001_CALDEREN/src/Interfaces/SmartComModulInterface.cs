@@ -205,11 +205,14 @@ namespace CALDEREN.Interfaces
             if (dev != null)
             {
                 // The raw reply is converted to bytes and stored as colon-separated hex pairs, the
-                // same form WriteScmMacAddress parses.
+                // same form WriteScmMacAddress parses. A failed read leaves the address as it was.
                 string s = io_util.IOLINK_ReadIsdu(dev.MasterPort, E_INDEX_SCM_OBJECT.macaddress, 0, E_DATA_TYPE.UNKNOWN);
-                byte[] arr = FunctionUtilitys.StringToByteArray(s);
-                s = BitConverter.ToString(arr);
-                MAC = s.Replace('-', ':');
+                if (!string.IsNullOrEmpty(s) && !s.Equals("Read Error"))
+                {
+                    byte[] arr = FunctionUtilitys.StringToByteArray(s);
+                    s = BitConverter.ToString(arr);
+                    MAC = s.Replace('-', ':');
+                }
             }
 
             SettingsChanged(E_SETTING_TYPE.macaddress);

@@ -141,8 +141,8 @@ namespace CALDEREN.Utility
 
         /// <summary>
         /// Reads hex digit pairs, so "0aff" gives {0x0a, 0xff}, and a single character becomes one
-        /// byte. If a pair fails to convert, the error is logged and the array is returned with
-        /// that pair and every later byte left at zero.
+        /// byte. If a pair fails to convert, the error is logged and the exception is passed on to
+        /// the caller.
         /// </summary>
         public static byte[] StringToByteArray(string hex)
         {
@@ -163,6 +163,7 @@ namespace CALDEREN.Utility
                 catch (Exception e)
                 {
                     System.Console.WriteLine("StringToByteArray convertion von '" + hex + "' fail: " + e.Message);
+                    throw;
                 }
             }
             else
