@@ -60,6 +60,8 @@ namespace CALDEREN.Utility
             catch (Exception ex)
             {
                 Console.WriteLine("Exception in IOLINK_WritePortIsdu: " + ex.Message);
+                if (err == 0)
+                    err = -1;
             }
 
             return err;
@@ -75,9 +77,14 @@ namespace CALDEREN.Utility
 
             byte[] dataRead = null;
             int err = 0;
-            _IolinkMaster.ReadPortIsdu(Port, Convert.ToInt32(o_Index), Convert.ToInt32(o_Subindex), ref dataRead, ref err);
-
-            IoLinkMasterUtilityMutex.ReleaseMutex();
+            try
+            {
+                _IolinkMaster.ReadPortIsdu(Port, Convert.ToInt32(o_Index), Convert.ToInt32(o_Subindex), ref dataRead, ref err);
+            }
+            finally
+            {
+                IoLinkMasterUtilityMutex.ReleaseMutex();
+            }
 
             return dataRead;
         }
@@ -85,31 +92,53 @@ namespace CALDEREN.Utility
         public Enums.E_IOL_COMMUNICATION_ERROR IOLINK_ReadPortMode(int Port, bool OnlyStatus)
         {
             IoLinkMasterUtilityMutex.WaitOne();
-            Enums.E_IOL_COMMUNICATION_ERROR retVal = _IolinkMaster.ReadPortMode(Port, OnlyStatus);
-            IoLinkMasterUtilityMutex.ReleaseMutex();
-            return retVal;
+            try
+            {
+                return _IolinkMaster.ReadPortMode(Port, OnlyStatus);
+            }
+            finally
+            {
+                IoLinkMasterUtilityMutex.ReleaseMutex();
+            }
         }
 
         public Enums.E_DEVICE_STATE IOLINK_GetPortDeviceState(int Port)
         {
             IoLinkMasterUtilityMutex.WaitOne();
-            Enums.E_DEVICE_STATE retVal = _IolinkMaster.GetPortDeviceState(Port);
-            IoLinkMasterUtilityMutex.ReleaseMutex();
-            return retVal;
+            try
+            {
+                return _IolinkMaster.GetPortDeviceState(Port);
+            }
+            finally
+            {
+                IoLinkMasterUtilityMutex.ReleaseMutex();
+            }
         }
 
         public void IOLINK_ReadPortInputs(int Port)
         {
             IoLinkMasterUtilityMutex.WaitOne();
-            _IolinkMaster.ReadPortInputs(Port);
-            IoLinkMasterUtilityMutex.ReleaseMutex();
+            try
+            {
+                _IolinkMaster.ReadPortInputs(Port);
+            }
+            finally
+            {
+                IoLinkMasterUtilityMutex.ReleaseMutex();
+            }
         }
 
         public void IOLINK_ReadPortOutputs(int Port, ref byte[] data)
         {
             IoLinkMasterUtilityMutex.WaitOne();
-            _IolinkMaster.ReadPortOutputs(Port, ref data);
-            IoLinkMasterUtilityMutex.ReleaseMutex();
+            try
+            {
+                _IolinkMaster.ReadPortOutputs(Port, ref data);
+            }
+            finally
+            {
+                IoLinkMasterUtilityMutex.ReleaseMutex();
+            }
         }
 
         /// <summary>
@@ -120,31 +149,33 @@ namespace CALDEREN.Utility
         {
             string retVal = "";
             IoLinkMasterUtilityMutex.WaitOne();
-
-            byte[] dataRead = null;
-            int err = 0;
-            _IolinkMaster.ReadPortIsdu(Port, Convert.ToInt32(o_Index), Convert.ToInt32(o_Subindex), ref dataRead, ref err);
-
-            if (dataRead == null)
+            try
             {
-                retVal = "Read Error";
-            }
-            else
-            {
+                byte[] dataRead = null;
+                int err = 0;
+                _IolinkMaster.ReadPortIsdu(Port, Convert.ToInt32(o_Index), Convert.ToInt32(o_Subindex), ref dataRead, ref err);
 
-                if (err == 0)
+                if (dataRead == null)
                 {
-                    retVal = DatatypeConverter.ConvertByteArrayOfStringOfType(dataRead, o_Data_Type);
-                    if (string.IsNullOrEmpty(retVal))
+                    retVal = "Read Error";
+                }
+                else
+                {
+
+                    if (err == 0)
                     {
-                        retVal = "Read Error";
+                        retVal = DatatypeConverter.ConvertByteArrayOfStringOfType(dataRead, o_Data_Type);
+                        if (string.IsNullOrEmpty(retVal))
+                        {
+                            retVal = "Read Error";
+                        }
                     }
                 }
             }
-
-
-
-            IoLinkMasterUtilityMutex.ReleaseMutex();
+            finally
+            {
+                IoLinkMasterUtilityMutex.ReleaseMutex();
+            }
 
             return retVal;
         }
