@@ -88,7 +88,7 @@ namespace CALDEREN.Wizard
                         _scm_interface.HMI_Master = true;
                     }
                 }
-                while (!IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex < this.tabWizardPages.TabCount);
+                while (this.tabWizardPages.SelectedTab != null && !IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex < this.tabWizardPages.TabCount);
             }
         }
         /// <summary>
