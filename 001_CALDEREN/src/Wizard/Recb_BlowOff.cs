@@ -113,6 +113,7 @@ namespace CALDEREN.Wizard
             UpdateView();
             ChangeFormLanguage();
 
+            Recb_Interface.GetInstance().onDeviceStateChangedEvent -= OnDeviceStateChanged;
             Recb_Interface.GetInstance().onDeviceStateChangedEvent += OnDeviceStateChanged;
 
             tlVacuumOff.Visible = true;
@@ -230,6 +231,7 @@ namespace CALDEREN.Wizard
         {
             if (Visible && !Disposing)
             {
+                _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                 UpdateView();
             }
