@@ -222,17 +222,17 @@ namespace CALDEREN.Wizard
 
         private void timerCheckCMAutosetAck_Tick(object sender, EventArgs e)
         {
-            bool bBlockWarning = false;
+            bool bBlockWarning = true;
 
             CM_Autoset_Timeout++;
             PdInEjector ejector = _recbInterface.GetPdInActiveEjector();
             // The timer runs at 1000 ms, so the request is dropped on the 15th tick, about 15 s
-            // after the press, and no warning is shown on that path.
+            // after the press, and the warning is shown only on that path.
             if (CM_Autoset_Timeout > 14)
             {
                 timerCheckCMAutosetAck.Enabled = false;
                 _recbInterface.SetCMAutoset(false, activeCircle);
-                bBlockWarning = true;
+                bBlockWarning = false;
                 CM_Autoset_FormMode = false;
             }
             else if (ejector.CMAutoset)
@@ -241,8 +241,8 @@ namespace CALDEREN.Wizard
                 _recbInterface.SetCMAutoset(false, activeCircle);
                 CM_Autoset_FormMode = false;
             }
-            // The warning dialog is skipped only on the timeout tick; every other tick, including
-            // the one that sees the acknowledgement, shows it.
+            // The warning dialog is shown only on the timeout tick, after the timer has stopped;
+            // every other tick, including the one that sees the acknowledgement, skips it.
             if (!bBlockWarning)
             {
                 
