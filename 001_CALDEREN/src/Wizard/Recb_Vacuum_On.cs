@@ -58,6 +58,7 @@ namespace CALDEREN.Wizard
             _recbInterface.SetDrop(false, activCircle);
             _recbInterface.SetProfile(0, activCircle);
 
+            _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
         }
 
@@ -189,6 +190,7 @@ namespace CALDEREN.Wizard
                     // Each time the step is shown again, the operator must press the button again
                     // before Next is released.
                     bButtonClicked = false;
+                    _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                     _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                     UpdateView();
                 }
