@@ -289,7 +289,8 @@ namespace CALDEREN.Wizard
         private void InitView()
 		{
 			// The vacuum is measured again on every show, so the 750 checks use the current value.
-			savedVacuumValue = ejector.Vacuum;
+			if (ejector != null)
+				savedVacuumValue = ejector.Vacuum;
             SleiderControlsSetings();
             UpdateView();
 
@@ -315,8 +316,10 @@ namespace CALDEREN.Wizard
 
 			// Each load overwrites the device thresholds with values derived from the current
 			// vacuum.
-			savedVacuumValue = ejector.Vacuum;
-			SetDefaultValuesFromVaccum();
+			if (ejector != null) {
+				savedVacuumValue = ejector.Vacuum;
+				SetDefaultValuesFromVaccum();
+			}
 
             ChangeFormLanguage();
 
@@ -338,17 +341,17 @@ namespace CALDEREN.Wizard
 			// At 750 or more the device's own default ejector settings are applied. Only lower
 			// vacuum levels get thresholds derived from the measurement.
 			if (savedVacuumValue >= 750) {
-				_recbInterface.SetDefaultEjectorSettings(0, true);
+				_recbInterface.SetDefaultEjectorSettings(activCircle, true);
 			} else {
 				//berechne Werte aus VacuumMax
 				UInt16 val = (UInt16)(savedVacuumValue  *  0.80 * 0.9);
-				err = _recbInterface.SetResetPointRP2(0,val);
+				err = _recbInterface.SetResetPointRP2(activCircle,val);
 
 				val = (UInt16)(savedVacuumValue  *  0.80);
-				   err += _recbInterface.SetSwitchPointSP2(0, val);
+				   err += _recbInterface.SetSwitchPointSP2(activCircle, val);
 
 				val = (UInt16)((savedVacuumValue  *  0.95) - 10);
-				  err += _recbInterface.SetResetPointRP1(0, val);
+				  err += _recbInterface.SetResetPointRP1(activCircle, val);
 
 				// With this recipe each value lies below the next: RP2 < SP2 < RP1 < SP1. For a
 				// measured vacuum of 600 it gives RP2 432, SP2 480, RP1 560 and SP1 570, with each
