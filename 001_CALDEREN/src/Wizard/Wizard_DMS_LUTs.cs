@@ -474,13 +474,16 @@ namespace CALDEREN.Wizard
                 }
             }));
 
-            //now style it
-            StyleDataGridView();
+            this.Invoke(new MethodInvoker(delegate ()
+            {
+                //now style it
+                StyleDataGridView();
 
-            // Clears the busy mark raised by the Edit click.
-            if (this.onSetHmiInProgress != null)
-                this.onSetHmiInProgress(false);
-            EnableControls(true);
+                // Clears the busy mark raised by the Edit click.
+                if (this.onSetHmiInProgress != null)
+                    this.onSetHmiInProgress(false);
+                EnableControls(true);
+            }));
         }
 
         private void dtGridViewLut_CellStateChanged(object sender, DataGridViewCellStateChangedEventArgs e)
@@ -526,7 +529,7 @@ namespace CALDEREN.Wizard
                         float fNewValue = 0;
                         // The value is parsed with the current culture, the same one used by
                         // ToString in FillDataSet, so a displayed value parses back unchanged.
-                        if (float.TryParse(sNewValue.ToString(), out fNewValue))
+                        if (iIndexInLutList < LutTableItems.Count && float.TryParse(sNewValue.ToString(), out fNewValue))
                         {
                             int iIndex = LutTableItems[iIndexInLutList].i_index;
                             int iSubIndex = LutTableItems[iIndexInLutList].i_subindex;
