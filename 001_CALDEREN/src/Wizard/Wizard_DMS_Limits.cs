@@ -39,6 +39,7 @@ namespace CALDEREN.Wizard {
             lblMeasurmentValue.Text = " ";
 
             AddMdcToControl();
+            _dms_interface.onDmsPdiChangeEvent -= new Interfaces.DMS_Interface.EventSomethigChanged(onDmsPdiChange);
             _dms_interface.onDmsPdiChangeEvent += new Interfaces.DMS_Interface.EventSomethigChanged(onDmsPdiChange);
         }
         private void AddMdcToControl() {
@@ -90,7 +91,7 @@ namespace CALDEREN.Wizard {
             }
             if (Disposing) {
                 // Removing a new delegate works because delegates compare equal by target and
-                // method. This is the only place the handler is unsubscribed.
+                // method. Dispose and Load also unsubscribe the handler.
                 _dms_interface.onDmsPdiChangeEvent -= new Interfaces.DMS_Interface.EventSomethigChanged(onDmsPdiChange);
             }
         }
@@ -115,6 +116,9 @@ namespace CALDEREN.Wizard {
         // Dispose
         //
         protected override void Dispose(bool disposing) {
+            if (disposing) {
+                _dms_interface.onDmsPdiChangeEvent -= new Interfaces.DMS_Interface.EventSomethigChanged(onDmsPdiChange);
+            }
             if (disposing && (components != null)) {
                 components.Dispose();
             }
