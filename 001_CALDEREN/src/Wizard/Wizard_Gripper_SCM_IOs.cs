@@ -77,8 +77,14 @@ namespace CALDEREN.Wizard
             InitializeComponent();
 
             // The matching unsubscribe happens in the VisibleChanged handler once the control is
-            // disposing.
+            // disposing, and again when the control is disposed.
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
+            Disposed += (s, e) =>
+            {
+                _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _scm_interface.onOutputsChanged -= onOutputsChanged;
+                _scm_interface.onInputsChanged -= onInputsChanged;
+            };
 
 
         }
