@@ -51,6 +51,7 @@ namespace CALDEREN.Wizard
 
             UpdateView();
             ChangeFormLanguage();
+            _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
 
             tlVacuumOff.Visible = true;
@@ -146,8 +147,13 @@ namespace CALDEREN.Wizard
         {
             if (Visible && !Disposing)
             {
+                _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                 UpdateView();
+            }
+            else
+            {
+                _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             }
             // On teardown, unsubscribe from the pump interface and command the vacuum off, so that
             // leaving the step does not keep vacuum on.
