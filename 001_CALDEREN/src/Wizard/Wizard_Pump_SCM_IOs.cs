@@ -302,8 +302,8 @@ namespace CALDEREN.Wizard
 
             // Row spans follow the number of bits actually added, so this must run after the lists
             // are built. BitsCounter starts at 0 from the designer.
-            tl_scmIOs.SetRowSpan(tl_scmIOs.Controls[cwInputBits.Name], cwInputBits.BitsCounter);
-            tl_scmIOs.SetRowSpan(tl_scmIOs.Controls[swOutputBits.Name], swOutputBits.BitsCounter);
+            tl_scmIOs.SetRowSpan(tl_scmIOs.Controls[cwInputBits.Name], Math.Max(1, cwInputBits.BitsCounter));
+            tl_scmIOs.SetRowSpan(tl_scmIOs.Controls[swOutputBits.Name], Math.Max(1, swOutputBits.BitsCounter));
 
             // Shows the current output state at once instead of waiting for the first
             // onOutputsChanged. Only the low 16 bits are passed.
