@@ -39,6 +39,7 @@ namespace CALDEREN.Wizard
 
             UpdateView();
             ChangeFormLanguage();
+            _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
 
             tlVacuumOn.Visible = true;
@@ -130,8 +131,13 @@ namespace CALDEREN.Wizard
                 {
                     _pumpInterface.SetEpcSelection(0);
 
+                    _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                     _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                     UpdateView();
+                }
+                else
+                {
+                    _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 }
             }
         }
