@@ -300,6 +300,8 @@ namespace CALDEREN.WorkPieceAdmin
         {
             foreach (SchemaMappingTableItem item in table.tableItem)
             {
+                if (item == null)
+                    continue;
                 if (dateLength != 0)
                 {
                     // The mask picks which device ID bits must match. For example, DeviceID
@@ -332,7 +334,8 @@ namespace CALDEREN.WorkPieceAdmin
             {
                 foreach (var i in stuff1)
                 {
-                    i.Property("device_family").Remove();
+                    if (i is JObject)
+                        i.Property("device_family").Remove();
                 }
                 t1 = JsonConvert.SerializeObject(stuff1);
             }
@@ -340,7 +343,8 @@ namespace CALDEREN.WorkPieceAdmin
             {
                 foreach (var i in stuff2)
                 {
-                    i.Property("device_family").Remove();
+                    if (i is JObject)
+                        i.Property("device_family").Remove();
                 }
                 t2 = JsonConvert.SerializeObject(stuff2);
             }
