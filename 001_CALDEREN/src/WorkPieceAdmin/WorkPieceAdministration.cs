@@ -660,7 +660,19 @@ namespace CALDEREN.WorkPieceAdmin
             WorkPieceExportImport importHandler = new WorkPieceExportImport();
             importHandler.onProgress += new WorkPieceExportImport.EventSomethigChangedWithParam(OnExportProgress);
             importHandler.onResultOfImport += new WorkPieceExportImport.EventSomethigChangedWithTwoParam(OnExportResult);
+            resultText = string.Empty;
+            resultTitle = string.Empty;
             importHandler.ImportAllSettings();
+            // Only a failed import reports a result.
+            if (!string.IsNullOrEmpty(resultText))
+            {
+                using (MessageBoxDialog messageBox = new MessageBoxDialog())
+                {
+                    messageBox.SetMessage(resultTitle, resultText);
+                    messageBox.buttons = MessageBoxButtons.OK;
+                    messageBox.ShowDialog();
+                }
+            }
         }
 
         void onImportWpComplete(int param1, int param2 = 0)
