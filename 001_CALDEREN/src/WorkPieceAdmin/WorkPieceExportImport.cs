@@ -922,6 +922,7 @@ namespace CALDEREN.WorkPieceAdmin
                 // Read Interfaces
                 Gripper_Interface p0Inf = Gripper_Interface.GetInstance();
                 Pump_Interface p3Inf = Pump_Interface.GetInstance();
+                Recb_Interface p1Inf = Recb_Interface.GetInstance();
 
                 // Only the first descendant is deserialized, which is the object written by
                 // ParseDateOfWorkPiece. HasElements ensures First finds one.
@@ -945,6 +946,11 @@ namespace CALDEREN.WorkPieceAdmin
                     case E_STATEMACHINE_TYPES.galdelia_mini:
                         obj = XmlUtilitys.DeserializeFromXElement(el, typeof(Description.GaldeliaPumpMini.Profile));
                         bData = p3Inf.WorkPieceToByteArray((dynamic)obj);
+                        break;
+                    case E_STATEMACHINE_TYPES.galnerel_1c:
+                    case E_STATEMACHINE_TYPES.galnerel_2c:
+                        obj = XmlUtilitys.DeserializeFromXElement(el, typeof(Description.GalneRel.Profile));
+                        bData = p1Inf.WorkPieceToByteArray((dynamic)obj);
                         break;
                     default:
                         break;
