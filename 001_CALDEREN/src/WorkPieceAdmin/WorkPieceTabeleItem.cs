@@ -75,7 +75,7 @@ namespace CALDEREN.WorkPieceAdmin
                 // called.
                 if (onValueChanged != null)
                 {
-                    tl_wpTableItem.Controls.Add(CreateNewEditFild(_item.toSaveControlName, StringAlignment.Center, brdWidth, 30), 2, 0);
+                    tl_wpTableItem.Controls.Add(CreateNewEditFild(_item.toSaveControlName, StringAlignment.Center, brdWidth, _maxLength), 2, 0);
 
                     (tl_wpTableItem.Controls[_item.toSaveControlName] as TexBoxEx).onValueChangedEvent += OnValueChange;
 
