@@ -78,14 +78,14 @@ namespace CALDEREN
                 device._iodevice = UniversalIoddParser(s_filepath);
 
                 // Both standard files are needed from here on. The parsers return null when the
-                // folder or file is missing, and the text and datatype steps below dereference the
-                // result.
+                // folder or file is missing, and the text and datatype steps below only run when
+                // both were loaded.
                 device._standartDefinitions = ParseStandartDefinition();
                 device._standartUnitDefinitions = ParseStandartUnitDefenition();
 
 
 
-                if (device._iodevice != null)
+                if (device._iodevice != null && device._standartDefinitions != null && device._standartUnitDefinitions != null)
                 {
                     // Texts must be in the dictionary before any parsing below, since every name
                     // and description is looked up through GetTextFromDictionary and would come
@@ -431,9 +431,11 @@ namespace CALDEREN
             _Data_Item.s_name = GetTextFromDictionary(pdata.Name.textId);
             _Data_Item.s_textid = pdata.Name.textId;
             _Data_Item.s_text = _Data_Item.s_name;
-            // s_datatypeId holds the CLR type name of the process data item, not an IODD datatype
-            // id.
+            // s_datatypeId holds the CLR type name of the process data item, or the referenced
+            // datatype id when the item is a datatype reference, which ParseDataType resolves.
             _Data_Item.s_datatypeId = pdata.GetType().ToString();
+            if (pdata.Item is DatatypeRefT)
+                _Data_Item.s_datatypeId = (pdata.Item as DatatypeRefT).datatypeId;
             _Data_Item.sys_data_type = pdata.GetType();
 
             ParseDataType(pdata.Item, iODevice, ref _Data_Item);
