@@ -55,7 +55,7 @@ namespace CALDEREN.Wizard
             this.tl_SummaryButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
             this.tl_SummaryButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
             this.tl_SummaryButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
-            this.tl_SummaryButtons.Controls.Add(this.btnIxbeza, 6, 0);
+            this.tl_SummaryButtons.Controls.Add(this.btnIxbeza, 5, 0);
             this.tl_SummaryButtons.Controls.Add(this.btnBeckhoffTC2, 2, 0);
             this.tl_SummaryButtons.Controls.Add(this.btnURRobot, 4, 0);
             this.tl_SummaryButtons.Controls.Add(this.btnSiemensTIA, 3, 0);

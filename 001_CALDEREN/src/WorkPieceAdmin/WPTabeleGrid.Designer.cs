@@ -78,7 +78,7 @@ namespace CALDEREN.WorkPieceAdmin
             this.tl_TableHeader.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 40F));
             this.tl_TableHeader.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 30F));
             this.tl_TableHeader.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 30F));
-            this.tl_TableHeader.Controls.Add(this.lblPduActuel, 3, 0);
+            this.tl_TableHeader.Controls.Add(this.lblPduActuel, 2, 0);
             this.tl_TableHeader.Controls.Add(this.lblInWorkPiece, 1, 0);
             this.tl_TableHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tl_TableHeader.Location = new System.Drawing.Point(3, 3);

@@ -95,7 +95,7 @@ namespace CALDEREN.WorkPieceAdmin
             this.tlControlButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 24F));
             this.tlControlButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 18F));
             this.tlControlButtons.Controls.Add(this.btnLoadFromWp, 0, 0);
-            this.tlControlButtons.Controls.Add(this.btnSaveToWorkPiece, 5, 0);
+            this.tlControlButtons.Controls.Add(this.btnSaveToWorkPiece, 4, 0);
             this.tlControlButtons.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tlControlButtons.Location = new System.Drawing.Point(490, 516);
             this.tlControlButtons.Margin = new System.Windows.Forms.Padding(0);
