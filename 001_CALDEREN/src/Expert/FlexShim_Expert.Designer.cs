@@ -85,8 +85,8 @@ namespace CALDEREN.Expert
             // 
             // lblDeviceName
             // 
-            this.lblDeviceName.AutoSize = true;
-            this.lblDeviceName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblDeviceName.AutoSize = false;
+            this.lblDeviceName.Dock = System.Windows.Forms.DockStyle.None;
             this.lblDeviceName.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDeviceName.ForeColor = System.Drawing.Color.White;
             this.lblDeviceName.Location = new System.Drawing.Point(0, 0);
