@@ -677,7 +677,7 @@ namespace CALDEREN.Expert
                         cmbCommandsSet.Items.Add(item);
                     }
                 }
-                cmbCommandsSet.SelectedIndex = 0;
+                if (cmbCommandsSet.Items.Count > 0) cmbCommandsSet.SelectedIndex = 0;
             }
         }
 
