@@ -286,23 +286,21 @@ namespace CALDEREN.Interfaces
                 }
                 //-----------------------------------------------------------------------------
                 int changed= 0;
-                // The else-if chain sets at most one flag per call, in the order error, status
-                // word, position, warning. A lower-ranked change in the same call is not flagged,
-                // and the snapshot below takes it in, so it is not flagged later either. Status
-                // and position changes share values_changed.
+                // Every field that changed raises its own flag. Status and position changes
+                // share values_changed.
                 if ((dev.pd as Decapper).pdi.pdiRotate.error != last_decapper.pdi.pdiRotate.error || (dev.pd as Decapper).pdi.pdiGrip.error != last_decapper.pdi.pdiGrip.error)
                 {
                     changed |= (int)e_pdiChangeFlags.error_changed;
                 }
-                else if ((dev.pd as Decapper).pdi.pdiRotate.statusWord != last_decapper.pdi.pdiRotate.statusWord || (dev.pd as Decapper).pdi.pdiGrip.statusWord != last_decapper.pdi.pdiGrip.statusWord)
+                if ((dev.pd as Decapper).pdi.pdiRotate.statusWord != last_decapper.pdi.pdiRotate.statusWord || (dev.pd as Decapper).pdi.pdiGrip.statusWord != last_decapper.pdi.pdiGrip.statusWord)
                 {
                     changed |= (int)e_pdiChangeFlags.values_changed;
                 }
-                else if ((dev.pd as Decapper).pdi.pdiRotate.actualPosition != last_decapper.pdi.pdiRotate.actualPosition || (dev.pd as Decapper).pdi.pdiGrip.actualPosition != last_decapper.pdi.pdiGrip.actualPosition)
+                if ((dev.pd as Decapper).pdi.pdiRotate.actualPosition != last_decapper.pdi.pdiRotate.actualPosition || (dev.pd as Decapper).pdi.pdiGrip.actualPosition != last_decapper.pdi.pdiGrip.actualPosition)
                 {
                     changed |= (int)e_pdiChangeFlags.values_changed;
                 }
-                else if ((dev.pd as Decapper).pdi.pdiRotate.warning != last_decapper.pdi.pdiRotate.warning || (dev.pd as Decapper).pdi.pdiGrip.warning != last_decapper.pdi.pdiGrip.warning)
+                if ((dev.pd as Decapper).pdi.pdiRotate.warning != last_decapper.pdi.pdiRotate.warning || (dev.pd as Decapper).pdi.pdiGrip.warning != last_decapper.pdi.pdiGrip.warning)
                 {
                     changed |= (int)e_pdiChangeFlags.warning_changed;
                 }

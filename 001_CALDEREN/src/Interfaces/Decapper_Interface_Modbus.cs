@@ -198,18 +198,20 @@ namespace CALDEREN.Interfaces
                 (dev.pd as Decapper).pdi.pdiGrip.reserve_2 = (UInt32)((Inputs[30] << 24) | (Inputs[31] << 16) | (Inputs[28] << 8) | Inputs[29]);
                 }
 
-                // Only one cause is reported per call, by priority: error (16), then status word
-                // or position (1), then warning (32). A lower-priority change seen together with a
-                // higher one is not reported, because the snapshot below takes it in anyway.
+                // Every cause that changed is reported: error (16), status word or position (1),
+                // warning (32).
                 int cause = 0;
 
                 if (((dev.pd as Decapper).pdi.pdiRotate.error != last_decapper.pdi.pdiRotate.error) || ((dev.pd as Decapper).pdi.pdiGrip.error != last_decapper.pdi.pdiGrip.error)){
                 cause |= 16;
-                }else if (((dev.pd as Decapper).pdi.pdiRotate.statusWord != last_decapper.pdi.pdiRotate.statusWord) || ((dev.pd as Decapper).pdi.pdiGrip.statusWord != last_decapper.pdi.pdiGrip.statusWord)){
+                }
+                if (((dev.pd as Decapper).pdi.pdiRotate.statusWord != last_decapper.pdi.pdiRotate.statusWord) || ((dev.pd as Decapper).pdi.pdiGrip.statusWord != last_decapper.pdi.pdiGrip.statusWord)){
                     cause |= 1;
-                }else if(((dev.pd as Decapper).pdi.pdiRotate.actualPosition != last_decapper.pdi.pdiRotate.actualPosition) || ((dev.pd as Decapper).pdi.pdiGrip.actualPosition != last_decapper.pdi.pdiGrip.actualPosition)){
+                }
+                if(((dev.pd as Decapper).pdi.pdiRotate.actualPosition != last_decapper.pdi.pdiRotate.actualPosition) || ((dev.pd as Decapper).pdi.pdiGrip.actualPosition != last_decapper.pdi.pdiGrip.actualPosition)){
                     cause |= 1;
-                }else if(((dev.pd as Decapper).pdi.pdiRotate.warning != last_decapper.pdi.pdiRotate.warning) || ((dev.pd as Decapper).pdi.pdiGrip.warning != last_decapper.pdi.pdiGrip.warning)){
+                }
+                if(((dev.pd as Decapper).pdi.pdiRotate.warning != last_decapper.pdi.pdiRotate.warning) || ((dev.pd as Decapper).pdi.pdiGrip.warning != last_decapper.pdi.pdiGrip.warning)){
                     cause |= 32;
                 }
 
