@@ -32,13 +32,13 @@ namespace CALDEREN.Interfaces
 
 
 
-      string strComment = WP.strComment;
-      E_WP_STATE u8_Busy = WP.u8_Busy;
-      WP.u8_Busy = u8_Busy;
-      WP.strComment = strComment;
-
       if (WP != null)
       {
+        string strComment = WP.strComment;
+        E_WP_STATE u8_Busy = WP.u8_Busy;
+        WP.u8_Busy = u8_Busy;
+        WP.strComment = strComment;
+
         // Taken once before the loop so every row compares against the same snapshot of current
         // values.
         dynamic profileActRow = GetPreProfile();
