@@ -366,16 +366,18 @@ namespace CALDEREN.Layouts
         }
         void SetMinValue(float value)
         {
-            // Only the range and scale change here; ValueLow and ValueHigh keep their current
-            // values and are clamped the next time they are set.
             _trackBarMinValue = value;
             _absScale = CalcScaleValue();
+            SetTrackBarValue(rectTrackerLow.Value, true);
+            SetTrackBarValue(rectTrackerHigh.Value, false);
             Invalidate();
         }
         void SetMaxValue(float value)
         {
             _trackBarMaxValue = value;
             _absScale = CalcScaleValue();
+            SetTrackBarValue(rectTrackerHigh.Value, false);
+            SetTrackBarValue(rectTrackerLow.Value, true);
             Invalidate();
         }
         /// <summary>
