@@ -625,7 +625,7 @@ namespace CALDEREN.Layouts
         {
             if (!bChangingActive)
             {
-                if (txbValueLow.IsDigitalValue && txbValueLow.DoubleValue >= _valueLowLimit && txbValueLow.DoubleValue <= _valueHighLimit)
+                if (txbValueLow.IsDigitalValue && txbValueLow.DoubleValue / _valFaktor >= _valueLowLimit && txbValueLow.DoubleValue / _valFaktor <= _valueHighLimit)
                 {
                     trackBar.ValueLow = txbValueLow.DoubleValue / _valFaktor;
                     txbValueLow.DeSelectAll();
@@ -639,7 +639,7 @@ namespace CALDEREN.Layouts
         {
             if (!bChangingActive)
             {
-                if (txbValueHigh.IsDigitalValue && txbValueHigh.DoubleValue >= _valueLowLimit && txbValueHigh.DoubleValue <= _valueHighLimit)
+                if (txbValueHigh.IsDigitalValue && txbValueHigh.DoubleValue / _valFaktor >= _valueLowLimit && txbValueHigh.DoubleValue / _valFaktor <= _valueHighLimit)
                 {
                     trackBar.ValueHigh = txbValueHigh.DoubleValue / _valFaktor;
                     txbValueHigh.DeSelectAll();

@@ -365,8 +365,8 @@ namespace CALDEREN.Layouts
             if (!bChangingActive)
             {
                 if (txbValue.IsDigitalValue && 
-                    (txbValue.DoubleValue >= _valueLowLimit) &&
-                    (txbValue.DoubleValue <= _valueHighLimit))
+                    (txbValue.DoubleValue / _valFaktor >= _valueLowLimit) &&
+                    (txbValue.DoubleValue / _valFaktor <= _valueHighLimit))
                 {
                     trackBar.Value = txbValue.DoubleValue / _valFaktor;
                     txbValue.DeSelectAll();
