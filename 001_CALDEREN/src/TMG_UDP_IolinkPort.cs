@@ -387,11 +387,13 @@ namespace CALDEREN
                 return Error_Getway((int)error);
             }
 
+            clsTMGIOLUDPIF20.eConfiguredMode previousMode = _PortRef.Configuration.ConfiguredMode;
             _PortRef.Configuration.ConfiguredMode = clsTMGIOLUDPIF20.eConfiguredMode.OPERATE;
             error = _PortRef.Configuration.Write();
 
             if (error != clsTMGIOLUDPIF20.eError.None)
             {
+                _PortRef.Configuration.ConfiguredMode = previousMode;
                 return Error_Getway((int)error);
             }
 
@@ -419,11 +421,13 @@ namespace CALDEREN
             }
 
 
+            clsTMGIOLUDPIF20.eConfiguredMode previousMode = _PortRef.Configuration.ConfiguredMode;
             _PortRef.Configuration.ConfiguredMode = clsTMGIOLUDPIF20.eConfiguredMode.PREOPERATE;
             error = _PortRef.Configuration.Write();
 
             if (error != clsTMGIOLUDPIF20.eError.None)
             {
+                _PortRef.Configuration.ConfiguredMode = previousMode;
                 return Error_Getway((int)error);
             }
 
