@@ -388,7 +388,8 @@ namespace CALDEREN
         public void ReadPortIsdu(int Port, int Index, int Subindex, ref byte[] data, ref int ErrorCode)
         {
             // Mutex --------------
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            if (!mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec))
+                return;
 
             var port = GetPort(Port);
             try
@@ -420,7 +421,7 @@ namespace CALDEREN
         public void WritePortOutputs(int Port, ref byte[] data)
         {
             // Mutex --------------
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
 
             var port = GetPort(Port);
             try
@@ -438,7 +439,8 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
         }
 
@@ -450,7 +452,8 @@ namespace CALDEREN
         public void ReadPortOutputs(int Port, ref byte[] data)
         {
             // Mutex --------------
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            if (!mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec))
+                return;
 
             var port = GetPort(Port);
             try
@@ -481,7 +484,7 @@ namespace CALDEREN
         /// <param name="data"></param>
         public void WritePortIsdu(int Port, int Index, int Subindex, ref byte[] data, ref int ErrorCode)
         {
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
             var port = GetPort(Port);
             try
             {
@@ -498,13 +501,14 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
         }
 
         public E_IOL_COMMUNICATION_ERROR ReadPortMode(int Port, bool OnlyStatus)
         {
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
 
             var port = GetPort(Port);
             try
@@ -527,7 +531,8 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
 
         }
@@ -565,7 +570,7 @@ namespace CALDEREN
         {
             List<string> InfoList = new List<string>();
 
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
             try
             {
                 clsTMGIOLUSBIF20.clsDllInfo DllInfo = new clsTMGIOLUSBIF20.clsDllInfo();
@@ -586,7 +591,8 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
 
         }
@@ -609,7 +615,7 @@ namespace CALDEREN
         {
             ushort EventCode = 0;
 
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
 
             try
             {
@@ -620,7 +626,8 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
 
             return EventCode;
