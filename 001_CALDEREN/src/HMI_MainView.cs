@@ -110,9 +110,9 @@ namespace CALDEREN
                     // Starts each run with an empty bar.
                     SetProgressValue(0);
                     // Same mutex as DrawProgress, waited on for at most 100 ms around the repaint.
-                    muthmiMainView.WaitOne(100);
+                    bool bLocked = muthmiMainView.WaitOne(100);
                     pbProgress.Invalidate();
-                    muthmiMainView.ReleaseMutex(); 
+                    if (bLocked) muthmiMainView.ReleaseMutex();
                 }
                 else
                 {
@@ -206,10 +206,10 @@ namespace CALDEREN
 
                 graphics.FillRectangle(brush, 0, yPos, width, height);
             }
-            muthmiMainView.WaitOne(100);
+            bool bLocked = muthmiMainView.WaitOne(100);
             pbProgress.BackgroundImage = bitmap;
             pbProgress.Invalidate();
-            muthmiMainView.ReleaseMutex();
+            if (bLocked) muthmiMainView.ReleaseMutex();
         }
 
         public Enums.E_HMI_VIEWMODES actHmiViewMode
