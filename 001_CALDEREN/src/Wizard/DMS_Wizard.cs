@@ -105,7 +105,7 @@ namespace CALDEREN.Wizard
                     if (actualIndex > 0)
                         this.tabWizardPages.SelectedIndex--;
                 }
-                while (!IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex > 0);
+                while (this.tabWizardPages.SelectedTab != null && !IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex > 0);
             }
         }
 

@@ -120,7 +120,7 @@ namespace CALDEREN.Wizard
                         _scm_interface.HMI_Master = true;
                     }                   
                 }
-                while (!IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex < this.tabWizardPages.TabCount);
+                while (this.tabWizardPages.SelectedTab != null && !IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex < this.tabWizardPages.TabCount);
             }
         }
         /// <summary>
@@ -138,7 +138,7 @@ namespace CALDEREN.Wizard
                     if (actualIndex > 0)
                         this.tabWizardPages.SelectedIndex--;                  
                 }
-                while (!IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex > 0);
+                while (this.tabWizardPages.SelectedTab != null && !IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex > 0);
             }
         }
 

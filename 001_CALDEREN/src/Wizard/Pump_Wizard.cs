@@ -66,7 +66,7 @@ namespace CALDEREN.Wizard
                     }
                     // IsTabToShow returns true for every tab, so this loop runs once; it would
                     // repeat only to skip over a hidden tab.
-                    b = (IsTabToShow(tabWizardPages.SelectedTab.Name) == false) && (tabWizardPages.SelectedIndex < tabWizardPages.TabCount);
+                    b = (tabWizardPages.SelectedTab != null) && (IsTabToShow(tabWizardPages.SelectedTab.Name) == false) && (tabWizardPages.SelectedIndex < tabWizardPages.TabCount);
                 } while (b);             
             }
         }
@@ -82,7 +82,7 @@ namespace CALDEREN.Wizard
                     if (index > 0)
                         tabWizardPages.SelectedIndex--;
                     // The same skip loop going backwards; it stops at the first tab.
-                    b = (IsTabToShow(tabWizardPages.SelectedTab.Name) == false) && (tabWizardPages.SelectedIndex > 0);
+                    b = (tabWizardPages.SelectedTab != null) && (IsTabToShow(tabWizardPages.SelectedTab.Name) == false) && (tabWizardPages.SelectedIndex > 0);
                 } while (b);      
             }
         }

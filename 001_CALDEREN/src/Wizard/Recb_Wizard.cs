@@ -80,7 +80,7 @@ namespace CALDEREN.Wizard
                     }
                 }
                 // IsTabToShow always returns true, so this loop runs exactly once per call.
-                while (IsTabToShow(tabWizardPages.SelectedTab.Name) == false 
+                while (tabWizardPages.SelectedTab != null && IsTabToShow(tabWizardPages.SelectedTab.Name) == false 
                     && tabWizardPages.SelectedIndex < tabWizardPages.TabCount);
             }
         }
@@ -99,7 +99,7 @@ namespace CALDEREN.Wizard
                     if (act > 0)
                         tabWizardPages.SelectedIndex--;
                 }
-                while (IsTabToShow(tabWizardPages.SelectedTab.Name) == false 
+                while (tabWizardPages.SelectedTab != null && IsTabToShow(tabWizardPages.SelectedTab.Name) == false 
                     && tabWizardPages.SelectedIndex > 0);
             }
         }
