@@ -57,6 +57,7 @@ namespace CALDEREN.Wizard
             UpdateView();
             ChangeFormLanguage();
 
+            _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
             tlVacuumOff.Visible = true;
         }
@@ -174,6 +175,7 @@ namespace CALDEREN.Wizard
         {
             if(Visible && !Disposing)
             {
+                _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                 this.UpdateView();
             }
