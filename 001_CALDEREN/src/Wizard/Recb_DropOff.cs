@@ -90,6 +90,7 @@ namespace CALDEREN.Wizard
         void UpdateView()
         {
             PdInEjector ejector = _recbInterface.GetPdInActiveEjector();
+            if (ejector == null) return;
             //wenn nur der CMautoset gesetzt wurde, die anderen aber nicht zutreffen dann darf hier nicht weiter gearbeitet werden
             if (CM_Autoset_FormMode && !ejector.CMAutoset) _wInterface.bForcedNoNext = true;
             else _wInterface.bForcedNoNext = !ejector.SP3PartDetached;
