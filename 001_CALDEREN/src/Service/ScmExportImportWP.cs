@@ -139,7 +139,19 @@ namespace CALDEREN.Service
             WorkPieceExportImport exportImport = new WorkPieceExportImport();
             exportImport.onProgress += new WorkPieceExportImport.EventSomethigChangedWithParam(OnExportProgress);
             exportImport.onResultOfImport += new WorkPieceExportImport.EventSomethigChangedWithTwoParam(OnExportResult);
+            resultText = string.Empty;
+            resultTitle = string.Empty;
             exportImport.ImportAllSettings();
+            // Only a failed import reports a result.
+            if (!string.IsNullOrEmpty(resultText))
+            {
+                using (MessageBoxDialog dialog = new MessageBoxDialog())
+                {
+                    dialog.SetMessage(resultTitle, resultText);
+                    dialog.buttons = MessageBoxButtons.OK;
+                    dialog.ShowDialog();
+                }
+            }
         }
     }
 }
