@@ -17,6 +17,8 @@ namespace CALDEREN.Cockpit
         {
             InitializeComponent();
             pbDeviceImage.SizeMode = PictureBoxSizeMode.Zoom;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => dms_interface.onDmsPdiChangeEvent -= onDmsPdiChange;
         }
         
         /// <summary>

@@ -25,6 +25,8 @@ namespace CALDEREN.Cockpit
         public DMS_Diagramm()
         {
             InitializeComponent();
+            // Removes the subscription made in Load once the control is disposed.
+            Disposed += (s, e) => _dms_interface.onDmsPdiChangeEvent -= onDmsPdiChange;
 
         }
 

@@ -36,6 +36,12 @@ namespace CALDEREN.Cockpit
         public Gripper_Cockpit()
         {
             InitializeComponent();
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _scm_interface.onOutputsChanged -= onOutputsChanged;
+            };
         }
 
         /// <summary>

@@ -34,6 +34,8 @@ namespace CALDEREN.Cockpit
         public HSC_Cockpit()
         {
             InitializeComponent();
+            // Removes the subscription made in Load once the control is disposed.
+            Disposed += (s, e) => _hscInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
         }
 
         public void ChangeFormLanguage()

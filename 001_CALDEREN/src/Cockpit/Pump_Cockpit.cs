@@ -30,6 +30,13 @@ namespace CALDEREN.Cockpit
         public Pump_Cockpit()
         {
             InitializeComponent();
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _pumpInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _scm_interface.onHMIStateChanged -= OnHMIState;
+                _scm_interface.onOutputsChanged -= onOutputsChanged;
+            };
         }
 
         public void FillPumpCockpit()

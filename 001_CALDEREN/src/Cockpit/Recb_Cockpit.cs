@@ -28,6 +28,13 @@ namespace CALDEREN.Cockpit
         public Recb_Cockpit()
         {
             InitializeComponent();
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _recbInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _scm_interface.onHMIStateChanged -= OnHMIState;
+                _scm_interface.onOutputsChanged -= onOutputsChanged;
+            };
         }
 
         /// <summary>
