@@ -51,8 +51,14 @@ namespace CALDEREN.Expert
             InitializeComponent();
 
             RegisterHotKeys();
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys and handlers end with it.
+            Disposed += (s, e) =>
+            {
+                hook.Dispose();
+                _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
+                _axleInterface.onAxlePdiChangeEvent -= onAxlePdiChange;
+                _axleInterface.onAutomaticTimeChangeEvent -= onAutomaticTimeChanged;
+            };
             _axleInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;
 
             this.HandleDestroyed += new EventHandler((s, e) => {

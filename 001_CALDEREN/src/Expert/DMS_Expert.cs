@@ -61,6 +61,12 @@ namespace CALDEREN.Expert
 
             // Double buffering reduces flicker while views are swapped and fonts resized.
             this.DoubleBuffered = true;
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                dms_interface.onDmsCscChangeEvent -= new DMS_Interface.EventSomethigChanged(OnDmsCscChange);
+                _wInterface.onServiceViewClosedExternEvent -= new WizardInterface.EventSomethigChanged(OnServiceViewClosedExtern);
+            };
         }
 
         #endregion

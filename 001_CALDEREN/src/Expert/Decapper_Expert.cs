@@ -67,8 +67,13 @@ namespace CALDEREN.Expert
             // presses no matter which window has focus, so hook_KeyPressed filters by the active
             // window title.
             RegisterHotKeys();
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys and handlers end with it.
+            Disposed += (s, e) =>
+            {
+                hook.Dispose();
+                _wInterface.onServiceViewClosedExternEvent -= new WizardInterface.EventSomethigChanged(this.OnServiceViewClosedExtern);
+                _decapperInterface.onDecapperPdiChangeEvent -= new Decapper_Interface.EventSomethigChangedWithParam(onDecapperPdiChange);
+            };
 
             // This only runs when the handle goes away while the control is not disposing; the
             // disposing path is handled in VisibleChanged. Once the hook is disposed here, a

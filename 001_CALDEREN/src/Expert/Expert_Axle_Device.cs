@@ -26,6 +26,8 @@ namespace CALDEREN.Expert
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
             pbDeviceImage.SizeMode = PictureBoxSizeMode.Zoom;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _axle_interface.onAxlePdiChangeEvent -= onDeviceStateChanged;
         }
         public void ChangeFormLanguage()
         {

@@ -35,6 +35,8 @@ namespace CALDEREN.Expert
                           ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
             SetupChart();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _axle_interface.onAxlePdiChangeEvent -= new Axle_Interface.EventSomethigChangedWithParam(onDeviceStateChanged);
         }
 
         public void ChangeFormLanguage()
@@ -51,7 +53,7 @@ namespace CALDEREN.Expert
 
         private void Expert_Axle_Scope_Load(object sender, EventArgs e)
         {
-            // Subscribed here and removed only in the VisibleChanged handler while disposing.
+            // Subscribed here and removed again once the control is disposed.
             _axle_interface.onAxlePdiChangeEvent += new Axle_Interface.EventSomethigChangedWithParam(onDeviceStateChanged);
 
             // The Windows Forms timer ticks on the UI thread, so the tick handler can touch the

@@ -263,6 +263,9 @@ namespace CALDEREN.Expert
             if (disposing)
             {
                 _dms_interface.onChangedUnitCodeEvent -= OnChangeUnitCode;
+                _dms_interface.onDmsPdiChangeEvent -= onDmsPdiChange;
+                _dms_interface.onDeviceModeChangeEvent -= OnDeviceModeChange;
+                _dms_interface.onDmsErrorChangeEvent -= OnErrorChangeEvent;
             }
             if (disposing && components != null)
             {

@@ -43,6 +43,8 @@ namespace CALDEREN.Expert
             this.DoubleBuffered = true;
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _decapper_interface.onDecapperPdiChangeEvent -= onDeviceStateChanged;
         }
 
         public void ChangeFormLanguage()
@@ -71,7 +73,7 @@ namespace CALDEREN.Expert
             bool _bExpert_Ext = ProgrammSettingsUtil.ProgSettings.expert_extended_view;
 
             dictCommands = _decapper_interface.GetDictGripCommands();
-            // Removed in the VisibleChanged handler while disposing.
+            // Removed when the control is disposed.
             _decapper_interface.onDecapperPdiChangeEvent += onDeviceStateChanged;
 
             ChangeFormLanguage();

@@ -51,6 +51,8 @@ namespace CALDEREN.Expert
             pbDecapper.SizeMode = PictureBoxSizeMode.Zoom;
             pbPosition.SizeMode = PictureBoxSizeMode.Zoom;
             pbRotate.SizeMode = PictureBoxSizeMode.Zoom;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _decapper_interface.onDecapperPdiChangeEvent -= onDeviceStateChanged;
         }
 
 
@@ -396,7 +398,7 @@ namespace CALDEREN.Expert
 
             if (Disposing)
             { 
-                // The handler is detached only when VisibleChanged fires during disposal. It is
+                // The handler is detached here and again when the control is disposed. It is
                 // removed from the instance picked in the constructor, which is the same instance
                 // Load subscribed to.
                 _decapper_interface.onDecapperPdiChangeEvent -= onDeviceStateChanged;

@@ -51,6 +51,12 @@ namespace CALDEREN.Expert
             // UpdateStyles applies the style flags; SetStyle alone does not repaint with them.
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) =>
+            {
+                _decapper_interface.onDecapperPdiChangeEvent -= onDeviceStateChanged;
+                _swivelUnitInterface.onDevicePdiChangeEvent -= onDeviceStateChanged;
+            };
         }
 
         public void ChangeFormLanguage()
@@ -98,8 +104,7 @@ namespace CALDEREN.Expert
             if (deviceType == E_DEVICE_TYPES.DECAPPER)
             {
                 dictCommands = _decapper_interface.GetDictRotaryCommands();
-                // This subscription is removed only in the VisibleChanged handler, and only while
-                // Disposing is true there.
+                // This subscription is removed when the control is disposed.
                 _decapper_interface.onDecapperPdiChangeEvent += onDeviceStateChanged;
             }
             else
@@ -350,7 +355,6 @@ namespace CALDEREN.Expert
             {
                 UpdateView(0);
             }
-            // This is the only place the PDI change handler is detached.
             if (this.Disposing)
             {
                 if (deviceType == E_DEVICE_TYPES.DECAPPER)

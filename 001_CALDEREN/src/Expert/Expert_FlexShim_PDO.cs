@@ -40,6 +40,8 @@ namespace CALDEREN.Expert
             this.DoubleBuffered = true;
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _flexShimInterface.onDevicePdiChangeEvent -= onDeviceStateChanged;
         }
 
         public void ChangeFormLanguage()
@@ -55,7 +57,7 @@ namespace CALDEREN.Expert
             bool _bExpert_Ext = ProgrammSettingsUtil.ProgSettings.expert_extended_view;
 
             dictCommands = _flexShimInterface.GetDictRotaryCommands();
-            // Removed in the VisibleChanged handler while disposing.
+            // Removed when the control is disposed.
             _flexShimInterface.onDevicePdiChangeEvent += onDeviceStateChanged;
 
             // Set before UpdateValues, which sends the target position through it.

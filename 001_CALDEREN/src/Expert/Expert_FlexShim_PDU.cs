@@ -30,6 +30,8 @@ namespace CALDEREN.Expert
 
             // Zoom keeps the picture's aspect ratio as the control resizes.
             pbFlexShim.SizeMode = PictureBoxSizeMode.Zoom;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _flexShimInterface.onDevicePdiChangeEvent -= new FlexShim_Interface.EventSomethigChangedWithParam(onDeviceStateChanged);
         }
 
         public void ChangeFormLanguage()

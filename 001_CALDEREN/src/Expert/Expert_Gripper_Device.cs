@@ -50,6 +50,12 @@ namespace CALDEREN.Expert
             ControlStyles.AllPaintingInWmPaint |
             ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) =>
+            {
+                _gripperInterface_modbus.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+            };
 
         }
         private void Expert_Gripper_Device_Load(object sender, EventArgs e)

@@ -40,6 +40,8 @@ namespace CALDEREN.Expert
         {
             InitializeComponent();
             tl_ExpertDevice.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onDeviceStateChangedEvent -= new Gripper_Interface.EventSomethigChanged(onDeviceStateChanged);
         }
 
         private void Expert_Gripper_DeviceFineTunen_Load(object sender, EventArgs e)

@@ -26,6 +26,13 @@ namespace CALDEREN.Expert
             // For example, at 421 designed and 632 actual, the factor is 1.5, labels get 24 and
             // lists 18.
             normalControlHeight = Size.Height;
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _gripperInterface.onDeviceModeChangedEvent -= onDeviceModeChanged;
+                _gripperInterface.onAcquireEvent -= onAcquire;
+                _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+            };
         }
 
         private void Expert_Gripper_DeviceModes_Load(object sender, System.EventArgs e)

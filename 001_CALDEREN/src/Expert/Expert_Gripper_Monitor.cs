@@ -24,6 +24,12 @@ namespace CALDEREN.Expert
 
             // Zoom scales the device picture to the box while keeping its aspect ratio.
             pbDeviceImage.SizeMode = PictureBoxSizeMode.Zoom;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) =>
+            {
+                _gripperInterface_modbus.onDeviceStateChangedEvent -= new Interfaces.Gripper_Interface_Modbus.EventSomethigChanged(onDeviceStateChanged);
+                _gripperInterface.onDeviceStateChangedEvent -= new Interfaces.Gripper_Interface.EventSomethigChanged(onDeviceStateChanged);
+            };
 
 
 
@@ -224,7 +230,7 @@ namespace CALDEREN.Expert
 
         private void Expert_Gripper_Monitor_VisibleChanged(object sender, EventArgs e)
         {
-            // Unsubscribing happens only when VisibleChanged is raised during disposal. Plain
+            // Unsubscribing happens only on disposal, here and in the Disposed handler. Plain
             // hiding keeps the subscription.
             if (Disposing)
             {

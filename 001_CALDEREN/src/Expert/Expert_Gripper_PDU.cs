@@ -80,6 +80,12 @@ namespace CALDEREN.Expert
                 // read pd-valout config from device
                 _gripperInterface.ConfigOfListOfPduItems();
             }
+            // Removes the acquire handler once the control is disposed.
+            Disposed += (s, e) =>
+            {
+                _gripperInterface_modbus.onAcquireEvent -= new Gripper_Interface_Modbus.EventSomethigChanged(ResetNotAcquireControls);
+                _gripperInterface.onAcquireEvent -= new Gripper_Interface.EventSomethigChanged(ResetNotAcquireControls);
+            };
 
             // Lets the panel take focus by tabbing, so one of its rows can become ActiveControl.
             this.SetStyle(ControlStyles.Selectable, true);

@@ -33,6 +33,8 @@ namespace CALDEREN.Expert
         
             // Zoom scales the picture to fit the cell and keeps its aspect ratio.
             pbDeviceImage.SizeMode	= PictureBoxSizeMode.Zoom;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _hscInterfase.onDeviceStateChangedEvent -= onDeviceStateChanged;
         }
         public void ChangeFormLanguage()
         {
@@ -124,7 +126,7 @@ namespace CALDEREN.Expert
             pbDeviceImage.BringToFront();
             pbDeviceImage.Invalidate();
 
-            // This is removed only in the VisibleChanged handler while disposing.
+            // This is removed when the control is disposed.
             _hscInterfase.onDeviceStateChangedEvent += onDeviceStateChanged;
 
             UpdateView();

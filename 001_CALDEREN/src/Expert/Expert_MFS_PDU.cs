@@ -32,6 +32,8 @@ namespace CALDEREN.Expert
             DoubleBuffered = true;
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _mfsInterface.onMfsPdiChangeEvent -= onDeviceStateChanged;
         }
 
         public void ChangeFormLanguage()
@@ -44,7 +46,7 @@ namespace CALDEREN.Expert
         private void Expert_MFS_PDU_Load(object sender, EventArgs e)
         {
             ChangeFormLanguage();
-            // Removed in the VisibleChanged handler while disposing.
+            // Removed when the control is disposed.
             _mfsInterface.onMfsPdiChangeEvent += onDeviceStateChanged;
 
             dBoxValues.ClearList();

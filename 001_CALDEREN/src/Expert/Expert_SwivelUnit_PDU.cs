@@ -48,6 +48,8 @@ namespace CALDEREN.Expert
             // Zoom keeps the image aspect ratio at any size.
             pbDecapper.SizeMode = PictureBoxSizeMode.Zoom;
             pbRotate.SizeMode = PictureBoxSizeMode.Zoom;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _swivelUnitInterface.onDevicePdiChangeEvent -= new SwivelUnit_Interface.EventSomethigChangedWithParam(onDeviceStateChanged);
         }
 
         public void ChangeFormLanguage()

@@ -33,6 +33,12 @@ namespace CALDEREN.Expert
             // is resized.
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
+                _flexShimInterface.onDevicePdiChangeEvent -= onDeviceUnitPdiChange;
+            };
         }
         public void ChangeFormLanguage()
         {

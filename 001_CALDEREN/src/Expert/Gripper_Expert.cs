@@ -50,8 +50,15 @@ namespace CALDEREN.Expert
             UpdateStyles();
 
             RegisterHotKeys();
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys and handlers end with it.
+            Disposed += (s, e) =>
+            {
+                hook.Dispose();
+                _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
+                _gripperInterface.onAutomaticTimeChangeEvent -= onAutomaticTimeChanged;
+                _gripperInterface.onDeviceModeChangedEvent -= onDeviceModeChanged;
+            };
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
             _gripperInterface.onDeviceModeChangedEvent += onDeviceModeChanged;
             _gripperInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;

@@ -76,6 +76,8 @@ namespace CALDEREN.Expert
         public HSC_Expert()
         {
             InitializeComponent();
+            // Removes the subscription made in Load once the control is disposed.
+            Disposed += (s, e) => _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
         }
 
         /// <summary>

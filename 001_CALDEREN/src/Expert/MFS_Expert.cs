@@ -50,6 +50,8 @@ namespace CALDEREN.Expert{
         {
             this.InitializeComponent();
             this.DoubleBuffered = true;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            this.Disposed += (s, e) => _wInterface.onServiceViewClosedExternEvent -= new WizardInterface.EventSomethigChanged(this.OnServiceViewClosedExtern);
         }
 
     #endregion

@@ -57,8 +57,16 @@ namespace CALDEREN.Expert
 
             ControlExtensions.DoubleBuffered(tl_PumpExpert, true);
             hook.KeyPressed += new EventHandler<KeyPressedEventArgs>(hook_KeyPressed);
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys and handlers end with it.
+            Disposed += (s, e) =>
+            {
+                hook.Dispose();
+                _pumpInterface.onDeviceStateChangedEvent -= new Pump_Interface.EventSomethigChanged(onDeviceStateChanged);
+                _pumpInterface.onDeviceModeChangedEvent -= new Pump_Interface.EventSomethigChangedWithParam(onDeviceModeChanged);
+                _wInterface.onServiceViewClosedExternEvent -= new WizardInterface.EventSomethigChanged(OnServiceViewClosedExtern);
+                _pumpInterface.onAutomaticTimeChangeEvent -= new Pump_Interface.EventSomethigChangedWithParam(onAutomaticTimeChanged);
+                _scm_interface.onHMIStateChanged -= new SmartComModulInterface.EventHMIStateChanged(onHMIState);
+            };
             // If registering the hotkeys fails, the error is only logged and the page works
             // without shortcuts.
             try

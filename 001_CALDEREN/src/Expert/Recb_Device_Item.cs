@@ -34,6 +34,14 @@ namespace CALDEREN.Expert
     {
       InitializeComponent();
       _itemIndex = index;
+      // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+      Disposed += (s, e) =>
+      {
+        _recbInterface.onDeviceStateChangedEvent -= new Recb_Interface.EventSomethigChanged(onDeviceStateChanged);
+        _recbInterface.onVacuumOnEvent -= new Recb_Interface.EventSomethigChangedWithParam(onVacuumOnExtern);
+        _recbInterface.onVacuumOffEvent -= new Recb_Interface.EventSomethigChangedWithParam(onVacuumOffExtern);
+        _recbInterface.onSetDropEvent -= new Recb_Interface.EventBoolChangedWithParams(OnSetDropOffExtern);
+      };
     }
 
     protected override void Dispose(bool disposing)

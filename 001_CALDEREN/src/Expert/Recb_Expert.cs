@@ -108,8 +108,8 @@ namespace CALDEREN.Expert
         public Recb_Expert()
         {
             InitializeComponent();
-            // These are singleton events that outlive this control. They are detached in
-            // Recb_Expert_VisibleChanged when disposing.
+            // These are singleton events that outlive this control. They are detached when the
+            // control is disposed.
             _recbInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
             _recbInterface.onDeviceModeChangedEvent += onDeviceModeChanged;
             _recbInterface.onVacuumOnEvent += onVacuumOnExtern;
@@ -118,6 +118,17 @@ namespace CALDEREN.Expert
             _wInterface.onServiceViewClosedExternEvent += OnServiceViewClosedExtern;
             // Double buffering reduces flicker when views are swapped in the table.
             ControlExtensions.DoubleBuffered(tl_RecbExpert, true);
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _recbInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _recbInterface.onDeviceModeChangedEvent -= onDeviceModeChanged;
+                _recbInterface.onVacuumOnEvent -= onVacuumOnExtern;
+                _recbInterface.onVacuumOffEvent -= onVacuumOffExtern;
+                _recbInterface.onSetDropEvent -= OnSetDropOffExtern;
+                _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
+                _scm_interface.onHMIStateChanged -= onHMIState;
+            };
         }
 
         private void Recb_Expert_Load(object sender, EventArgs e)

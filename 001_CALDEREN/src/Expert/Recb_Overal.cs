@@ -24,6 +24,8 @@ namespace CALDEREN.Expert
         public Recb_Overal()
         {
             InitializeComponent();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
         }
 
         #region oveeride

@@ -78,8 +78,13 @@ namespace CALDEREN.Expert
             // Hotkeys are registered in the constructor, so they work as soon as the control
             // exists, before Load runs.
             RegisterHotKeys();
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys and handlers end with it.
+            Disposed += (s, e) =>
+            {
+                hook.Dispose();
+                _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
+                _swivelUnitInterface.onDevicePdiChangeEvent -= onDeviceUnitPdiChange;
+            };
 
 
             // Releases the hook when the handle is destroyed outside disposal. During disposal the
