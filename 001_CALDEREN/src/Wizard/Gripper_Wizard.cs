@@ -50,6 +50,8 @@ namespace CALDEREN.Wizard
             this.tabWizardPages.Visible = false;
             this.DoubleBuffered(true);
             last_fTuning_state = Convert.ToInt16(ProgrammSettingsUtil.ProgSettings.expert_fine_tunung);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onStartNewWorkPieceSettings -= new Interfaces.Gripper_Interface.EventSomethigChanged(OnStartNewWPSettings);
         }
 
         /// <summary>

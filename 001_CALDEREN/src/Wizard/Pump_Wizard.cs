@@ -24,6 +24,8 @@ namespace CALDEREN.Wizard
             // Stays hidden until the Load handler has built the first page.
             tabWizardPages.Visible = false;
             this.DoubleBuffered = true;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _pumpInterface.onStartNewWorkPieceSettings -= OnStartNewWPSettings;
         }
 		public void UpdateView()
         {

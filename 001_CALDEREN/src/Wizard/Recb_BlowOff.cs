@@ -89,6 +89,8 @@ namespace CALDEREN.Wizard
             toggleSwitchMode.TogglerColor = Theme.primary;
 
             tlVacuumOff.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         void CallBackBlowTime(long value, int param2 = 0)

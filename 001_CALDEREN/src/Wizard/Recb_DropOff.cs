@@ -36,6 +36,8 @@ namespace CALDEREN.Wizard
             btnVacuumOff.ForeColor = Theme.galdelia_button_text;
             btnVacuumOff.BorderColor = Theme.galdelia_button_boarder;
             tlVacuumOff.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void Recb_DropOff_Load(object sender, EventArgs e)

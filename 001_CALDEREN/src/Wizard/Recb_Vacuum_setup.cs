@@ -28,6 +28,8 @@ namespace CALDEREN.Wizard
         {
             InitializeComponent();
             tlVacuumSetup.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void SleiderControlsSetings()

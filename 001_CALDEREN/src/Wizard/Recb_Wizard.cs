@@ -32,6 +32,8 @@ namespace CALDEREN.Wizard
         {
             InitializeComponent();
             ControlExtensions.DoubleBuffered(this, true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onStartNewWorkPieceSettings -= OnStartNewWPSettings;
         }
 
         public void UpdateView()
@@ -154,8 +156,7 @@ namespace CALDEREN.Wizard
             _scm_interface.HMI_Master = true;
             CreateDeviceWizard();
 
-            // This handler is removed again in Recb_Wizard_VisibleChanged once the control is
-            // disposing.
+            // This handler is removed again when the control is disposed.
             _recbInterface.onStartNewWorkPieceSettings += OnStartNewWPSettings;
         }
 

@@ -20,6 +20,8 @@ namespace CALDEREN.Wizard
             
             // Zoom keeps the device image's aspect ratio while the cell resizes.
             pbDeviceImage.SizeMode = PictureBoxSizeMode.Zoom;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => dms_interface.onDmsPdiChangeEvent -= onDmsPdiChange;
         }
 
         private void Wizard_DMS_Summary_Load(object sender, EventArgs e)
@@ -99,7 +101,7 @@ namespace CALDEREN.Wizard
             if (this.Disposing)
             {
                 // The handler added in Load stays on the shared interface instance until it is
-                // removed here.
+                // removed here or when the control is disposed.
                 dms_interface.onDmsPdiChangeEvent -= onDmsPdiChange;
             }
         }

@@ -33,6 +33,8 @@ namespace CALDEREN.Wizard
         {
             InitializeComponent();
             _gripperInterface.onDeviceStateChangedEvent += _gripperInterface_onDeviceStateChangedEvent;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onDeviceStateChangedEvent -= _gripperInterface_onDeviceStateChangedEvent;
         }
 
         private void _gripperInterface_onDeviceStateChangedEvent(int param1, int param2)

@@ -17,6 +17,8 @@ namespace CALDEREN.Wizard
         {
             InitializeComponent();
             _gripperInterface.onDeviceStateChangedEvent += new Gripper_Interface.EventSomethigChanged(onDeviceStateChanged);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onDeviceStateChangedEvent -= new Gripper_Interface.EventSomethigChanged(onDeviceStateChanged);
         }
 
         private void onDeviceStateChanged(int param1, int param2)

@@ -24,11 +24,12 @@ namespace CALDEREN.Wizard
         private Gripper_Interface _gripperInterface = Gripper_Interface.GetInstance();
         public Wizard_Gripper_Start()
         {
-            // The handler is removed again only in Wizard_Welcom_VisibleChanged, once the control
-            // is disposing.
+            // The handler is removed again when the control is disposed.
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
 
             InitializeComponent();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
         }
 
         #region Variablen

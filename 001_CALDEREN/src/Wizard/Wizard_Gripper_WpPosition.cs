@@ -29,6 +29,8 @@ namespace CALDEREN.Wizard {
         public Wizard_Gripper_WpPosition() {
             InitializeComponent();
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
         }
 
         private void onDeviceStateChanged(int param1, int param2) {
@@ -169,8 +171,8 @@ namespace CALDEREN.Wizard {
                 SetDirectionButtonsStyle();
                 UpdateView();
             }
-            // The constructor subscribes to this event, and this is the only place that
-            // unsubscribes.
+            // The constructor subscribes to this event, which is unsubscribed here and again when
+            // the control is disposed.
             if (this.Disposing) {
                 _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
             }

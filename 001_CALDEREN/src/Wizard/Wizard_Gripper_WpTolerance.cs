@@ -20,8 +20,10 @@ namespace CALDEREN.Wizard
         public Wizard_Gripper_WpTolerance()
         {
             InitializeComponent();
-            // This subscription is removed only in VisibleChanged while the control is disposing.
+            // This subscription is removed when the control is disposed.
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
         }
 
 

@@ -38,6 +38,8 @@ namespace CALDEREN.Wizard
             btnVacuumOff.BorderColor = Theme.galdelia_button_boarder;
 
             tlVacuumOff.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void Wizard_Pump_DropOff_Load(object sender, EventArgs e)

@@ -75,6 +75,14 @@ namespace CALDEREN.Wizard
                     _recbInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
                 }
             }
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _pumpInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _recbInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _scm_interface.onOutputsChanged -= onOutputsChanged;
+                _scm_interface.onInputsChanged -= onInputsChanged;
+            };
         }
 
         #region Language

@@ -26,6 +26,8 @@ namespace CALDEREN.Wizard
             btnVacuumOn.BorderColor = Theme.galdelia_button_boarder;
 
             tlVacuumOn.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void Wizard_Pump_Vacuum_On_Load(object sender, EventArgs e)

@@ -48,6 +48,8 @@ namespace CALDEREN.Wizard
             tbH2Value.CallbackFunktion = TrackerCallBackFunction;
 
             ControlExtensions.DoubleBuffered(this.tlVacuumSetup, true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void TrackerCallBackFunction(long value, int param2 = 0)
@@ -76,7 +78,7 @@ namespace CALDEREN.Wizard
             tbH2Value.Invalidate();
             UpdateView();
             ChangeFormLanguage();
-            // This handler is removed only in VisibleChanged while Disposing.
+            // This handler is removed when the control is disposed.
             _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
             tlVacuumSetup.Visible = true;
         }

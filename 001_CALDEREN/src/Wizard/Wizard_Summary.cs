@@ -55,6 +55,8 @@ namespace CALDEREN.Wizard
         public Wizard_Summary()
         {
             InitializeComponent();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            this.Disposed += (s, e) => this._wInterface.onUpdateRequestEvent -= new WizardInterface.EventSomethigChanged(onUpdateRequest);
         }
 
         #region LanguageInterface
@@ -355,7 +357,7 @@ namespace CALDEREN.Wizard
                 this._gripperInterface.ConfigOfListOfPduItems();
             }
 
-            // Subscribed once per Load and removed only in the disposing branch of VisibleChanged.
+            // Subscribed once per Load and removed when the control is disposed.
             this._wInterface.onUpdateRequestEvent += new WizardInterface.EventSomethigChanged(onUpdateRequest);
 
             this.CreateCommunicationModuleView();

@@ -26,7 +26,7 @@ namespace CALDEREN.Wizard
 
         /// <summary>
         /// These are shared singletons. Handlers attached to their events keep this control
-        /// reachable until they are detached in the disposing branch of VisibleChanged.
+        /// reachable until they are detached when the control is disposed.
         /// </summary>
         private WizardInterface _wInterface = WizardInterface.GetInstance();
         private Pump_Interface _pumpInterface = Pump_Interface.GetInstance();
@@ -100,6 +100,12 @@ namespace CALDEREN.Wizard
                 }
                 
             }
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _pumpInterface.onDeviceStateChangedEvent -= onPumpStateChanged;
+            };
 
 
             
