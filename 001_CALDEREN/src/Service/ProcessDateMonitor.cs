@@ -44,6 +44,29 @@ namespace CALDEREN.Service
             InitializeComponent();
             // The designer height becomes the reference height that later font scaling divides by.
             normalControlHeight = Size.Height;
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _gripper_interface.onNewInputsEvent -= OnNewInput;
+                _gripper_interface.onNewOutputsEvent -= OnNewOutput;
+                _hsc_interface.onNewInputsEvent -= OnNewInput;
+                _hsc_interface.onNewOutputsEvent -= OnNewOutput;
+                _pump_interface.onNewInputsEvent -= OnNewInput;
+                _pump_interface.onNewOutputsEvent -= OnNewOutput;
+                _dms_interface.onNewInputsEvent -= OnNewInput;
+                _dms_interface.onNewOutputsEvent -= OnNewOutput;
+                _axle_interface.onNewInputsEvent -= OnNewInput;
+                _axle_interface.onNewOutputsEvent -= OnNewOutput;
+                _recb_interface.onNewInputsEvent -= OnNewInput;
+                _recb_interface.onNewOutputsEvent -= OnNewOutput;
+                _decapper_interface.onNewInputsEvent -= OnNewInput;
+                _decapper_interface.onNewOutputsEvent -= OnNewOutput;
+                _mfs_interface.onNewInputsEvent -= OnNewInput;
+                _swivel_interface.onNewInputsEvent -= OnNewInput;
+                _swivel_interface.onNewOutputsEvent -= OnNewOutput;
+                _flexshim_interface.onNewInputsEvent -= OnNewInput;
+                _flexshim_interface.onNewOutputsEvent -= OnNewOutput;
+            };
         }
 
         private void ProcessDatesMonitor_Load(object sender, EventArgs e)

@@ -54,6 +54,8 @@ namespace CALDEREN.Service
 
             // Replaces the 405 default with the size set by InitializeComponent.
             this.normalControlHeight = this.Size.Height;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            this.Disposed += (s, e) => _scm.onSettingsChangedEvent -= OnScmSettingChanged;
         }
 
         private void ScmNetworkSettings_Load(object sender, EventArgs e)

@@ -16,6 +16,8 @@ namespace CALDEREN.Service
         {
             InitializeComponent();
             normalControlHeight = Size.Height;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _scm.onPortModeChangedEvent -= OnPortModeChanged;
         }
 
         private void ScmTestLoadProfil_Load(object sender, EventArgs e)
@@ -39,7 +41,7 @@ namespace CALDEREN.Service
 
                 btnTestPort.Visible = true;
                 // The module object is a shared singleton, so this subscription keeps the control
-                // reachable until it is removed in btnLoadProfile1_VisibleChanged.
+                // reachable until it is removed when the control is disposed.
                 _scm.onPortModeChangedEvent += OnPortModeChanged;
             }
             else
@@ -179,7 +181,6 @@ namespace CALDEREN.Service
                 }
             }
 
-            // Only detach point for the handler added in Load.
             if (Disposing)
             {
                 _scm.onPortModeChangedEvent -= OnPortModeChanged;

@@ -19,6 +19,8 @@ namespace CALDEREN.Service
         {
             InitializeComponent();
             normalControlHeight = Size.Height;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onTransferTimeChangedEvent -= OnTransferTimeChanged;
         }
 
         private void UserTransferTime_Load(object sender, EventArgs e)

@@ -41,14 +41,16 @@ namespace CALDEREN.Service
         public UserUpdatePanel()
         {
             InitializeComponent();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _wInterface.onActiveIntarfaceChangedEvent -= OnActiveIntarfaceChanged;
         }
 
         private void UserUpdatePanel_Load(object sender, EventArgs e)
         {            
             ChangeFormLanguage();
 
-                // The singleton outlives this panel, so this handler is removed again in
-                // VisibleChanged while the panel is disposing.
+                // The singleton outlives this panel, so this handler is removed again when the
+                // panel is disposed.
                 _wInterface.onActiveIntarfaceChangedEvent += OnActiveIntarfaceChanged;
                 
                 UpdateView();
