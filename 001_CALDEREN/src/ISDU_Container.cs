@@ -49,6 +49,12 @@ namespace CALDEREN
             this.UpdateStyles();
             
             _shouldStop = false;
+            // Mono raises no VisibleChanged while a control is disposed: its handler and reads end with it.
+            Disposed += (s, e) =>
+            {
+                _shouldStop = true;
+                scm_interface.onHMIStateChanged -= new SmartComModulInterface.EventHMIStateChanged(onHMIState);
+            };
         }
 
         public void ChangeFormLanguage()

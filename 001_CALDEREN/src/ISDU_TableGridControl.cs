@@ -50,6 +50,8 @@ namespace CALDEREN
 
             //INFO disable invokeError from all control ha
             Control.CheckForIllegalCrossThreadCalls = false;
+            // Mono raises no VisibleChanged while a control is disposed: the background read stops with it.
+            Disposed += (s, e) => _shouldStop = true;
         }
 
         private void ISDU_TableGridControl_Load(object sender, EventArgs e)

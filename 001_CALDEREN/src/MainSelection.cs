@@ -47,6 +47,8 @@ namespace CALDEREN
       GlobalData.ActivProtokol = E_PROTOKOL_TYPES.UNDEFINDED;
 
       ParseProgrammArguments( args );
+      // Mono raises no VisibleChanged while a form is disposed: its handler goes with it.
+      this.Disposed += ( s, e ) => _language.onLanguageErrorEvent -= onLanguageError;
     }
 
 

@@ -50,6 +50,8 @@ namespace CALDEREN
             foreach(E_SERVICEVIEWS itemView in listOfViews)
                 _service_views.Add(itemView);
             wi.onCloseServiceViewEvent += onCloseMe;
+            // Also removed once the form is disposed, as a close by the user never calls onCloseMe.
+            Disposed += (s, e) => wi.onCloseServiceViewEvent -= onCloseMe;
         }
 
         private void ServiceForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -41,6 +41,8 @@ namespace CALDEREN.ModBus
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
             _shouldStop = false;
+            // Mono raises no VisibleChanged while a control is disposed: the register reads stop with it.
+            Disposed += (s, e) => _shouldStop = true;
 
         }
         #region member functions

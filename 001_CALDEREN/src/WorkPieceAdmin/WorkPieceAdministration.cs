@@ -92,6 +92,12 @@ namespace CALDEREN.WorkPieceAdmin
             _viewMode = mode;
             CallBack = inCallBack;
             b_WpContentVisible = true;
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _wInterface.onNewWorkPiecesStatusEvent -= new WizardInterface.EventSomethigChanged(onNewWpStatus);
+                _wInterface.onWorkPiecesImportCompleteEvent -= new WizardInterface.EventSomethigChanged(onImportWpComplete);
+            };
         }
 
         public void UpdateControl()
@@ -103,8 +109,7 @@ namespace CALDEREN.WorkPieceAdmin
         {
             iSelectedWpNumber = 1;
             // Every status update from WizardInterface redraws the slot buttons and the selected
-            // slot. The matching removal happens in VisibleChanged when the control is being
-            // disposed.
+            // slot. The matching removal happens when the control is disposed.
             _wInterface.onNewWorkPiecesStatusEvent += new WizardInterface.EventSomethigChanged(onNewWpStatus);
             CreateWpButtons();
             ChangeFormLanguage();
