@@ -7,6 +7,7 @@ namespace CALDEREN.Service
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
@@ -131,7 +132,7 @@ namespace CALDEREN.Service
         /// </summary>
         public void PortSelectionChanged()
         {
-            foreach (Control c in tl_DeviceSettings.Controls)
+            foreach (Control c in tl_DeviceSettings.Controls.Cast<Control>().ToList())
                 if (c.GetType() != typeof(System.Windows.Forms.Label))
                 {
                     tl_DeviceSettings.Controls.Remove(c);
@@ -152,7 +153,7 @@ namespace CALDEREN.Service
             // are ignored.
             if (this.Disposing)
             {
-                foreach (Control c in tl_DeviceSettings.Controls)
+                foreach (Control c in tl_DeviceSettings.Controls.Cast<Control>().ToList())
                 {
                     tl_DeviceSettings.Controls.Remove(c);
                     c.Dispose();

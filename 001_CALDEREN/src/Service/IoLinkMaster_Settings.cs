@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Languages;
 using CALDEREN.Interfaces;
@@ -219,7 +220,7 @@ namespace CALDEREN.Service
             // caption.
             if (this.Disposing)
             {
-                foreach(Control ctrl in tl_MasterSettings.Controls)
+                foreach(Control ctrl in tl_MasterSettings.Controls.Cast<Control>().ToList())
                 {
                     tl_MasterSettings.Controls.Remove(ctrl);
                     ctrl.Dispose();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
@@ -175,7 +176,7 @@ namespace CALDEREN.Service
             // the children alone.
             if (Disposing)
             {
-                foreach (Control ctrl in tl_UserPanel.Controls)
+                foreach (Control ctrl in tl_UserPanel.Controls.Cast<Control>().ToList())
                 {
                     tl_UserPanel.Controls.Remove(ctrl);
                     ctrl.Dispose();
