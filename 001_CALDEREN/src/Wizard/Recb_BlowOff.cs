@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using CALDEREN.Themes;
@@ -245,7 +246,7 @@ namespace CALDEREN.Wizard
                 _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _recbInterface.SetVacuumCmd(false, activeCircle);
 
-                foreach (Control c in tlVacuumOff.Controls)
+                foreach (Control c in tlVacuumOff.Controls.Cast<Control>().ToList())
                 {
                     tlVacuumOff.Controls.Remove(c);
                     c.Dispose();

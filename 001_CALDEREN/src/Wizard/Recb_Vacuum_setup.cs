@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Constants;
 using static CALDEREN.Description.GalneRel;
@@ -280,7 +281,7 @@ namespace CALDEREN.Wizard
             {
                 _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _recbInterface.SetVacuumCmd(false, activCircle);
-                foreach (Control cl in this.tlVacuumSetup.Controls)
+                foreach (Control cl in this.tlVacuumSetup.Controls.Cast<Control>().ToList())
                 {
                     tlVacuumSetup.Controls.Remove(cl);
                     cl.Dispose();

@@ -179,7 +179,7 @@ namespace CALDEREN.Wizard
 
             if (this.Disposing)
             {
-                foreach (var element in tl_Luts.Controls)
+                foreach (var element in tl_Luts.Controls.Cast<Control>().ToList())
                 {
                     tl_Luts.Controls.Remove((Control)element);
                     ((Control)element).Dispose();

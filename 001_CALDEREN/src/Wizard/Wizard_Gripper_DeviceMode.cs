@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Constants;
 using CALDEREN.Interfaces;
@@ -66,7 +67,7 @@ namespace CALDEREN.Wizard
             }
             if (this.Disposing)
             {
-                foreach (Control c in tl_DeviceMode.Controls)
+                foreach (Control c in tl_DeviceMode.Controls.Cast<Control>().ToList())
                 {
                     tl_DeviceMode.Controls.Remove(c);
                     c.Dispose();

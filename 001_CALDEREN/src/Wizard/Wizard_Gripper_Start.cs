@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
@@ -122,7 +123,7 @@ namespace CALDEREN.Wizard
             if (this.Disposing)
             {
                 _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
-                foreach (Control control in tl_welcom.Controls)
+                foreach (Control control in tl_welcom.Controls.Cast<Control>().ToList())
                 {
                     tl_welcom.Controls.Remove(control);
                     control.Dispose();

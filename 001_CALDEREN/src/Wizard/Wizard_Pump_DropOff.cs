@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Constants;
 using CALDEREN.Interfaces;
@@ -163,7 +164,7 @@ namespace CALDEREN.Wizard
             {
                 _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _pumpInterface.SetVacuumCmd(false);
-                foreach (Control c in tlVacuumOff.Controls)
+                foreach (Control c in tlVacuumOff.Controls.Cast<Control>().ToList())
                 {
                     tlVacuumOff.Controls.Remove(c);
                     c.Dispose();

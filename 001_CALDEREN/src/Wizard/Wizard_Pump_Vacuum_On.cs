@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Layouts;
 using CALDEREN.Interfaces;
@@ -121,7 +122,7 @@ namespace CALDEREN.Wizard
                 _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _pumpInterface.SetVacuumCmd(false);
 
-                foreach (Control cnt in tlVacuumOn.Controls)
+                foreach (Control cnt in tlVacuumOn.Controls.Cast<Control>().ToList())
                 {
                     tlVacuumOn.Controls.Remove(cnt);
                     cnt.Dispose();
