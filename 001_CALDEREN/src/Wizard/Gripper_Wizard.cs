@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
@@ -408,9 +409,9 @@ namespace CALDEREN.Wizard
         private void RemoveAllPages()
         {
             _Pages.Clear();
-            foreach (TabPage tp in tabWizardPages.TabPages)
+            foreach (TabPage tp in tabWizardPages.TabPages.Cast<TabPage>().ToList())
             {
-                foreach (Control c in tp.Controls)
+                foreach (Control c in tp.Controls.Cast<Control>().ToList())
                 {
                     tp.Controls.Remove(c);
                     foreach (Control c1 in c.Controls)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Interfaces;
 using CALDEREN.Layouts;
@@ -226,9 +227,9 @@ namespace CALDEREN.Wizard
         {
             // Emptied so that the next CreateDeviceWizard starts from an empty list.
             _Pages.Clear();           
-            foreach (TabPage tabPage in tabWizardPages.TabPages)
+            foreach (TabPage tabPage in tabWizardPages.TabPages.Cast<TabPage>().ToList())
             {
-                foreach (Control outerControl in tabPage.Controls)
+                foreach (Control outerControl in tabPage.Controls.Cast<Control>().ToList())
                 {
                     tabPage.Controls.Remove(outerControl);
                     foreach (Control innerControl in outerControl.Controls)

@@ -372,9 +372,9 @@ namespace CALDEREN.Wizard
         private void RemoveAllPages()
         {
             _Pages.Clear(); //Liste leeren
-            foreach (TabPage item in tabWizardPages.TabPages)
+            foreach (TabPage item in tabWizardPages.TabPages.Cast<TabPage>().ToList())
             {
-                foreach (Control cnt in item.Controls)
+                foreach (Control cnt in item.Controls.Cast<Control>().ToList())
                 {
                     item.Controls.Remove(cnt);
                     //Child auch nochmal
