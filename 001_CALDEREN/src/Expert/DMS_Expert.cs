@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using CALDEREN.Enums;
@@ -157,7 +158,7 @@ namespace CALDEREN.Expert
                     tl_DmsExpert.Controls["expert_isdu"].Dispose();
                 }
 
-                foreach (Control item in tl_DmsExpert.Controls)
+                foreach (Control item in tl_DmsExpert.Controls.Cast<Control>().ToList())
                 {
                     tl_DmsExpert.Controls.Remove(item);
                     item.Dispose();

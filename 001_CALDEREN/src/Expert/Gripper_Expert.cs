@@ -760,7 +760,7 @@ namespace CALDEREN.Expert
                 {
                     this.Controls["expert_isdu"].Dispose();
                 }
-                foreach (Control c in this.Controls)
+                foreach (Control c in this.Controls.Cast<Control>().ToList())
                 {
                     this.Controls.Remove(c);
                     c.Dispose();
