@@ -247,16 +247,14 @@ namespace CALDEREN.Expert
                     if (ExpertActiveViewList.Contains(E_EXPERTVIEWS.pdu))
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.pdu);
-                        if (Controls["expert_pdu"] != null)
-                            Controls.Remove(Controls["expert_pdu"]);
+                        if (Controls["expert_pdu"] != null) { Control ctrl = Controls["expert_pdu"]; Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
                 case E_EXPERTVIEWS.isdu:
                     if (ExpertActiveViewList.Contains(E_EXPERTVIEWS.isdu))
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.isdu);
-                        if (Controls["expert_isdu"] != null)
-                            Controls.Remove(Controls["expert_isdu"]);
+                        if (Controls["expert_isdu"] != null) { Control ctrl = Controls["expert_isdu"]; Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
                 default:

@@ -889,8 +889,7 @@ namespace CALDEREN.Expert
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.device);
 
-                        if (this.Controls["expert_device"] != null)
-                            this.Controls.Remove(this.Controls["expert_device"]);
+                        if (this.Controls["expert_device"] != null) { Control ctrl = this.Controls["expert_device"]; this.Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
 
@@ -921,8 +920,7 @@ namespace CALDEREN.Expert
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.isdu);
 
-                        if (this.Controls["expert_isdu"] != null)
-                            this.Controls.Remove(this.Controls["expert_isdu"]);
+                        if (this.Controls["expert_isdu"] != null) { Control ctrl = this.Controls["expert_isdu"]; this.Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
 

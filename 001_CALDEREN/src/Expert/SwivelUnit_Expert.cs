@@ -563,8 +563,7 @@ namespace CALDEREN.Expert
         }
 
         /// <summary>
-        /// The view is only removed from Controls and not disposed. AddView builds a new one next
-        /// time.
+        /// The view is removed from Controls and disposed. AddView builds a new one next time.
         /// </summary>
         private void RemoveView(E_EXPERTVIEWS view)
         {
@@ -575,8 +574,7 @@ namespace CALDEREN.Expert
                     if (ExpertActiveViewList.Contains(E_EXPERTVIEWS.pdu))
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.pdu);
-                        if (Controls["expert_pdu"] != null)
-                            Controls.Remove(Controls["expert_pdu"]);
+                        if (Controls["expert_pdu"] != null) { Control ctrl = Controls["expert_pdu"]; Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
 
@@ -584,8 +582,7 @@ namespace CALDEREN.Expert
                     if (ExpertActiveViewList.Contains(E_EXPERTVIEWS.isdu))
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.isdu);
-                        if (Controls["expert_isdu"] != null)
-                            Controls.Remove(Controls["expert_isdu"]);
+                        if (Controls["expert_isdu"] != null) { Control ctrl = Controls["expert_isdu"]; Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
             }
