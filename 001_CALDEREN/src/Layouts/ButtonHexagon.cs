@@ -135,8 +135,8 @@ namespace CALDEREN.Layouts
             AnimationRippleEnabled = false;
 
             //draw border
-            graphics.FillPolygon(new SolidBrush(BackColor), OuterPoints);
-            graphics.DrawPolygon(new Pen(_borderColor, BorderWidth), OuterPoints);
+            using (var _brush = new SolidBrush(BackColor)) graphics.FillPolygon(_brush, OuterPoints);
+            using (var _pen = new Pen(_borderColor, BorderWidth)) graphics.DrawPolygon(_pen, OuterPoints);
 
             //draw Image
             if (_buttonImage != null)
@@ -195,26 +195,26 @@ namespace CALDEREN.Layouts
                 {
                     // White at alpha 30 over the inner hexagon marks hover; pressed uses black at
                     // alpha 50.
-                    graphics.DrawPolygon(new Pen(Color.FromArgb(30, Color.White), BorderWidth), HexInnra);
+                    using (var _pen = new Pen(Color.FromArgb(30, Color.White), BorderWidth)) graphics.DrawPolygon(_pen, HexInnra);
 
-                    graphics.FillPolygon(new SolidBrush(Color.FromArgb(30, Color.White)), HexInnra);
+                    using (var _brush = new SolidBrush(Color.FromArgb(30, Color.White))) graphics.FillPolygon(_brush, HexInnra);
                 }
             }
             else
             {
                 Point[] CurtainPoints = CalcCurtainHexagon(RectOutside, (int)CurtainButtonAnim.Value);
 
-                graphics.DrawPolygon(new Pen(Color.FromArgb(60, Color.White), BorderWidth), CurtainPoints);
+                using (var _pen = new Pen(Color.FromArgb(60, Color.White), BorderWidth)) graphics.DrawPolygon(_pen, CurtainPoints);
 
-                graphics.FillPolygon(new SolidBrush(Color.FromArgb(60, Color.White)), CurtainPoints);
+                using (var _brush = new SolidBrush(Color.FromArgb(60, Color.White))) graphics.FillPolygon(_brush, CurtainPoints);
             }
             if (!AnimationRippleEnabled)
             {
                 if (MousePressed)
                 {
-                    graphics.DrawPolygon(new Pen(Color.FromArgb(50, Color.Black), BorderWidth), HexInnra);
+                    using (var _pen = new Pen(Color.FromArgb(50, Color.Black), BorderWidth)) graphics.DrawPolygon(_pen, HexInnra);
 
-                    graphics.FillPolygon(new SolidBrush(Color.FromArgb(50, Color.Black)), HexInnra);
+                    using (var _brush = new SolidBrush(Color.FromArgb(50, Color.Black))) graphics.FillPolygon(_brush, HexInnra);
                 }
             }
             else
@@ -224,7 +224,7 @@ namespace CALDEREN.Layouts
                     Rectangle RippleRect = new Rectangle(ClickLocation.X - (int)RippleButtonAnim.Value / 2, ClickLocation.Y - (int)RippleButtonAnim.Value / 2,
                         (int)RippleButtonAnim.Value, (int)RippleButtonAnim.Value);
 
-                    graphics.DrawEllipse(new Pen(Color.FromArgb(30, Color.Black), BorderWidth), RippleRect);
+                    using (var _pen = new Pen(Color.FromArgb(30, Color.Black), BorderWidth)) graphics.DrawEllipse(_pen, RippleRect);
                 }
                 else if (RippleButtonAnim.Value == RippleButtonAnim.TargetValue)
                 {
@@ -235,18 +235,18 @@ namespace CALDEREN.Layouts
             //draw text
             if (Font != null)
             {
-                graphics.DrawString(Text, Font, new SolidBrush(ForeColor), RectText, _SF);
+                using (var _brush = new SolidBrush(ForeColor)) graphics.DrawString(Text, Font, _brush, RectText, _SF);
             }
             else //if no font selected use Microsoft Sans Serif 9pt
             {
                 // GraphicsUnit.Pixel makes this 9 pixels, not 9 points.
                 Font MSSS9pt = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Pixel);
-                graphics.DrawString(Text, MSSS9pt, new SolidBrush(ForeColor), RectText, _SF);
+                using (var _brush = new SolidBrush(ForeColor)) graphics.DrawString(Text, MSSS9pt, _brush, RectText, _SF);
             }
 
             // The disabled shade covers the whole rectangle, including the corners outside the
             // hexagon.
-            if (!Enabled) graphics.FillRectangle(new SolidBrush(Color.FromArgb(98, Color.Black)), RectOutside);
+            if (!Enabled) using (var _brush = new SolidBrush(Color.FromArgb(98, Color.Black))) graphics.FillRectangle(_brush, RectOutside);
         }
     }
 }

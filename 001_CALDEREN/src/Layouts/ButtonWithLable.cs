@@ -165,9 +165,9 @@ namespace CALDEREN.Layouts
 			var _secondRectangle = new Rectangle(_mainRectangle.X + BorderWidth, _mainRectangle.Y + BorderWidth, _mainRectangle.Width - 2 * BorderWidth, _mainRectangle.Height - 2 * BorderWidth);
 			var _labelWithImageBounds = _secondRectangle;
 
-			_g.FillRectangle(new SolidBrush(BackColor), _mainRectangle);
+			using (var _brush = new SolidBrush(BackColor)) _g.FillRectangle(_brush, _mainRectangle);
 
-			_g.DrawRectangle(new Pen(_borderColor, BorderWidth), _mainRectangle);
+			using (var _pen = new Pen(_borderColor, BorderWidth)) _g.DrawRectangle(_pen, _mainRectangle);
 
 			//image
 			if (_buttonImage != null)
@@ -211,16 +211,16 @@ namespace CALDEREN.Layouts
 			{
 				if (MouseEntered == true)
 				{
-					_g.DrawRectangle(new Pen(Color.FromArgb(30, Color.White), BorderWidth), _secondRectangle);
-					_g.FillRectangle(new SolidBrush(Color.FromArgb(30, Color.White)), _secondRectangle);
+					using (var _pen = new Pen(Color.FromArgb(30, Color.White), BorderWidth)) _g.DrawRectangle(_pen, _secondRectangle);
+					using (var _brush = new SolidBrush(Color.FromArgb(30, Color.White))) _g.FillRectangle(_brush, _secondRectangle);
 				}
 			}
 			else
 			{
 				// Curtain width follows the animated value, from 0 up to Width-1.
 				Rectangle animationRectangle = new Rectangle(0, 0, (int)CurtainButtonAnim.Value, Height - 1);
-				_g.DrawRectangle(new Pen(Color.FromArgb(60, Color.White), BorderWidth), animationRectangle);
-				_g.FillRectangle(new SolidBrush(Color.FromArgb(60, Color.White)), animationRectangle);
+				using (var _pen = new Pen(Color.FromArgb(60, Color.White), BorderWidth)) _g.DrawRectangle(_pen, animationRectangle);
+				using (var _brush = new SolidBrush(Color.FromArgb(60, Color.White))) _g.FillRectangle(_brush, animationRectangle);
 			}
 
 			//mouse click fill
@@ -230,8 +230,8 @@ namespace CALDEREN.Layouts
 				{
 					var rectFill = _secondRectangle;
 					rectFill.Inflate(-3, -3);
-					_g.DrawRectangle(new Pen(Color.FromArgb(50, Color.Black), BorderWidth), rectFill);
-					_g.FillRectangle(new SolidBrush(Color.FromArgb(50, Color.Black)), rectFill);
+					using (var _pen = new Pen(Color.FromArgb(50, Color.Black), BorderWidth)) _g.DrawRectangle(_pen, rectFill);
+					using (var _brush = new SolidBrush(Color.FromArgb(50, Color.Black))) _g.FillRectangle(_brush, rectFill);
 				}
 			}
 			else
@@ -243,8 +243,8 @@ namespace CALDEREN.Layouts
 				// the value to 0, so the finished ripple disappears on the next paint.
 				if (RippleButtonAnim.Value > 0 && RippleButtonAnim.Value < RippleButtonAnim.TargetValue)
 				{
-					_g.DrawEllipse(new Pen(Color.FromArgb(30, Color.Black), BorderWidth), animationRectangle);
-					_g.FillEllipse(new SolidBrush(Color.FromArgb(30, Color.Black)), animationRectangle);
+					using (var _pen = new Pen(Color.FromArgb(30, Color.Black), BorderWidth)) _g.DrawEllipse(_pen, animationRectangle);
+					using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) _g.FillEllipse(_brush, animationRectangle);
 				}
 				else if (RippleButtonAnim.Value == RippleButtonAnim.TargetValue)
 				{
@@ -255,16 +255,16 @@ namespace CALDEREN.Layouts
 			//text
 			if (Font != null)
 			{
-				_g.DrawString(Text, Font, new SolidBrush(ForeColor), _labelWithImageBounds, _SF);
+				using (var _brush = new SolidBrush(ForeColor)) _g.DrawString(Text, Font, _brush, _labelWithImageBounds, _SF);
 			}
 			else
 			{
 				var _fDef = new Font("Microsoft Sans Serif", 9, FontStyle.Regular, GraphicsUnit.Pixel);
-				_g.DrawString(Text, _fDef, new SolidBrush(ForeColor), _labelWithImageBounds, _SF);
+				using (var _brush = new SolidBrush(ForeColor)) _g.DrawString(Text, _fDef, _brush, _labelWithImageBounds, _SF);
 			}
 
 			//diable button
-			if (!Enabled) _g.FillRectangle(new SolidBrush(Color.FromArgb(98, Color.Black)), _mainRectangle);
+			if (!Enabled) using (var _brush = new SolidBrush(Color.FromArgb(98, Color.Black))) _g.FillRectangle(_brush, _mainRectangle);
 		}
 
 		private void ButtonRippleAction()

@@ -324,8 +324,8 @@ namespace CALDEREN.Layouts
 
 
             HatchBrush hb = new HatchBrush(HatchStyle.LightUpwardDiagonal, WorkPieceColor, Parent.BackColor);
-            g.DrawRectangle(new Pen(WorkPieceColor), rectWorkPiecePosition);
-            g.FillRectangle(hb, rectWorkPiecePosition);
+            using (var _pen = new Pen(WorkPieceColor)) g.DrawRectangle(_pen, rectWorkPiecePosition);
+            using (hb) g.FillRectangle(hb, rectWorkPiecePosition);
             //fill bars
 
             if (_Direction > 0)
@@ -337,7 +337,7 @@ namespace CALDEREN.Layouts
                     new Point(rectForceSpeed.X+rectForceSpeed.Width, rectForceSpeed.Y),
                     Parent.BackColor, ForceBarColor);
 
-                g.FillRectangle(lgb, rectForceSpeed);
+                using (lgb) g.FillRectangle(lgb, rectForceSpeed);
             }
             else
             {
@@ -345,7 +345,7 @@ namespace CALDEREN.Layouts
                     new Point(rectForceSpeed.X + rectForceSpeed.Width, rectForceSpeed.Y),
                     new Point(rectForceSpeed.X, rectForceSpeed.Y),
                     Parent.BackColor, ForceBarColor);
-                g.FillRectangle(lgb, rectForceSpeed);
+                using (lgb) g.FillRectangle(lgb, rectForceSpeed);
             }
 
             
@@ -355,7 +355,7 @@ namespace CALDEREN.Layouts
             // placed at 80 % of the bar's absolute right edge.
             Point bP = _Direction > 0 ? new Point((int)((rectForceSpeed.X + rectForceSpeed.Width) * 0.8F), rectForceSpeed.Y + textOffsetY) :
                 new Point(rectDrawClient.X, rectForceSpeed.Y + textOffsetY);
-            g.DrawString(_ForceText, Font, new SolidBrush(Parent.BackColor), bP, _SF);
+            using (var _brush = new SolidBrush(Parent.BackColor)) g.DrawString(_ForceText, Font, _brush, bP, _SF);
 
             //draw speed
             if (_Preposition)
@@ -372,7 +372,7 @@ namespace CALDEREN.Layouts
                     new Point(rectSpeed.X + rectSpeed.Width, rectSpeed.Y),
                     Parent.BackColor, SpeedBarColor);
 
-                    g.FillRectangle(lgb, rectSpeed);
+                    using (lgb) g.FillRectangle(lgb, rectSpeed);
 
                 }
                 else
@@ -383,13 +383,13 @@ namespace CALDEREN.Layouts
                     new Point(rectSpeed.X + rectSpeed.Width+1, rectSpeed.Y),
                         SpeedBarColor, Parent.BackColor);
 
-                    g.FillRectangle(lgb, rectSpeed);
+                    using (lgb) g.FillRectangle(lgb, rectSpeed);
                 }
                 
                                
                 Point sP = _Direction > 0 ? new Point((int)((rectSpeed.X + rectSpeed.Width) * 0.65F), rectSpeed.Y + textOffsetY) :
                     new Point(rectSpeed.X, rectSpeed.Y + textOffsetY);
-                g.DrawString(_SpeedText, Font, new SolidBrush(Parent.BackColor), sP, _SF);
+                using (var _brush = new SolidBrush(Parent.BackColor)) g.DrawString(_SpeedText, Font, _brush, sP, _SF);
 
             }
          
@@ -399,13 +399,13 @@ namespace CALDEREN.Layouts
             if (_isAdvanced)
             {
                 // Only advanced mode shows these markers; teach follows unconditionally.
-                g.FillPath(new SolidBrush(ForeColorBaseText), GetTriangle(baseP, rectArrows.Height));
-                g.FillPath(new SolidBrush(ForeColorShiftText), GetTriangle(shiftP, rectArrows.Height));
-                g.FillPath(new SolidBrush(ForeColorWorkText), GetTriangle(workP, rectArrows.Height));
+                using (var _brush = new SolidBrush(ForeColorBaseText)) using (var _path = GetTriangle(baseP, rectArrows.Height)) g.FillPath(_brush, _path);
+                using (var _brush = new SolidBrush(ForeColorShiftText)) using (var _path = GetTriangle(shiftP, rectArrows.Height)) g.FillPath(_brush, _path);
+                using (var _brush = new SolidBrush(ForeColorWorkText)) using (var _path = GetTriangle(workP, rectArrows.Height)) g.FillPath(_brush, _path);
 
 
             }
-            g.FillPath(new SolidBrush(ForeColorTeachText), GetTriangle(teachP, rectArrows.Height));
+            using (var _brush = new SolidBrush(ForeColorTeachText)) using (var _path = GetTriangle(teachP, rectArrows.Height)) g.FillPath(_brush, _path);
 
 
 
@@ -416,17 +416,17 @@ namespace CALDEREN.Layouts
             // The finger X omits the iFingerWidth offset. For direction > 0 its tall right edge
             // lines up with the shifted markers; otherwise its tall left edge does. It occupies
             // the top half, down to rectFinger.Top + iFingerHeight.
-            g.FillPath(new SolidBrush(FingerColor), GetFinger(actPos, iFingerWidth, iFingerHeight));
+            using (var _brush = new SolidBrush(FingerColor)) using (var _path = GetFinger(actPos, iFingerWidth, iFingerHeight)) g.FillPath(_brush, _path);
 
             //text
             if (_isAdvanced)
             {
-                g.DrawString(_ShiftText, Font, new SolidBrush(ForeColorShiftText), new Point(shiftP.X  - textSeperator, rectShiftTeachText.Y + textOffsetY), _SF);
-                g.DrawString(_BaseText, Font, new SolidBrush(ForeColorBaseText), new Point(baseP.X - textSeperator, rectBaseWorkText.Y + textOffsetY), _SF);
+                using (var _brush = new SolidBrush(ForeColorShiftText)) g.DrawString(_ShiftText, Font, _brush, new Point(shiftP.X  - textSeperator, rectShiftTeachText.Y + textOffsetY), _SF);
+                using (var _brush = new SolidBrush(ForeColorBaseText)) g.DrawString(_BaseText, Font, _brush, new Point(baseP.X - textSeperator, rectBaseWorkText.Y + textOffsetY), _SF);
                 // Shifted two separators left, where the other labels use one.
-                g.DrawString(_WorkText, Font, new SolidBrush(ForeColorWorkText), new Point(workP.X - 2*textSeperator, rectBaseWorkText.Y + textOffsetY), _SF);
+                using (var _brush = new SolidBrush(ForeColorWorkText)) g.DrawString(_WorkText, Font, _brush, new Point(workP.X - 2*textSeperator, rectBaseWorkText.Y + textOffsetY), _SF);
             }
-            g.DrawString(_TeachText, Font, new SolidBrush(ForeColorTeachText), new Point(teachP.X - textSeperator, rectShiftTeachText.Y + textOffsetY), _SF);
+            using (var _brush = new SolidBrush(ForeColorTeachText)) g.DrawString(_TeachText, Font, _brush, new Point(teachP.X - textSeperator, rectShiftTeachText.Y + textOffsetY), _SF);
 
         }
         #endregion

@@ -95,14 +95,14 @@ namespace CALDEREN.Layouts
 			// Subtracts one pixel because DrawRectangle covers Width+1 by Height+1 pixels.
 			var _mainRectangle = new Rectangle(0, 0, Width - 1, Height - 1);
 
-			_g.FillRectangle(new SolidBrush(BackColor), _mainRectangle);
+			using (var _brush = new SolidBrush(BackColor)) _g.FillRectangle(_brush, _mainRectangle);
 			// A BorderWidth of zero or less skips the frame.
-			if (BorderWidth > 0) _g.DrawRectangle(new Pen(BorderColor, BorderWidth), _mainRectangle);
+			if (BorderWidth > 0) using (var _pen = new Pen(BorderColor, BorderWidth)) _g.DrawRectangle(_pen, _mainRectangle);
 
 			var _rect = _mainRectangle;
 			// Text area is inset by BorderWidth: 100x20 with border 3 gives (3,3,93,13).
 			_rect.Inflate(-1*BorderWidth, -1 * BorderWidth);
-			_g.DrawString(_text, Font, new SolidBrush(ForeColor), _rect, _SF);
+			using (var _brush = new SolidBrush(ForeColor)) _g.DrawString(_text, Font, _brush, _rect, _SF);
 
 
 		}

@@ -241,8 +241,8 @@ namespace CALDEREN.Layouts
             // Parent must be set before painting. The area outside rect takes the parent's colour.
             g.Clear(Parent.BackColor);
             //Draw border
-            g.FillRectangle(new SolidBrush(BackColor), rect);
-            g.DrawRectangle(new Pen(BorderColor, (float)BorderWidth), rect);
+            using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, rect);
+            using (var _pen = new Pen(BorderColor, (float)BorderWidth)) g.DrawRectangle(_pen, rect);
 
             // Draw toggler
             if (!Animator.IsWork)
@@ -254,10 +254,10 @@ namespace CALDEREN.Layouts
                 togglerRect.Location = new Point(x, innenRect.Location.Y + BorderWidth);
             }
 
-            g.FillRectangle(new SolidBrush(BackColorON), innenRect);
-            g.FillRectangle(new SolidBrush(TogglerColor), togglerRect);
+            using (var _brush = new SolidBrush(BackColorON)) g.FillRectangle(_brush, innenRect);
+            using (var _brush = new SolidBrush(TogglerColor)) g.FillRectangle(_brush, togglerRect);
             // BorderWidth / 2 is integer division, so a width of 3 gives a 1-pixel pen.
-            g.DrawRectangle(new Pen(BorderColor, (float)(BorderWidth / 2)), togglerRect);
+            using (var _pen = new Pen(BorderColor, (float)(BorderWidth / 2))) g.DrawRectangle(_pen, togglerRect);
 
             //Рисуем подписи элементов
             Rectangle r = togglerRect;
@@ -271,12 +271,12 @@ namespace CALDEREN.Layouts
                 if (i == _selectedItemIndex)
                 {
                     //Выбранные символы рисуем уменьшенным шрифтом
-                    g.DrawString(lstItems[i], FontSelected, new SolidBrush(ForeColor), r, _SF);
+                    using (var _brush = new SolidBrush(ForeColor)) g.DrawString(lstItems[i], FontSelected, _brush, r, _SF);
                 }
                 else
                 {
                     //Для не выбранных элементов делаем прозрачнее
-                    g.DrawString(lstItems[i], Font, new SolidBrush(ForeColorSelected), r, _SF);
+                    using (var _brush = new SolidBrush(ForeColorSelected)) g.DrawString(lstItems[i], Font, _brush, r, _SF);
                 }
             }
         }

@@ -51,14 +51,14 @@ namespace CALDEREN.Layouts
             int rectSize = ClientRectangle.Width > ClientRectangle.Height ? ClientRectangle.Height : ClientRectangle.Width;
             Rectangle rect = new Rectangle(0, 0, rectSize - 1, rectSize - 1);
 
-            g.FillEllipse(new SolidBrush(BackColor), rect);
-            g.DrawEllipse(new Pen(_borderColor, BorderWidth), rect);
+            using (var _brush = new SolidBrush(BackColor)) g.FillEllipse(_brush, rect);
+            using (var _pen = new Pen(_borderColor, BorderWidth)) g.DrawEllipse(_pen, rect);
 
             Rectangle rectText = rect;
             // Insets the text by the border width on every side so it stays clear of the ring.
             rectText.Inflate(-BorderWidth, -BorderWidth);
 
-            g.DrawString(Text, Font, new SolidBrush(ForeColor), rectText, _SF);
+            using (var _brush = new SolidBrush(ForeColor)) g.DrawString(Text, Font, _brush, rectText, _SF);
         }
 
     }

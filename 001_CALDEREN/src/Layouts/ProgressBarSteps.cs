@@ -112,8 +112,8 @@ namespace CALDEREN.Layouts
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.Clear(Parent.BackColor);
 
-            g.DrawRectangle(new Pen(BackColor), rectBar);
-            g.FillRectangle((Brush)new SolidBrush(BackColor), rectBar);
+            using (var _pen = new Pen(BackColor)) g.DrawRectangle(_pen, rectBar);
+            using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, rectBar);
             //Calc step width
             int _step = rectBar.Width / MaxValue;
             Rectangle _progressRect = new Rectangle(1, 1, (int)ProgressAnim.Value, BarHeight);
@@ -121,17 +121,17 @@ namespace CALDEREN.Layouts
             // exact step boundary.
             if (!Animator.IsWork)
                 _progressRect.Width = _step * _progressValue;
-            g.DrawRectangle(new Pen(ProgressBarColor), _progressRect);
-            g.FillRectangle((Brush)new SolidBrush(ProgressBarColor), _progressRect);
+            using (var _pen = new Pen(ProgressBarColor)) g.DrawRectangle(_pen, _progressRect);
+            using (var _brush = new SolidBrush(ProgressBarColor)) g.FillRectangle(_brush, _progressRect);
             //rect on text area
             Rectangle rect = new Rectangle(1, rectText.Y, _step, BarHeight);
             //Draw text
             for (int i = 1; i <= MaxValue; i++)
             {
                 if (i <= _progressValue)
-                    g.DrawString(Text + i.ToString(), Font, new SolidBrush(ForeColor), rect, _SF);
+                    using (var _brush = new SolidBrush(ForeColor)) g.DrawString(Text + i.ToString(), Font, _brush, rect, _SF);
                 else
-                    g.DrawString(Text + i.ToString(), Font, new SolidBrush(ForeColorStepOff), rect, _SF);
+                    using (var _brush = new SolidBrush(ForeColorStepOff)) g.DrawString(Text + i.ToString(), Font, _brush, rect, _SF);
                 // The first label box starts at x 1, the following ones at multiples of the step
                 // width.
                 rect.Location = new Point(i * _step, rectText.Y); 

@@ -142,13 +142,13 @@ namespace CALDEREN.Layouts
             Rectangle rectButton = new Rectangle(0, 0, Width - 1, Height - 1);
             Rectangle rectBar = new Rectangle(rectButton.X + BorderWidth, rectButton.Y + BorderWidth,
                                             rectButton.Width - 2 * BorderWidth, rectButton.Height - 2 * BorderWidth);
-            g.FillRectangle((Brush)new SolidBrush(BackColor), rectButton);
-            g.DrawRectangle(new Pen(_borderColor, BorderWidth), rectButton);
+            using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, rectButton);
+            using (var _pen = new Pen(_borderColor, BorderWidth)) g.DrawRectangle(_pen, rectButton);
             //Calc nearest
             int nearest = Math.Min((int)((float)rectBar.Width * 0.25f), rectBar.Height / 2);
             int offset = rectBar.Height / 4 - nearest / 2;
             Rectangle rectEllipse = new Rectangle(rectBar.X + offset, rectBar.Y + offset, nearest, nearest);
-            g.FillEllipse((Brush)new SolidBrush(_statusColor), rectEllipse);
+            using (var _brush = new SolidBrush(_statusColor)) g.FillEllipse(_brush, rectEllipse);
             //Draw 1st text
             Rectangle rectUpText = new Rectangle(rectBar.X + rectEllipse.Width + offset * 2, rectBar.Y + nearest / 2,
                                                  rectBar.Width - nearest - offset * 2, rectBar.Height / 2);
@@ -156,11 +156,11 @@ namespace CALDEREN.Layouts
             StringFormat SF = new StringFormat();
             SF.Alignment = StringAlignment.Near;
             SF.LineAlignment = StringAlignment.Near;
-            g.DrawString(StatusText, Font, new SolidBrush(_statusColor), rectUpText, SF);
+            using (var _brush = new SolidBrush(_statusColor)) g.DrawString(StatusText, Font, _brush, rectUpText, SF);
             //Draw 2nd text
             Rectangle rectDownText = new Rectangle(offset, rectBar.Y + rectBar.Height / 2, rectBar.Width - offset, rectBar.Height / 2);
             // In the same example the lower box is (2,29), 91×26, aligned by _SF.
-            g.DrawString(Text, Font, new SolidBrush(ForeColor), rectDownText, _SF);
+            using (var _brush = new SolidBrush(ForeColor)) g.DrawString(Text, Font, _brush, rectDownText, _SF);
         }
     }
 

@@ -146,7 +146,7 @@ namespace CALDEREN.Layouts
                 Rectangle primaryRect = new Rectangle(0, 0, Width - 1, Height - 1);
 
                 // Draw the outside area
-                drawObj.FillRectangle(new SolidBrush(BackColor), primaryRect);
+                using (var _brush = new SolidBrush(BackColor)) drawObj.FillRectangle(_brush, primaryRect);
 
                 // Find the corresponding state
                 StateItem foundItem = listOfStates.Find(f => f.stValue == _statusValue);
@@ -185,13 +185,13 @@ namespace CALDEREN.Layouts
                     Color inversedColor = Color.FromArgb(BackColor.ToArgb() ^ 0xffffff);
                     // Alpha 70 over the inverted background colour gives a faint halo in the full
                     // LED square.
-                    drawObj.FillEllipse(new SolidBrush(Color.FromArgb(70, inversedColor)), ledRect);
+                    using (var _brush = new SolidBrush(Color.FromArgb(70, inversedColor))) drawObj.FillEllipse(_brush, ledRect);
 
                     // LED display rendering
                     ledRect.Inflate(-1 * BorderWidth, -1 * BorderWidth);
                     // The coloured LED is shrunk by BorderWidth on each side, so the halo shows as
                     // a ring around it (27 becomes 21).
-                    drawObj.FillEllipse(new SolidBrush(foundItem.stColor), ledRect);
+                    using (var _brush = new SolidBrush(foundItem.stColor)) drawObj.FillEllipse(_brush, ledRect);
 
                     // Draw the label
                     StringFormat StrFormat = new StringFormat();
@@ -199,7 +199,7 @@ namespace CALDEREN.Layouts
                     StrFormat.LineAlignment = StringAlignment.Center;
                     // The label is left-aligned, centred vertically, and kept inside the space to
                     // the right of the LED.
-                    drawObj.DrawString(foundItem.stLabel, Font, new SolidBrush(ForeColor), labelRect, StrFormat);
+                    using (var _brush = new SolidBrush(ForeColor)) drawObj.DrawString(foundItem.stLabel, Font, _brush, labelRect, StrFormat);
                 }
             }
 

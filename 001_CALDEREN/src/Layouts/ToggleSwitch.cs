@@ -264,17 +264,17 @@ namespace CALDEREN.Layouts
 
             int nRadius = (rect.Height/2);
 
-            g.FillRectangle(new SolidBrush(BackColor), rect.X+ nRadius, rect.Y, rect.Width - rect.Height, rect.Height);
-            g.FillEllipse(new SolidBrush(BackColor),rect.X,rect.Y,rect.Height,rect.Height);
-            g.FillEllipse(new SolidBrush(BackColor), rect.X + rect.Width - rect.Height, rect.Y, rect.Height, rect.Height);
+            using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, rect.X+ nRadius, rect.Y, rect.Width - rect.Height, rect.Height);
+            using (var _brush = new SolidBrush(BackColor)) g.FillEllipse(_brush,rect.X,rect.Y,rect.Height,rect.Height);
+            using (var _brush = new SolidBrush(BackColor)) g.FillEllipse(_brush, rect.X + rect.Width - rect.Height, rect.Y, rect.Height, rect.Height);
 
             Rectangle rectRound1 = new Rectangle(rect.X, rect.Y, rect.Height, rect.Height);
-            g.DrawArc(new Pen(BorderColor, BorderWidth), rectRound1,90,180);
-            g.DrawLine(new Pen(BorderColor, BorderWidth),rect.X+ nRadius, rect.Y, rect.X + rect.Width- nRadius, rect.Y);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawArc(_pen, rectRound1,90,180);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawLine(_pen,rect.X+ nRadius, rect.Y, rect.X + rect.Width- nRadius, rect.Y);
 
             Rectangle rectRound2 = new Rectangle(rect.X+rect.Width - rect.Height, rect.Y, rect.Height, rect.Height);
-            g.DrawLine(new Pen(BorderColor, BorderWidth), rect.X + rect.Width- nRadius, rect.Y+rect.Height, rect.X + nRadius, rect.Y + rect.Height);
-            g.DrawArc(new Pen(BorderColor, BorderWidth), rectRound2, -90, 180);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawLine(_pen, rect.X + rect.Width- nRadius, rect.Y+rect.Height, rect.X + nRadius, rect.Y + rect.Height);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawArc(_pen, rectRound2, -90, 180);
 
 
             Rectangle rectText = new Rectangle(0, innerRect.Y + BorderWidth, innerRect.Width - rectToggler.Width - 4 * BorderWidth,
@@ -286,7 +286,7 @@ namespace CALDEREN.Layouts
                     rectToggler.Location = new Point(TogglePosX_ON + BorderWidth, innerRect.Y + BorderWidth);
                 }
 
-                g.FillEllipse(new SolidBrush(BackColorON), innerRect);
+                using (var _brush = new SolidBrush(BackColorON)) g.FillEllipse(_brush, innerRect);
                 rectText.Location = new Point(innerRect.X + BorderWidth, innerRect.Y + BorderWidth);
             }
             else
@@ -296,23 +296,23 @@ namespace CALDEREN.Layouts
                     rectToggler.Location = new Point(TogglePosX_OFF + BorderWidth, innerRect.Y + BorderWidth);
                 }
 
-                g.FillEllipse(new SolidBrush(BackColor), innerRect);
+                using (var _brush = new SolidBrush(BackColor)) g.FillEllipse(_brush, innerRect);
                 rectText.Location = new Point(innerRect.X + 3 * BorderWidth + rectToggler.Width, innerRect.Y + BorderWidth);
             }
 
             // The round toggler is a circle with diameter rectToggler.Height, drawn at
             // rectToggler's location.
-            g.FillEllipse(new SolidBrush(TogglerColor), rectToggler.X, rectToggler.Y, rectToggler.Height, rectToggler.Height);
-            g.DrawEllipse(new Pen(BorderColor, BorderWidth), rectToggler.X, rectToggler.Y, rectToggler.Height, rectToggler.Height);
+            using (var _brush = new SolidBrush(TogglerColor)) g.FillEllipse(_brush, rectToggler.X, rectToggler.Y, rectToggler.Height, rectToggler.Height);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawEllipse(_pen, rectToggler.X, rectToggler.Y, rectToggler.Height, rectToggler.Height);
 
             // The faint label always shows the text of the state the switch is not in.
             if (Checked)
             {
-                g.DrawString(TextOff, Font, new SolidBrush(ForeColorSelected), rectText, _SF);
+                using (var _brush = new SolidBrush(ForeColorSelected)) g.DrawString(TextOff, Font, _brush, rectText, _SF);
             }
             else
             {
-                g.DrawString(TextOn, Font, new SolidBrush(ForeColorSelected), rectText, _SF);
+                using (var _brush = new SolidBrush(ForeColorSelected)) g.DrawString(TextOn, Font, _brush, rectText, _SF);
             }
         }
         /// <summary>
@@ -330,8 +330,8 @@ namespace CALDEREN.Layouts
             innerRect.Location = new Point(rect.X + BorderWidth, rect.Y + BorderWidth);
 
             Rectangle rectToggler = new Rectangle(((int)ToggleAnim.Value) + BorderWidth, innerRect.Y + BorderWidth, innerRect.Width / 2 - 2 * BorderWidth, innerRect.Height - 2 * BorderWidth);
-            g.FillRectangle(new SolidBrush(BackColor), rect);
-            g.DrawRectangle(new Pen(BorderColor, BorderWidth), rect);
+            using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, rect);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawRectangle(_pen, rect);
 
             Rectangle rectText = new Rectangle(0, innerRect.Y + BorderWidth, innerRect.Width - rectToggler.Width - 4 * BorderWidth,
                                                 rectToggler.Height);
@@ -342,7 +342,7 @@ namespace CALDEREN.Layouts
                     rectToggler.Location = new Point(TogglePosX_ON + BorderWidth, innerRect.Y + BorderWidth);
                 }
 
-                g.FillRectangle(new SolidBrush(BackColorON), innerRect);
+                using (var _brush = new SolidBrush(BackColorON)) g.FillRectangle(_brush, innerRect);
                 rectText.Location = new Point(innerRect.X + BorderWidth, innerRect.Y + BorderWidth);
             }
             else
@@ -352,12 +352,12 @@ namespace CALDEREN.Layouts
                     rectToggler.Location = new Point(TogglePosX_OFF + BorderWidth, innerRect.Y + BorderWidth);
                 }
 
-                g.FillRectangle(new SolidBrush(BackColor), innerRect);
+                using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, innerRect);
                 rectText.Location = new Point(innerRect.X + 3 * BorderWidth + rectToggler.Width, innerRect.Y + BorderWidth);
             }
 
-            g.FillRectangle(new SolidBrush(TogglerColor), rectToggler);
-            g.DrawRectangle(new Pen(BorderColor, BorderWidth), rectToggler);
+            using (var _brush = new SolidBrush(TogglerColor)) g.FillRectangle(_brush, rectToggler);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawRectangle(_pen, rectToggler);
 
 
             bool bDrawText = false;
@@ -410,13 +410,13 @@ namespace CALDEREN.Layouts
                 // beside it shows the other state's.
                 if (Checked)
                 {
-                    g.DrawString(TextOff, Font, new SolidBrush(ForeColorSelected), rectText, _SF);
-                    g.DrawString(TextOn, FontSelected, new SolidBrush(ForeColor), rectToggler, _SF);
+                    using (var _brush = new SolidBrush(ForeColorSelected)) g.DrawString(TextOff, Font, _brush, rectText, _SF);
+                    using (var _brush = new SolidBrush(ForeColor)) g.DrawString(TextOn, FontSelected, _brush, rectToggler, _SF);
                 }
                 else
                 {
-                    g.DrawString(TextOn, Font, new SolidBrush(ForeColorSelected), rectText, _SF);
-                    g.DrawString(TextOff, FontSelected, new SolidBrush(ForeColor), rectToggler, _SF);
+                    using (var _brush = new SolidBrush(ForeColorSelected)) g.DrawString(TextOn, Font, _brush, rectText, _SF);
+                    using (var _brush = new SolidBrush(ForeColor)) g.DrawString(TextOff, FontSelected, _brush, rectToggler, _SF);
                 }
             }
         }

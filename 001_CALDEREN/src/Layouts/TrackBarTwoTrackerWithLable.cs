@@ -225,15 +225,15 @@ namespace CALDEREN.Layouts
             // Painting needs a parent, because the corners outside the box take the parent's
             // background colour.
             g.Clear(Parent.BackColor);
-            g.FillRectangle(new SolidBrush(BackColor), rect);
-            g.DrawRectangle(new Pen(BorderColor, BorderWidth), rect);
+            using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, rect);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawRectangle(_pen, rect);
             // A translucent black overlay darkens the track while either marker is dragged.
             if (rectTrackerLow.MousePressed || rectTrackerHigh.MousePressed)
             {
                 var rect1 = innerRect;
                 rect1.Inflate(-1 * BorderWidth, -1 * BorderWidth);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(30, Color.Black)), rect1);
-                g.DrawRectangle(new Pen(Color.FromArgb(30, Color.Black), BorderWidth), rect1);
+                using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) g.FillRectangle(_brush, rect1);
+                using (var _pen = new Pen(Color.FromArgb(30, Color.Black), BorderWidth)) g.DrawRectangle(_pen, rect1);
             }
             // An image takes precedence over the label at the same end. The image is drawn in a
             // square as tall as the inner area.
@@ -256,7 +256,7 @@ namespace CALDEREN.Layouts
                 // _SF is shared by both labels, so each DrawString sets its own alignment first.
                 // LineAlignment stays centred from the constructor.
                 _SF.Alignment = StringAlignment.Near;
-                g.DrawString(TextLeft, Font, new SolidBrush(ForeColor), rect1, _SF);
+                using (var _brush = new SolidBrush(ForeColor)) g.DrawString(TextLeft, Font, _brush, rect1, _SF);
             }
             if (_imageRight != null)
             {
@@ -275,7 +275,7 @@ namespace CALDEREN.Layouts
                 var rect1 = innerRect;
                 rect1.Inflate(-1 * BorderWidth, -1 * BorderWidth);
                 _SF.Alignment = StringAlignment.Far;
-                g.DrawString(TextRight, Font, new SolidBrush(ForeColor), rect1, _SF);
+                using (var _brush = new SolidBrush(ForeColor)) g.DrawString(TextRight, Font, _brush, rect1, _SF);
             }
             Point[] pt1f = new Point[3];
             // Marker rectangles are recomputed on each paint, and OnMouseDown hit-tests against
@@ -286,23 +286,23 @@ namespace CALDEREN.Layouts
             pt1f[0] = new Point(rectTrackerLow.rectTracker.X + rectTrackerLow.rectTracker.Width, rectTrackerLow.rectTracker.Y + (rectTrackerLow.rectTracker.Height / 2));
             pt1f[1] = new Point(rectTrackerLow.rectTracker.X, rectTrackerLow.rectTracker.Y);
             pt1f[2] = new Point(rectTrackerLow.rectTracker.X, rectTrackerLow.rectTracker.Y + rectTrackerLow.rectTracker.Height);
-            g.FillPolygon(new SolidBrush(rectTrackerLow.TrackerColor), pt1f);
-            g.DrawPolygon(new Pen(rectTrackerLow.TrackerBorderColor, BorderWidth), pt1f);
+            using (var _brush = new SolidBrush(rectTrackerLow.TrackerColor)) g.FillPolygon(_brush, pt1f);
+            using (var _pen = new Pen(rectTrackerLow.TrackerBorderColor, BorderWidth)) g.DrawPolygon(_pen, pt1f);
             if (rectTrackerLow.MousePressed)
             {
-                g.FillPolygon(new SolidBrush(Color.FromArgb(30, Color.Black)), pt1f);
-                g.DrawPolygon(new Pen(Color.FromArgb(30, Color.Black), BorderWidth), pt1f);
+                using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) g.FillPolygon(_brush, pt1f);
+                using (var _pen = new Pen(Color.FromArgb(30, Color.Black), BorderWidth)) g.DrawPolygon(_pen, pt1f);
             }
             rectTrackerHigh.rectTracker = CalcTrackerRectangleHigh();
             pt1f[0] = new Point(rectTrackerHigh.rectTracker.X, rectTrackerHigh.rectTracker.Y + (rectTrackerHigh.rectTracker.Height / 2));
             pt1f[1] = new Point(rectTrackerHigh.rectTracker.X + rectTrackerHigh.rectTracker.Width, rectTrackerHigh.rectTracker.Y);
             pt1f[2] = new Point(rectTrackerHigh.rectTracker.X + rectTrackerHigh.rectTracker.Width, rectTrackerHigh.rectTracker.Y + rectTrackerHigh.rectTracker.Height);
-            g.FillPolygon(new SolidBrush(rectTrackerHigh.TrackerColor), pt1f);
-            g.DrawPolygon(new Pen(rectTrackerHigh.TrackerBorderColor, BorderWidth), pt1f);
+            using (var _brush = new SolidBrush(rectTrackerHigh.TrackerColor)) g.FillPolygon(_brush, pt1f);
+            using (var _pen = new Pen(rectTrackerHigh.TrackerBorderColor, BorderWidth)) g.DrawPolygon(_pen, pt1f);
             if (rectTrackerHigh.MousePressed)
             {
-                g.FillPolygon(new SolidBrush(Color.FromArgb(30, Color.Black)), pt1f);
-                g.DrawPolygon(new Pen(Color.FromArgb(30, Color.Black), BorderWidth), pt1f);
+                using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) g.FillPolygon(_brush, pt1f);
+                using (var _pen = new Pen(Color.FromArgb(30, Color.Black), BorderWidth)) g.DrawPolygon(_pen, pt1f);
             }
         }
         #endregion

@@ -210,30 +210,30 @@ namespace CALDEREN.Layouts
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             g.Clear(Parent.BackColor);
 
-            g.FillRectangle(new SolidBrush(BackColor), rect);
+            using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, rect);
 
 
             Rectangle rectHollow = new Rectangle(rect.X, (int)(rect.Y + (rect.Height * 0.4)), rect.Width, (int)(rect.Height * 0.2));
-            g.FillRectangle(new SolidBrush(TrackerColor), rectHollow);
+            using (var _brush = new SolidBrush(TrackerColor)) g.FillRectangle(_brush, rectHollow);
             // Invert
             if (MousePressed)
             {
                 // A 30-alpha black overlay darkens the pressed parts while a drag is active.
                 Rectangle rc = rectHollow;
                 rc.Inflate(-1 * BorderWidth, -1 * BorderWidth);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(30, Color.Black)), rc);
+                using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) g.FillRectangle(_brush, rc);
             }
 
             rectTracker = CalcTrackerRectangle();
 
-            g.FillEllipse(new SolidBrush(TrackerColor), rectTracker);
+            using (var _brush = new SolidBrush(TrackerColor)) g.FillEllipse(_brush, rectTracker);
 
             // Invert
             if (MousePressed)
             {
                 Rectangle rc = rectTracker;
                 rc.Inflate(-1 * BorderWidth, -1 * BorderWidth);
-                g.FillEllipse(new SolidBrush(Color.FromArgb(30, Color.Black)), rc);
+                using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) g.FillEllipse(_brush, rc);
             }
         }
         private void OnPaintSqueare(System.Windows.Forms.PaintEventArgs e)
@@ -242,16 +242,16 @@ namespace CALDEREN.Layouts
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             g.Clear(Parent.BackColor);
 
-            g.FillRectangle(new SolidBrush(BackColor), rect);
-            g.DrawRectangle(new Pen(BorderColor, BorderWidth), rect);
+            using (var _brush = new SolidBrush(BackColor)) g.FillRectangle(_brush, rect);
+            using (var _pen = new Pen(BorderColor, BorderWidth)) g.DrawRectangle(_pen, rect);
 
             // Invert
             if (MousePressed)
             {
                 Rectangle rc = innerRect;
                 rc.Inflate(-1 * BorderWidth, -1 * BorderWidth);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(30, Color.Black)), rc);
-                g.DrawRectangle(new Pen(Color.FromArgb(30, Color.Black), BorderWidth), rc);
+                using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) g.FillRectangle(_brush, rc);
+                using (var _pen = new Pen(Color.FromArgb(30, Color.Black), BorderWidth)) g.DrawRectangle(_pen, rc);
             }
 
             // An image takes precedence over the text on the same side.
@@ -276,7 +276,7 @@ namespace CALDEREN.Layouts
                 Rectangle rectText = innerRect;
                 // The alignment set here stays on the shared _SF for later draws.
                 _SF.Alignment = StringAlignment.Near;
-                g.DrawString(TextLeft, Font, new SolidBrush(ForeColor), rectText, _SF);
+                using (var _brush = new SolidBrush(ForeColor)) g.DrawString(TextLeft, Font, _brush, rectText, _SF);
             }
 
             if (_imageRight != null)
@@ -299,23 +299,23 @@ namespace CALDEREN.Layouts
                 Rectangle rectText = innerRect;
                 rectText.Inflate(-1 * BorderWidth, -1 * BorderWidth);
                 _SF.Alignment = StringAlignment.Far;
-                g.DrawString(TextRight, Font, new SolidBrush(ForeColor), rectText, _SF);
+                using (var _brush = new SolidBrush(ForeColor)) g.DrawString(TextRight, Font, _brush, rectText, _SF);
             }
 
             // Recomputed on each paint so the hit test in OnMouseDown matches what is on screen.
             rectTracker = CalcTrackerRectangle();
 
-            g.FillRectangle(new SolidBrush(TrackerColor), rectTracker);
-            g.DrawRectangle(new Pen(TrackerBorderColor, BorderWidth), rectTracker);
+            using (var _brush = new SolidBrush(TrackerColor)) g.FillRectangle(_brush, rectTracker);
+            using (var _pen = new Pen(TrackerBorderColor, BorderWidth)) g.DrawRectangle(_pen, rectTracker);
             int iCenter = rectTracker.X + rectTracker.Width / 2;
-            g.DrawLine(new Pen(TrackerBorderColor, BorderWidth), new Point(iCenter, rectTracker.Top + 3 * BorderWidth),
+            using (var _pen = new Pen(TrackerBorderColor, BorderWidth)) g.DrawLine(_pen, new Point(iCenter, rectTracker.Top + 3 * BorderWidth),
                                                                 new Point(iCenter, rectTracker.Bottom - 3 * BorderWidth));
             // Invert
             if (MousePressed)
             {
                 Rectangle rc = rectTracker;
-                g.FillRectangle(new SolidBrush(Color.FromArgb(30, Color.Black)), rc);
-                g.DrawRectangle(new Pen(Color.FromArgb(30, Color.Black), BorderWidth), rc);
+                using (var _brush = new SolidBrush(Color.FromArgb(30, Color.Black))) g.FillRectangle(_brush, rc);
+                using (var _pen = new Pen(Color.FromArgb(30, Color.Black), BorderWidth)) g.DrawRectangle(_pen, rc);
             }
         }
         #endregion
