@@ -146,8 +146,8 @@ namespace CALDEREN
                 Bitmap bmpLogo = Theme.logo;
 
                 using (Graphics grf = Graphics.FromImage(bmpLogo))
+                using (SolidBrush brush = new SolidBrush(System.Drawing.Color.FromArgb(200, 223, 49, 49)))
                 {
-                    SolidBrush brush = new SolidBrush(System.Drawing.Color.FromArgb(200, 223, 49, 49));
                     Int32 rectWidth = Theme.logo.Width / 3;
                     Int32 rectHeigt = Theme.logo.Height / 4;
                     // For a 120x80 logo, the rectangle is 40x20 at (75,55), 5 px in from the
@@ -163,7 +163,7 @@ namespace CALDEREN
                         new Point() {X = rectXPos, Y = rectYPos}
                     };
 
-                    grf.DrawPolygon(new Pen(brush, 5), rectPoints);
+                    using (var _pen = new Pen(brush, 5)) grf.DrawPolygon(_pen, rectPoints);
 
                     // Three points forming a V from the top corners down to two thirds of the
                     // height.
@@ -174,7 +174,7 @@ namespace CALDEREN
                         new Point() {X = rectXPos + rectWidth, Y = rectYPos}
                     };
 
-                    grf.DrawPolygon(new Pen(brush, 3), rectPoints2);
+                    using (var _pen = new Pen(brush, 3)) grf.DrawPolygon(_pen, rectPoints2);
                 }
             }
 
@@ -204,7 +204,7 @@ namespace CALDEREN
                 // sits at y = 3 + 96 - 4 - 1 = 94.
                 Int32 yPos = pbProgress.Location.Y + pbProgress.Height - height - 1;
 
-                graphics.FillRectangle(brush, 0, yPos, width, height);
+                using (brush) graphics.FillRectangle(brush, 0, yPos, width, height);
             }
             bool bLocked = muthmiMainView.WaitOne(100);
             pbProgress.BackgroundImage = bitmap;
@@ -723,7 +723,7 @@ namespace CALDEREN
                 imgview.AnimationRippleEnabled = true;
                 Bitmap bitmap = new Bitmap(100, 100);
                 Graphics graphics = Graphics.FromImage(bitmap);
-                graphics.DrawRectangle(new Pen(Color.FromArgb(142, 142, 142), 2), new Rectangle(0, 0, 100, 100));
+                using (var _pen = new Pen(Color.FromArgb(142, 142, 142), 2)) graphics.DrawRectangle(_pen, new Rectangle(0, 0, 100, 100));
                 ImageList testlist = new ImageList();
                 testlist.ImageSize = new Size(100, 100);
                 testlist.Images.Add(bitmap);

@@ -180,9 +180,9 @@ namespace CALDEREN
             Brush br_normal = new SolidBrush(this.isduItem.dark ? Theme.datagrideview_background_dark : Theme.datagrideview_background_light);
             Brush foreColor = new SolidBrush(Theme.pelvetix_text_primary_independed);
             e.DrawBackground();
-            e.Graphics.FillRectangle(br_normal, e.Bounds);
+            using (br_normal) e.Graphics.FillRectangle(br_normal, e.Bounds);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            e.Graphics.DrawString(cmb.Items[index].ToString(), e.Font,
+            using (foreColor) e.Graphics.DrawString(cmb.Items[index].ToString(), e.Font,
             foreColor, e.Bounds, StringFormat.GenericDefault);
             e.DrawFocusRectangle();
         }

@@ -153,8 +153,8 @@ namespace CALDEREN
         // Draw notification to image.
         Bitmap notificationImage = Theme.logo;
         using( Graphics tempGraphics = Graphics.FromImage( notificationImage ) )
+        using( var brush = new SolidBrush( Color.FromArgb( 200, 223, 49, 49 ) ) )
         {
-          var brush = new SolidBrush( Color.FromArgb( 200, 223, 49, 49 ) );
           // heightTriangle is the horizontal extent (a third of the width) and widthtTriangle the
           // vertical one (a quarter of the height). With a 120x120 logo these are 40 and 30, and
           // the offsets are 75 and 85, so the box spans (75,85) to (115,115), 5 px in from the
@@ -173,7 +173,7 @@ namespace CALDEREN
             new Point {X = x_offset + 0,                 Y = y_offset + 0}
           };
 
-          tempGraphics.DrawPolygon( new Pen( brush, 5 ), notificationBounds );
+          using( var _pen = new Pen( brush, 5 ) ) tempGraphics.DrawPolygon( _pen, notificationBounds );
 
           // V from the two top corners down to the centre at two thirds of the height; for the
           // 120x120 example it runs (75,85), (95,105), (115,85).
@@ -183,7 +183,7 @@ namespace CALDEREN
             new Point {X = x_offset + heightTriangle,        Y = y_offset + 0}          
           };
 
-          tempGraphics.DrawPolygon( new Pen( brush, 3 ), notification );
+          using( var _pen = new Pen( brush, 3 ) ) tempGraphics.DrawPolygon( _pen, notification );
         }
 
         // Update/re-draw icon
