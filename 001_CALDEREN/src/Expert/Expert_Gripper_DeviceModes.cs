@@ -423,7 +423,7 @@ namespace CALDEREN.Expert
         private void listViewOutward_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
         {
             Brush brush = new SolidBrush(Color.FromArgb(92, 92, 94));
-            e.Graphics.FillRectangle(brush, e.Bounds);
+            using (brush) e.Graphics.FillRectangle(brush, e.Bounds);
             //For text color change use another Brush
             e.DrawText();
         }
