@@ -158,7 +158,7 @@ namespace CALDEREN.ModBus
                 using (SolidBrush textBrush = new SolidBrush(Color.White))
                 {
                     ev.Graphics.FillRectangle(b, ev.Bounds);
-                    ev.Graphics.DrawRectangle(new Pen(Color.FromArgb(140, 140, 140), 1), ev.Bounds);
+                    using (var _pen = new Pen(Color.FromArgb(140, 140, 140), 1)) ev.Graphics.DrawRectangle(_pen, ev.Bounds);
                     var sf = new StringFormat
                     {
                         Alignment = StringAlignment.Center,
@@ -731,7 +731,7 @@ namespace CALDEREN.ModBus
                 // The bar is 7 % of the box height, e.g. 6 px for a height of 96 (6.72 truncated).
                 int BAN_BORDER_HEIGHT = (int)(this.pbProgress.Height * DRAW_FIELD_HEIGT_PROCENT / (float)100);
                 int barY = this.pbProgress.Location.Y + this.pbProgress.Height - BAN_BORDER_HEIGHT - 1;
-                g.FillRectangle(b, 0, barY, barWith, BAN_BORDER_HEIGHT);
+                using (b) g.FillRectangle(b, 0, barY, barWith, BAN_BORDER_HEIGHT);
             }
             this.pbProgress.BackgroundImage = rendering_image;
             this.pbProgress.Invalidate();
