@@ -337,6 +337,17 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
+        public void Dms_cockpit_opens_with_a_gain_that_its_iodd_does_not_list()
+        {
+            UsbWith("MFS", "DMS");
+            Write(File.ReadAllText(simFile).Replace("\nisdu 256 0 u8 1\n", "\nisdu 256 0 u8 3\n"));
+            ZG_IO_LINK_HMI window = Start(2);
+            Select(window, 1);
+            Assert.IsType<DMS_Cockpit>(View(window, "DeviceContainerCockpit", "devCockpitControl"));
+            Assert.Equal("8", View(window, "DeviceContainerCockpit", "lblFilterSizeValue")?.Text);
+        }
+
+        [Fact]
         public void Pump_cockpit_epc_switch_selects_the_pumps_energy_profile()
         {
             ZG_IO_LINK_HMI window = Open("PUMP_PI");
@@ -348,6 +359,13 @@ namespace Tests.CALDEREN
             Assert.Equal(0x30, Outputs(1)[0] & 0x30);
             Switch(epc, 0);
             Assert.Equal(0, Outputs(1)[0] & 0x30);
+
+            // A click just inside the left edge of the last item, as the switch draws it, picks that item.
+            int b = epc.BorderWidth, w = ((System.Drawing.Rectangle)typeof(MultipositionsSwitch).GetField("togglerRect", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(epc)).Width;
+            Raise(epc, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2 * b + 3 * (w + b) + 1, epc.Height / 2, 0));
+            Raise(epc, "OnClick", EventArgs.Empty);
+            Until(() => false, 300);
+            Assert.Equal(0x30, Outputs(1)[0] & 0x30);
         }
 
         [Fact]
