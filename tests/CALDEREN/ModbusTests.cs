@@ -363,6 +363,29 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
+        public void A_read_whose_input_handler_fails_leaves_the_link_to_the_other_threads()
+        {
+            master.Connect(fx.Port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId);
+            ModbusMasterClass.EventOnNewInputValues failing = () => throw new InvalidOperationException("handler");
+            try
+            {
+                master.onNewInputValuesEvent += failing;
+                Assert.Throws<InvalidOperationException>(() => master.ReadHoldingRegisters(0, 1));
+                master.onNewInputValuesEvent -= failing;
+                ushort[] read = null;
+                var other = new Thread(() => read = master.ReadHoldingRegisters(0, 16)) { IsBackground = true };
+                other.Start();
+                Assert.True(other.Join(5000), "the other thread waits for the link");
+                Assert.Equal(16, read.Length);
+            }
+            finally
+            {
+                master.onNewInputValuesEvent -= failing;
+                master.Disconnect();
+            }
+        }
+
+        [Fact]
         public void An_exception_response_or_a_corrupted_answer_counts_as_no_answer()
         {
             master.Connect(fx.Port, ModbusSlaveFixture.Baud, ModbusSlaveFixture.SlaveId);
