@@ -238,6 +238,47 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
+        public void Ejector_work_piece_is_exported_and_imported_back_with_its_settings()
+        {
+            // The ejector on the SCM's first port.
+            string dataFile = Environment.GetEnvironmentVariable("IOLINK_SIM_FILE");
+            string simFile = Path.Combine(Path.GetTempPath(), "iolink_sim_ejector_" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(simFile, File.ReadAllText(dataFile).Replace("IOLM-SIM-1\nport 0 GRIPPER_ADV\n", "IOLM-SIM-1\nport 0 EJECTOR\n"));
+            Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", simFile);
+            try
+            {
+                ConnectUdp();
+                Recb_Interface recb = Recb_Interface.GetInstance();
+                recb.Inititialize(CreateDevice(E_DEVICE_PROFILES.RECB_1C, E_DEVICE_TYPES.RECB, 0));
+                recb.SetResetPointRP1(0, 160);
+                recb.SaveToWorkPiece(5);
+                string folder = Path.GetFullPath("c:/Temp/Pelvetix_Group/WorkPieces");
+                string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+                new WorkPieceExportImport().ExportAllSettings();
+                string file = Directory.GetFiles(folder).Except(before).Single();
+                recb.DeleteWorkPiece(5);
+                Assert.Equal(E_WP_STATE.free, (E_WP_STATE)((dynamic)recb.ReadWorkPiece(5)).u8_Busy);
+
+                WhenShown<WorkPieceImportDialog>(dialog =>
+                {
+                    ListBox files = Find<ListBox>(dialog, "listBoxFiles");
+                    files.SelectedIndex = files.Items.Cast<string>().ToList().FindIndex(f => f.EndsWith(Path.GetFileName(file)));
+                    Click(dialog, "btnImport");
+                });
+                new WorkPieceExportImport().ImportAllSettings();
+                dynamic wp = recb.ReadWorkPiece(5);
+                Assert.Equal(E_WP_STATE.writen, (E_WP_STATE)wp.u8_Busy);
+                Assert.Equal(160, (int)wp.profEjectors[0].resetPointRP1);
+            }
+            finally
+            {
+                Recb_Interface.GetInstance().ResetInterface();
+                Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", dataFile);
+                File.Delete(simFile);
+            }
+        }
+
+        [Fact]
         public void Production_profile_two_puts_its_work_pieces_into_the_scm_for_both_ports()
         {
             ConnectUdp();
