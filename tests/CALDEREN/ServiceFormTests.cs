@@ -336,6 +336,12 @@ namespace Tests.CALDEREN
             Find<RichTextBox>(isdu, "rtbIndexWrite").Text = "24";
             Type(Find<RichTextBox>(isdu, "rtbValueWrtie"), "cell 9");
             Assert.Equal("cell 9", Isdu(2, 0x18));
+            // A mistyped index is refused with a message, not written to index 0.
+            Func<string> refused = Answer("Input error");
+            Find<RichTextBox>(isdu, "rtbIndexWrite").Text = "2x4";
+            Type(Find<RichTextBox>(isdu, "rtbValueWrtie"), "cell 7");
+            Assert.False(string.IsNullOrEmpty(refused()));
+            Assert.NotEqual("cell 7", Isdu(2, 0));
             Click(isdu, "btnWriteInAAscii");
             Find<RichTextBox>(isdu, "rtbIndexWrite").Text = "0xFA0";
             Type(Find<RichTextBox>(isdu, "rtbValueWrtie"), "u16(0x1234) ff");
@@ -367,6 +373,14 @@ namespace Tests.CALDEREN
             outputs.Text = "01 02 03 04 05 06 07 08 09 0A 0B 0C 0D 0E 0F 10";
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(outputs, new object[] { new KeyPressEventArgs('\r') });
             byte[] written = new byte[16];
+            util.IOLINK_ReadPortOutputs(0, ref written);
+            Assert.Equal(Enumerable.Range(1, 16).Select(i => (byte)i), written.Take(16));
+
+            // Mistyped hex is refused with a message; the outputs keep what was written.
+            Func<string> refused = Answer("Input error");
+            outputs.Text = "0G 02";
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(outputs, new object[] { new KeyPressEventArgs('\r') });
+            Assert.StartsWith("Invalide PDU value.", refused());
             util.IOLINK_ReadPortOutputs(0, ref written);
             Assert.Equal(Enumerable.Range(1, 16).Select(i => (byte)i), written.Take(16));
         }
@@ -413,6 +427,10 @@ namespace Tests.CALDEREN
             TestLanguage.WhenShown<MessageBoxDialog>(dialog => Click(dialog, "btnOk"));
             Click(panel, "btnFactoryReset");
             Assert.Equal("130", util.IOLINK_ReadIsdu(4, 2, 0, E_DATA_TYPE.UINT8));
+
+            // With the device gone, Reset writes nothing and does not fail.
+            wi.actDevInterface = null;
+            Click(panel, "btnResetCycleCounter");
         }
 
         [Fact]
