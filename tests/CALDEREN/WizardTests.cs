@@ -379,6 +379,14 @@ namespace Tests.CALDEREN
             Assert.Equal("recb_vacuum_off_CM_Autoset", PageName);
             Press("btnVacuumOff", true);
             Assert.Equal(0x0A, Outputs()[0] & 0x0B);
+            // No warning while the acknowledgement is awaited (the page checks once a second).
+            int warnings = 0;
+            var closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.OfType<MessageBoxDialog>().Where(f => f.Visible).ToList()) { warnings++; box.Close(); } };
+            closer.Start();
+            for (DateTime end = DateTime.Now.AddMilliseconds(2500); DateTime.Now < end; Thread.Sleep(20)) DoEvents();
+            closer.Dispose();
+            Assert.Equal(0, warnings);
             EjectorInputs(0x0C, 0);
             Assert.Equal(0, Outputs()[0] & 0x08);
             Press("btnVacuumOff", false);
