@@ -180,9 +180,9 @@ namespace CALDEREN
             Brush br_normal = new SolidBrush(this.isduItem.dark ? Theme.datagrideview_background_dark : Theme.datagrideview_background_light);
             Brush foreColor = new SolidBrush(Theme.pelvetix_text_primary_independed);
             e.DrawBackground();
-            e.Graphics.FillRectangle(br_normal, e.Bounds);
+            using (br_normal) e.Graphics.FillRectangle(br_normal, e.Bounds);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            e.Graphics.DrawString(cmb.Items[index].ToString(), e.Font,
+            using (foreColor) e.Graphics.DrawString(cmb.Items[index].ToString(), e.Font,
             foreColor, e.Bounds, StringFormat.GenericDefault);
             e.DrawFocusRectangle();
         }
@@ -343,7 +343,7 @@ namespace CALDEREN
                 if (Controls["value_control"].GetType() == typeof(TexBoxEx))
                     dict.Add(column_names[3], (Controls["value_control"] as TexBoxEx).Text);
                 else if (Controls["value_control"].GetType() == typeof(ComboBox ))
-                    dict.Add(column_names[3], (Controls["value_control"] as ComboBox).SelectedValue.ToString());
+                    dict.Add(column_names[3], (Controls["value_control"] as ComboBox).SelectedValue != null ? (Controls["value_control"] as ComboBox).SelectedValue.ToString() : Controls["value_control"].Text);
                 else
                     dict.Add(column_names[3], string.Empty);
             }

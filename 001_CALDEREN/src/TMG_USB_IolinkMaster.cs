@@ -351,7 +351,8 @@ namespace CALDEREN
         public void ReadPortInputs(int Port)
         {
             // Mutex --------------
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            if (!mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec))
+                return;
 
             var port = GetPort(Port);
             E_IOL_COMMUNICATION_ERROR retStatus = E_IOL_COMMUNICATION_ERROR.none;
@@ -387,7 +388,8 @@ namespace CALDEREN
         public void ReadPortIsdu(int Port, int Index, int Subindex, ref byte[] data, ref int ErrorCode)
         {
             // Mutex --------------
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            if (!mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec))
+                return;
 
             var port = GetPort(Port);
             try
@@ -419,7 +421,7 @@ namespace CALDEREN
         public void WritePortOutputs(int Port, ref byte[] data)
         {
             // Mutex --------------
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
 
             var port = GetPort(Port);
             try
@@ -437,7 +439,8 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
         }
 
@@ -449,7 +452,8 @@ namespace CALDEREN
         public void ReadPortOutputs(int Port, ref byte[] data)
         {
             // Mutex --------------
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            if (!mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec))
+                return;
 
             var port = GetPort(Port);
             try
@@ -480,7 +484,7 @@ namespace CALDEREN
         /// <param name="data"></param>
         public void WritePortIsdu(int Port, int Index, int Subindex, ref byte[] data, ref int ErrorCode)
         {
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
             var port = GetPort(Port);
             try
             {
@@ -497,13 +501,14 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
         }
 
         public E_IOL_COMMUNICATION_ERROR ReadPortMode(int Port, bool OnlyStatus)
         {
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
 
             var port = GetPort(Port);
             try
@@ -526,7 +531,8 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
 
         }
@@ -564,7 +570,7 @@ namespace CALDEREN
         {
             List<string> InfoList = new List<string>();
 
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
             try
             {
                 clsTMGIOLUSBIF20.clsDllInfo DllInfo = new clsTMGIOLUSBIF20.clsDllInfo();
@@ -574,7 +580,7 @@ namespace CALDEREN
                 InfoList.Add(" ");
 
                 // Hardware revisions are read from IOLM only when the last recorded state is ok.
-                if (_State == E_IOLINK_MASTER_STATS.e_state_ok)
+                if (_State == E_IOLINK_MASTER_STATS.e_state_ok && IOLM != null)
                 {
                     InfoList.Add("IO-Link USB V2 Master");
                     InfoList.Add("    Firmware Revision:      " + IOLM.RevisionFirmware);
@@ -585,7 +591,8 @@ namespace CALDEREN
             }
             finally
             {
-                mutIoLinkTMG_Dll.ReleaseMutex();
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
             }
 
         }
@@ -608,14 +615,20 @@ namespace CALDEREN
         {
             ushort EventCode = 0;
 
-            mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
+            bool bLocked = mutIoLinkTMG_Dll.WaitOne(MutexWaitTimeInMsec);
 
-            // Port is used directly as an index into IOLM.Port. This matches the ids assigned
-            // during the scan.
-            IOLM.LastEvent.IOL_ReadEvent(ref IOLM.Port[Port].DeviceState);
-            EventCode = IOLM.LastEvent.EventCode;
-
-            mutIoLinkTMG_Dll.ReleaseMutex();
+            try
+            {
+                // Port is used directly as an index into IOLM.Port. This matches the ids assigned
+                // during the scan.
+                IOLM.LastEvent.IOL_ReadEvent(ref IOLM.Port[Port].DeviceState);
+                EventCode = IOLM.LastEvent.EventCode;
+            }
+            finally
+            {
+                if (bLocked)
+                    mutIoLinkTMG_Dll.ReleaseMutex();
+            }
 
             return EventCode;
         }

@@ -34,6 +34,8 @@ namespace CALDEREN.Cockpit
         public HSC_Cockpit()
         {
             InitializeComponent();
+            // Removes the subscription made in Load once the control is disposed.
+            Disposed += (s, e) => _hscInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
         }
 
         public void ChangeFormLanguage()
@@ -166,7 +168,7 @@ namespace CALDEREN.Cockpit
             this.tl_HSC_Cocpit.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 63F));
             this.tl_HSC_Cocpit.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 8.5F));
             this.tl_HSC_Cocpit.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 8.5F));
-            this.tl_HSC_Cocpit.Controls.Add(this.btnSave, 4, 2);
+            this.tl_HSC_Cocpit.Controls.Add(this.btnSave, 3, 2);
             this.tl_HSC_Cocpit.Controls.Add(this.expert_HSC_Monitor1, 0, 1);
             this.tl_HSC_Cocpit.Controls.Add(this.lblDeviceName, 0, 0);
             this.tl_HSC_Cocpit.Controls.Add(this.isdu_tgc, 1, 1);

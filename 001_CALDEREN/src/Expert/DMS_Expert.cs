@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using CALDEREN.Enums;
@@ -61,6 +62,12 @@ namespace CALDEREN.Expert
 
             // Double buffering reduces flicker while views are swapped and fonts resized.
             this.DoubleBuffered = true;
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                dms_interface.onDmsCscChangeEvent -= new DMS_Interface.EventSomethigChanged(OnDmsCscChange);
+                _wInterface.onServiceViewClosedExternEvent -= new WizardInterface.EventSomethigChanged(OnServiceViewClosedExtern);
+            };
         }
 
         #endregion
@@ -151,7 +158,7 @@ namespace CALDEREN.Expert
                     tl_DmsExpert.Controls["expert_isdu"].Dispose();
                 }
 
-                foreach (Control item in tl_DmsExpert.Controls)
+                foreach (Control item in tl_DmsExpert.Controls.Cast<Control>().ToList())
                 {
                     tl_DmsExpert.Controls.Remove(item);
                     item.Dispose();

@@ -67,8 +67,13 @@ namespace CALDEREN.Expert
             // presses no matter which window has focus, so hook_KeyPressed filters by the active
             // window title.
             RegisterHotKeys();
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys and handlers end with it.
+            Disposed += (s, e) =>
+            {
+                hook.Dispose();
+                _wInterface.onServiceViewClosedExternEvent -= new WizardInterface.EventSomethigChanged(this.OnServiceViewClosedExtern);
+                _decapperInterface.onDecapperPdiChangeEvent -= new Decapper_Interface.EventSomethigChangedWithParam(onDecapperPdiChange);
+            };
 
             // This only runs when the handle goes away while the control is not disposing; the
             // disposing path is handled in VisibleChanged. Once the hook is disposed here, a
@@ -830,8 +835,8 @@ namespace CALDEREN.Expert
             // 
             // lblDeviceName
             // 
-            this.lblDeviceName.AutoSize = true;
-            this.lblDeviceName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblDeviceName.AutoSize = false;
+            this.lblDeviceName.Dock = System.Windows.Forms.DockStyle.None;
             this.lblDeviceName.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDeviceName.ForeColor = System.Drawing.Color.White;
             this.lblDeviceName.Location = new System.Drawing.Point(0, 0);

@@ -260,6 +260,13 @@ namespace CALDEREN.Expert
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _dms_interface.onChangedUnitCodeEvent -= OnChangeUnitCode;
+                _dms_interface.onDmsPdiChangeEvent -= onDmsPdiChange;
+                _dms_interface.onDeviceModeChangeEvent -= OnDeviceModeChange;
+                _dms_interface.onDmsErrorChangeEvent -= OnErrorChangeEvent;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();

@@ -33,6 +33,12 @@ namespace CALDEREN.Expert
             // is resized.
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
+                _flexShimInterface.onDevicePdiChangeEvent -= onDeviceUnitPdiChange;
+            };
         }
         public void ChangeFormLanguage()
         {
@@ -241,16 +247,14 @@ namespace CALDEREN.Expert
                     if (ExpertActiveViewList.Contains(E_EXPERTVIEWS.pdu))
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.pdu);
-                        if (Controls["expert_pdu"] != null)
-                            Controls.Remove(Controls["expert_pdu"]);
+                        if (Controls["expert_pdu"] != null) { Control ctrl = Controls["expert_pdu"]; Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
                 case E_EXPERTVIEWS.isdu:
                     if (ExpertActiveViewList.Contains(E_EXPERTVIEWS.isdu))
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.isdu);
-                        if (Controls["expert_isdu"] != null)
-                            Controls.Remove(Controls["expert_isdu"]);
+                        if (Controls["expert_isdu"] != null) { Control ctrl = Controls["expert_isdu"]; Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
                 default:
@@ -311,7 +315,7 @@ namespace CALDEREN.Expert
         }
         private void HotKeyPressed(Keys presstKey)
         {
-            if (Controls["expert_pdu"] != null)
+            if (Controls["expert_pdu"] is Expert_Decapper_PDU)
             {
                 (Controls["expert_pdu"] as Expert_Decapper_PDU).HotKeyPressed(presstKey);
             }

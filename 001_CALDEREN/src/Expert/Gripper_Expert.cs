@@ -50,8 +50,15 @@ namespace CALDEREN.Expert
             UpdateStyles();
 
             RegisterHotKeys();
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys and handlers end with it.
+            Disposed += (s, e) =>
+            {
+                hook.Dispose();
+                _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
+                _gripperInterface.onAutomaticTimeChangeEvent -= onAutomaticTimeChanged;
+                _gripperInterface.onDeviceModeChangedEvent -= onDeviceModeChanged;
+            };
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
             _gripperInterface.onDeviceModeChangedEvent += onDeviceModeChanged;
             _gripperInterface.onAutomaticTimeChangeEvent += onAutomaticTimeChanged;
@@ -517,8 +524,8 @@ namespace CALDEREN.Expert
 
         private void CreateDeviceExpert()
         {
-            // The list is cleared first because AddView adds an entry only when it creates the
-            // control.
+            // The list is cleared first and rebuilt by AddView, which records an entry for each
+            // view it adds or finds already present.
             ExpertActiveViewList.Clear();
             AddView(E_EXPERTVIEWS.device);
             AddView(E_EXPERTVIEWS.pdu);
@@ -549,7 +556,7 @@ namespace CALDEREN.Expert
             {
                 case E_EXPERTVIEWS.device:
                     // The control name is the guard against adding a view twice. The list entry is
-                    // only added when the control is actually created.
+                    // added when the control is created, or restored if the control already exists.
                     if (this.Controls["expert_device"] == null)
                     {
                         if (!ProgrammSettingsUtil.ProgSettings.expert_fine_tunung)
@@ -566,6 +573,10 @@ namespace CALDEREN.Expert
                             device.Dock = DockStyle.None;
                             this.Controls.Add(device);
                         }
+                        ExpertActiveViewList.Add(_view);
+                    }
+                    else if (!ExpertActiveViewList.Contains(_view))
+                    {
                         ExpertActiveViewList.Add(_view);
                     }
                     break;
@@ -749,7 +760,7 @@ namespace CALDEREN.Expert
                 {
                     this.Controls["expert_isdu"].Dispose();
                 }
-                foreach (Control c in this.Controls)
+                foreach (Control c in this.Controls.Cast<Control>().ToList())
                 {
                     this.Controls.Remove(c);
                     c.Dispose();
@@ -878,8 +889,7 @@ namespace CALDEREN.Expert
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.device);
 
-                        if (this.Controls["expert_device"] != null)
-                            this.Controls.Remove(this.Controls["expert_device"]);
+                        if (this.Controls["expert_device"] != null) { Control ctrl = this.Controls["expert_device"]; this.Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
 
@@ -891,11 +901,16 @@ namespace CALDEREN.Expert
 
                         if (this.Controls["expert_pdu"] != null)
                         {
-                            this.Controls.Remove(this.Controls["expert_pdu"]);
+                            Control pduView = this.Controls["expert_pdu"];
+                            this.Controls.Remove(pduView);
+                            pduView.Dispose();
                         }
                         if (this.Controls["expert_dev_modes"] != null)
                         {
-                            this.Controls.Remove(this.Controls["expert_dev_modes"]);
+                            Control devModesView = this.Controls["expert_dev_modes"];
+                            (devModesView as Expert_Gripper_DeviceModes).onDeviceModeSelectedEvent -= onDeviceModeSelected;
+                            this.Controls.Remove(devModesView);
+                            devModesView.Dispose();
                         }
                     }
                     break;
@@ -905,8 +920,7 @@ namespace CALDEREN.Expert
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.isdu);
 
-                        if (this.Controls["expert_isdu"] != null)
-                            this.Controls.Remove(this.Controls["expert_isdu"]);
+                        if (this.Controls["expert_isdu"] != null) { Control ctrl = this.Controls["expert_isdu"]; this.Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
 

@@ -78,8 +78,13 @@ namespace CALDEREN.Expert
             // Hotkeys are registered in the constructor, so they work as soon as the control
             // exists, before Load runs.
             RegisterHotKeys();
-            // Mono raises no VisibleChanged while a control is disposed: the hot keys end with it.
-            Disposed += (s, e) => hook.Dispose();
+            // Mono raises no VisibleChanged while a control is disposed: the hot keys and handlers end with it.
+            Disposed += (s, e) =>
+            {
+                hook.Dispose();
+                _wInterface.onServiceViewClosedExternEvent -= OnServiceViewClosedExtern;
+                _swivelUnitInterface.onDevicePdiChangeEvent -= onDeviceUnitPdiChange;
+            };
 
 
             // Releases the hook when the handle is destroyed outside disposal. During disposal the
@@ -558,8 +563,7 @@ namespace CALDEREN.Expert
         }
 
         /// <summary>
-        /// The view is only removed from Controls and not disposed. AddView builds a new one next
-        /// time.
+        /// The view is removed from Controls and disposed. AddView builds a new one next time.
         /// </summary>
         private void RemoveView(E_EXPERTVIEWS view)
         {
@@ -570,8 +574,7 @@ namespace CALDEREN.Expert
                     if (ExpertActiveViewList.Contains(E_EXPERTVIEWS.pdu))
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.pdu);
-                        if (Controls["expert_pdu"] != null)
-                            Controls.Remove(Controls["expert_pdu"]);
+                        if (Controls["expert_pdu"] != null) { Control ctrl = Controls["expert_pdu"]; Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
 
@@ -579,8 +582,7 @@ namespace CALDEREN.Expert
                     if (ExpertActiveViewList.Contains(E_EXPERTVIEWS.isdu))
                     {
                         ExpertActiveViewList.Remove(E_EXPERTVIEWS.isdu);
-                        if (Controls["expert_isdu"] != null)
-                            Controls.Remove(Controls["expert_isdu"]);
+                        if (Controls["expert_isdu"] != null) { Control ctrl = Controls["expert_isdu"]; Controls.Remove(ctrl); ctrl.Dispose(); }
                     }
                     break;
             }
@@ -693,8 +695,8 @@ namespace CALDEREN.Expert
             // 
             // lblDeviceName
             // 
-            this.lblDeviceName.AutoSize = true;
-            this.lblDeviceName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblDeviceName.AutoSize = false;
+            this.lblDeviceName.Dock = System.Windows.Forms.DockStyle.None;
             this.lblDeviceName.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDeviceName.ForeColor = System.Drawing.Color.White;
             this.lblDeviceName.Location = new System.Drawing.Point(0, 0);

@@ -41,6 +41,8 @@ namespace CALDEREN.ModBus
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
             _shouldStop = false;
+            // Mono raises no VisibleChanged while a control is disposed: the register reads stop with it.
+            Disposed += (s, e) => _shouldStop = true;
 
         }
         #region member functions
@@ -63,6 +65,8 @@ namespace CALDEREN.ModBus
         private void ClearContainer()
         {
             
+            foreach (Control c in tl_regs_container.Controls.Cast<Control>().ToList())
+                c.Dispose();
             tl_regs_container.Controls.Clear();
             tl_regs_container.RowStyles.Clear();
             tl_regs_container.ColumnStyles.Clear();
@@ -109,9 +113,8 @@ namespace CALDEREN.ModBus
                 _shouldStop = false;
                 Console.WriteLine("----> Thread FillIsduContainer Start");
                 thFillIsduContainer.Start();
-                // The field is cleared right after Start, so it never refers to a running fill.
+                // The field is cleared when the fill finishes, so it refers to a running fill.
                 // The thread keeps going after the "End" line is logged.
-                thFillIsduContainer = null;
                 Console.WriteLine("<---- Thread FillIsduContainer End");
             }
 
@@ -145,6 +148,7 @@ namespace CALDEREN.ModBus
                     }
                 }
             }
+            thFillIsduContainer = null;
         }
         #endregion
 

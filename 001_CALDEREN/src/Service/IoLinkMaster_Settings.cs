@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Languages;
 using CALDEREN.Interfaces;
@@ -219,7 +220,7 @@ namespace CALDEREN.Service
             // caption.
             if (this.Disposing)
             {
-                foreach(Control ctrl in tl_MasterSettings.Controls)
+                foreach(Control ctrl in tl_MasterSettings.Controls.Cast<Control>().ToList())
                 {
                     tl_MasterSettings.Controls.Remove(ctrl);
                     ctrl.Dispose();
@@ -231,7 +232,7 @@ namespace CALDEREN.Service
         private void IoLinkMaster_Settings_Resize(object sender, System.EventArgs e)
         {
             // A minimized control has height 0, and a Font of size 0 cannot be created.
-            if (this.ClientSize == new Size(0, 0)) return; // minimize
+            if (this.ClientSize.Height == 0) return; // minimize
 
             // 773 is the reference height: at the designed 613 px the caption is 12 * 613 / 773 ≈
             // 9.5 pt, and at 1546 px it is 24 pt.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
@@ -88,7 +89,7 @@ namespace CALDEREN.Wizard
                         _scm_interface.HMI_Master = true;
                     }
                 }
-                while (!IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex < this.tabWizardPages.TabCount);
+                while (this.tabWizardPages.SelectedTab != null && !IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex < this.tabWizardPages.TabCount);
             }
         }
         /// <summary>
@@ -105,7 +106,7 @@ namespace CALDEREN.Wizard
                     if (actualIndex > 0)
                         this.tabWizardPages.SelectedIndex--;
                 }
-                while (!IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex > 0);
+                while (this.tabWizardPages.SelectedTab != null && !IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex > 0);
             }
         }
 
@@ -293,9 +294,9 @@ namespace CALDEREN.Wizard
         private void RemoveAllPages()
         {
             _Pages.Clear();
-            foreach (TabPage tp in tabWizardPages.TabPages)
+            foreach (TabPage tp in tabWizardPages.TabPages.Cast<TabPage>().ToList())
             {
-                foreach (Control c in tp.Controls)
+                foreach (Control c in tp.Controls.Cast<Control>().ToList())
                 {
                     tp.Controls.Remove(c);
                     foreach (Control c1 in c.Controls)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Enums;
 using CALDEREN.Interfaces;
@@ -50,6 +51,8 @@ namespace CALDEREN.Wizard
             this.tabWizardPages.Visible = false;
             this.DoubleBuffered(true);
             last_fTuning_state = Convert.ToInt16(ProgrammSettingsUtil.ProgSettings.expert_fine_tunung);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onStartNewWorkPieceSettings -= new Interfaces.Gripper_Interface.EventSomethigChanged(OnStartNewWPSettings);
         }
 
         /// <summary>
@@ -120,7 +123,7 @@ namespace CALDEREN.Wizard
                         _scm_interface.HMI_Master = true;
                     }                   
                 }
-                while (!IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex < this.tabWizardPages.TabCount);
+                while (this.tabWizardPages.SelectedTab != null && !IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex < this.tabWizardPages.TabCount);
             }
         }
         /// <summary>
@@ -138,7 +141,7 @@ namespace CALDEREN.Wizard
                     if (actualIndex > 0)
                         this.tabWizardPages.SelectedIndex--;                  
                 }
-                while (!IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex > 0);
+                while (this.tabWizardPages.SelectedTab != null && !IsTabToShow(this.tabWizardPages.SelectedTab.Name) && this.tabWizardPages.SelectedIndex > 0);
             }
         }
 
@@ -406,9 +409,9 @@ namespace CALDEREN.Wizard
         private void RemoveAllPages()
         {
             _Pages.Clear();
-            foreach (TabPage tp in tabWizardPages.TabPages)
+            foreach (TabPage tp in tabWizardPages.TabPages.Cast<TabPage>().ToList())
             {
-                foreach (Control c in tp.Controls)
+                foreach (Control c in tp.Controls.Cast<Control>().ToList())
                 {
                     tp.Controls.Remove(c);
                     foreach (Control c1 in c.Controls)

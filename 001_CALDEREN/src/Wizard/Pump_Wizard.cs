@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Interfaces;
 using CALDEREN.Layouts;
@@ -24,6 +25,8 @@ namespace CALDEREN.Wizard
             // Stays hidden until the Load handler has built the first page.
             tabWizardPages.Visible = false;
             this.DoubleBuffered = true;
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _pumpInterface.onStartNewWorkPieceSettings -= OnStartNewWPSettings;
         }
 		public void UpdateView()
         {
@@ -66,7 +69,7 @@ namespace CALDEREN.Wizard
                     }
                     // IsTabToShow returns true for every tab, so this loop runs once; it would
                     // repeat only to skip over a hidden tab.
-                    b = (IsTabToShow(tabWizardPages.SelectedTab.Name) == false) && (tabWizardPages.SelectedIndex < tabWizardPages.TabCount);
+                    b = (tabWizardPages.SelectedTab != null) && (IsTabToShow(tabWizardPages.SelectedTab.Name) == false) && (tabWizardPages.SelectedIndex < tabWizardPages.TabCount);
                 } while (b);             
             }
         }
@@ -82,7 +85,7 @@ namespace CALDEREN.Wizard
                     if (index > 0)
                         tabWizardPages.SelectedIndex--;
                     // The same skip loop going backwards; it stops at the first tab.
-                    b = (IsTabToShow(tabWizardPages.SelectedTab.Name) == false) && (tabWizardPages.SelectedIndex > 0);
+                    b = (tabWizardPages.SelectedTab != null) && (IsTabToShow(tabWizardPages.SelectedTab.Name) == false) && (tabWizardPages.SelectedIndex > 0);
                 } while (b);      
             }
         }
@@ -224,9 +227,9 @@ namespace CALDEREN.Wizard
         {
             // Emptied so that the next CreateDeviceWizard starts from an empty list.
             _Pages.Clear();           
-            foreach (TabPage tabPage in tabWizardPages.TabPages)
+            foreach (TabPage tabPage in tabWizardPages.TabPages.Cast<TabPage>().ToList())
             {
-                foreach (Control outerControl in tabPage.Controls)
+                foreach (Control outerControl in tabPage.Controls.Cast<Control>().ToList())
                 {
                     tabPage.Controls.Remove(outerControl);
                     foreach (Control innerControl in outerControl.Controls)

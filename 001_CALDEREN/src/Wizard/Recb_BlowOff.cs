@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using CALDEREN.Themes;
@@ -89,6 +90,8 @@ namespace CALDEREN.Wizard
             toggleSwitchMode.TogglerColor = Theme.primary;
 
             tlVacuumOff.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         void CallBackBlowTime(long value, int param2 = 0)
@@ -113,6 +116,7 @@ namespace CALDEREN.Wizard
             UpdateView();
             ChangeFormLanguage();
 
+            Recb_Interface.GetInstance().onDeviceStateChangedEvent -= OnDeviceStateChanged;
             Recb_Interface.GetInstance().onDeviceStateChangedEvent += OnDeviceStateChanged;
 
             tlVacuumOff.Visible = true;
@@ -230,6 +234,7 @@ namespace CALDEREN.Wizard
         {
             if (Visible && !Disposing)
             {
+                _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                 UpdateView();
             }
@@ -241,7 +246,7 @@ namespace CALDEREN.Wizard
                 _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _recbInterface.SetVacuumCmd(false, activeCircle);
 
-                foreach (Control c in tlVacuumOff.Controls)
+                foreach (Control c in tlVacuumOff.Controls.Cast<Control>().ToList())
                 {
                     tlVacuumOff.Controls.Remove(c);
                     c.Dispose();

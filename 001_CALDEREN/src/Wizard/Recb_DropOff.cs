@@ -36,6 +36,8 @@ namespace CALDEREN.Wizard
             btnVacuumOff.ForeColor = Theme.galdelia_button_text;
             btnVacuumOff.BorderColor = Theme.galdelia_button_boarder;
             tlVacuumOff.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void Recb_DropOff_Load(object sender, EventArgs e)
@@ -57,6 +59,7 @@ namespace CALDEREN.Wizard
             UpdateView();
             ChangeFormLanguage();
 
+            _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
             tlVacuumOff.Visible = true;
         }
@@ -89,6 +92,7 @@ namespace CALDEREN.Wizard
         void UpdateView()
         {
             PdInEjector ejector = _recbInterface.GetPdInActiveEjector();
+            if (ejector == null) return;
             //wenn nur der CMautoset gesetzt wurde, die anderen aber nicht zutreffen dann darf hier nicht weiter gearbeitet werden
             if (CM_Autoset_FormMode && !ejector.CMAutoset) _wInterface.bForcedNoNext = true;
             else _wInterface.bForcedNoNext = !ejector.SP3PartDetached;
@@ -174,6 +178,7 @@ namespace CALDEREN.Wizard
         {
             if(Visible && !Disposing)
             {
+                _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                 this.UpdateView();
             }
@@ -222,17 +227,17 @@ namespace CALDEREN.Wizard
 
         private void timerCheckCMAutosetAck_Tick(object sender, EventArgs e)
         {
-            bool bBlockWarning = false;
+            bool bBlockWarning = true;
 
             CM_Autoset_Timeout++;
             PdInEjector ejector = _recbInterface.GetPdInActiveEjector();
             // The timer runs at 1000 ms, so the request is dropped on the 15th tick, about 15 s
-            // after the press, and no warning is shown on that path.
+            // after the press, and the warning is shown only on that path.
             if (CM_Autoset_Timeout > 14)
             {
                 timerCheckCMAutosetAck.Enabled = false;
                 _recbInterface.SetCMAutoset(false, activeCircle);
-                bBlockWarning = true;
+                bBlockWarning = false;
                 CM_Autoset_FormMode = false;
             }
             else if (ejector.CMAutoset)
@@ -241,8 +246,8 @@ namespace CALDEREN.Wizard
                 _recbInterface.SetCMAutoset(false, activeCircle);
                 CM_Autoset_FormMode = false;
             }
-            // The warning dialog is skipped only on the timeout tick; every other tick, including
-            // the one that sees the acknowledgement, shows it.
+            // The warning dialog is shown only on the timeout tick, after the timer has stopped;
+            // every other tick, including the one that sees the acknowledgement, skips it.
             if (!bBlockWarning)
             {
                 

@@ -29,6 +29,8 @@ namespace CALDEREN.Wizard
             btnVacuumOn.BorderColor = Theme.galdelia_button_boarder;
 
             tlVacuumOn.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void Recb_Vacuum_On_Load(object sender, EventArgs e)
@@ -58,6 +60,7 @@ namespace CALDEREN.Wizard
             _recbInterface.SetDrop(false, activCircle);
             _recbInterface.SetProfile(0, activCircle);
 
+            _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
         }
 
@@ -189,6 +192,7 @@ namespace CALDEREN.Wizard
                     // Each time the step is shown again, the operator must press the button again
                     // before Next is released.
                     bButtonClicked = false;
+                    _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                     _recbInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                     UpdateView();
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Constants;
 using static CALDEREN.Description.GalneRel;
@@ -28,6 +29,8 @@ namespace CALDEREN.Wizard
         {
             InitializeComponent();
             tlVacuumSetup.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void SleiderControlsSetings()
@@ -278,7 +281,7 @@ namespace CALDEREN.Wizard
             {
                 _recbInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _recbInterface.SetVacuumCmd(false, activCircle);
-                foreach (Control cl in this.tlVacuumSetup.Controls)
+                foreach (Control cl in this.tlVacuumSetup.Controls.Cast<Control>().ToList())
                 {
                     tlVacuumSetup.Controls.Remove(cl);
                     cl.Dispose();
@@ -289,7 +292,8 @@ namespace CALDEREN.Wizard
         private void InitView()
 		{
 			// The vacuum is measured again on every show, so the 750 checks use the current value.
-			savedVacuumValue = ejector.Vacuum;
+			if (ejector != null)
+				savedVacuumValue = ejector.Vacuum;
             SleiderControlsSetings();
             UpdateView();
 
@@ -315,8 +319,10 @@ namespace CALDEREN.Wizard
 
 			// Each load overwrites the device thresholds with values derived from the current
 			// vacuum.
-			savedVacuumValue = ejector.Vacuum;
-			SetDefaultValuesFromVaccum();
+			if (ejector != null) {
+				savedVacuumValue = ejector.Vacuum;
+				SetDefaultValuesFromVaccum();
+			}
 
             ChangeFormLanguage();
 
@@ -338,17 +344,17 @@ namespace CALDEREN.Wizard
 			// At 750 or more the device's own default ejector settings are applied. Only lower
 			// vacuum levels get thresholds derived from the measurement.
 			if (savedVacuumValue >= 750) {
-				_recbInterface.SetDefaultEjectorSettings(0, true);
+				_recbInterface.SetDefaultEjectorSettings(activCircle, true);
 			} else {
 				//berechne Werte aus VacuumMax
 				UInt16 val = (UInt16)(savedVacuumValue  *  0.80 * 0.9);
-				err = _recbInterface.SetResetPointRP2(0,val);
+				err = _recbInterface.SetResetPointRP2(activCircle,val);
 
 				val = (UInt16)(savedVacuumValue  *  0.80);
-				   err += _recbInterface.SetSwitchPointSP2(0, val);
+				   err += _recbInterface.SetSwitchPointSP2(activCircle, val);
 
 				val = (UInt16)((savedVacuumValue  *  0.95) - 10);
-				  err += _recbInterface.SetResetPointRP1(0, val);
+				  err += _recbInterface.SetResetPointRP1(activCircle, val);
 
 				// With this recipe each value lies below the next: RP2 < SP2 < RP1 < SP1. For a
 				// measured vacuum of 600 it gives RP2 432, SP2 480, RP1 560 and SP1 570, with each

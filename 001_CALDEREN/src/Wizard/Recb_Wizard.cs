@@ -32,6 +32,8 @@ namespace CALDEREN.Wizard
         {
             InitializeComponent();
             ControlExtensions.DoubleBuffered(this, true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _recbInterface.onStartNewWorkPieceSettings -= OnStartNewWPSettings;
         }
 
         public void UpdateView()
@@ -80,7 +82,7 @@ namespace CALDEREN.Wizard
                     }
                 }
                 // IsTabToShow always returns true, so this loop runs exactly once per call.
-                while (IsTabToShow(tabWizardPages.SelectedTab.Name) == false 
+                while (tabWizardPages.SelectedTab != null && IsTabToShow(tabWizardPages.SelectedTab.Name) == false 
                     && tabWizardPages.SelectedIndex < tabWizardPages.TabCount);
             }
         }
@@ -99,7 +101,7 @@ namespace CALDEREN.Wizard
                     if (act > 0)
                         tabWizardPages.SelectedIndex--;
                 }
-                while (IsTabToShow(tabWizardPages.SelectedTab.Name) == false 
+                while (tabWizardPages.SelectedTab != null && IsTabToShow(tabWizardPages.SelectedTab.Name) == false 
                     && tabWizardPages.SelectedIndex > 0);
             }
         }
@@ -154,8 +156,7 @@ namespace CALDEREN.Wizard
             _scm_interface.HMI_Master = true;
             CreateDeviceWizard();
 
-            // This handler is removed again in Recb_Wizard_VisibleChanged once the control is
-            // disposing.
+            // This handler is removed again when the control is disposed.
             _recbInterface.onStartNewWorkPieceSettings += OnStartNewWPSettings;
         }
 
@@ -371,9 +372,9 @@ namespace CALDEREN.Wizard
         private void RemoveAllPages()
         {
             _Pages.Clear(); //Liste leeren
-            foreach (TabPage item in tabWizardPages.TabPages)
+            foreach (TabPage item in tabWizardPages.TabPages.Cast<TabPage>().ToList())
             {
-                foreach (Control cnt in item.Controls)
+                foreach (Control cnt in item.Controls.Cast<Control>().ToList())
                 {
                     item.Controls.Remove(cnt);
                     //Child auch nochmal

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Interfaces;
 using CALDEREN.Languages;
@@ -24,11 +25,12 @@ namespace CALDEREN.Wizard
         private Gripper_Interface _gripperInterface = Gripper_Interface.GetInstance();
         public Wizard_Gripper_Start()
         {
-            // The handler is removed again only in Wizard_Welcom_VisibleChanged, once the control
-            // is disposing.
+            // The handler is removed again when the control is disposed.
             _gripperInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
 
             InitializeComponent();
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
         }
 
         #region Variablen
@@ -121,7 +123,7 @@ namespace CALDEREN.Wizard
             if (this.Disposing)
             {
                 _gripperInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
-                foreach (Control control in tl_welcom.Controls)
+                foreach (Control control in tl_welcom.Controls.Cast<Control>().ToList())
                 {
                     tl_welcom.Controls.Remove(control);
                     control.Dispose();

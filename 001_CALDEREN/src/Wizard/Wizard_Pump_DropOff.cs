@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Constants;
 using CALDEREN.Interfaces;
@@ -38,6 +39,8 @@ namespace CALDEREN.Wizard
             btnVacuumOff.BorderColor = Theme.galdelia_button_boarder;
 
             tlVacuumOff.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void Wizard_Pump_DropOff_Load(object sender, EventArgs e)
@@ -51,6 +54,7 @@ namespace CALDEREN.Wizard
 
             UpdateView();
             ChangeFormLanguage();
+            _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
 
             tlVacuumOff.Visible = true;
@@ -146,8 +150,13 @@ namespace CALDEREN.Wizard
         {
             if (Visible && !Disposing)
             {
+                _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                 UpdateView();
+            }
+            else
+            {
+                _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             }
             // On teardown, unsubscribe from the pump interface and command the vacuum off, so that
             // leaving the step does not keep vacuum on.
@@ -155,7 +164,7 @@ namespace CALDEREN.Wizard
             {
                 _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _pumpInterface.SetVacuumCmd(false);
-                foreach (Control c in tlVacuumOff.Controls)
+                foreach (Control c in tlVacuumOff.Controls.Cast<Control>().ToList())
                 {
                     tlVacuumOff.Controls.Remove(c);
                     c.Dispose();

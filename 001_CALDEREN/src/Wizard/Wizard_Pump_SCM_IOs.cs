@@ -75,6 +75,14 @@ namespace CALDEREN.Wizard
                     _recbInterface.onDeviceStateChangedEvent += onDeviceStateChanged;
                 }
             }
+            // Mono raises no VisibleChanged while a control is disposed: its handlers go with it.
+            Disposed += (s, e) =>
+            {
+                _pumpInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _recbInterface.onDeviceStateChangedEvent -= onDeviceStateChanged;
+                _scm_interface.onOutputsChanged -= onOutputsChanged;
+                _scm_interface.onInputsChanged -= onInputsChanged;
+            };
         }
 
         #region Language
@@ -302,8 +310,8 @@ namespace CALDEREN.Wizard
 
             // Row spans follow the number of bits actually added, so this must run after the lists
             // are built. BitsCounter starts at 0 from the designer.
-            tl_scmIOs.SetRowSpan(tl_scmIOs.Controls[cwInputBits.Name], cwInputBits.BitsCounter);
-            tl_scmIOs.SetRowSpan(tl_scmIOs.Controls[swOutputBits.Name], swOutputBits.BitsCounter);
+            tl_scmIOs.SetRowSpan(tl_scmIOs.Controls[cwInputBits.Name], Math.Max(1, cwInputBits.BitsCounter));
+            tl_scmIOs.SetRowSpan(tl_scmIOs.Controls[swOutputBits.Name], Math.Max(1, swOutputBits.BitsCounter));
 
             // Shows the current output state at once instead of waiting for the first
             // onOutputsChanged. Only the low 16 bits are passed.

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CALDEREN.Layouts;
 using CALDEREN.Interfaces;
@@ -26,6 +27,8 @@ namespace CALDEREN.Wizard
             btnVacuumOn.BorderColor = Theme.galdelia_button_boarder;
 
             tlVacuumOn.DoubleBuffered(true);
+            // Mono raises no VisibleChanged while a control is disposed: its handler goes with it.
+            Disposed += (s, e) => _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
         }
 
         private void Wizard_Pump_Vacuum_On_Load(object sender, EventArgs e)
@@ -39,6 +42,7 @@ namespace CALDEREN.Wizard
 
             UpdateView();
             ChangeFormLanguage();
+            _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
             _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
 
             tlVacuumOn.Visible = true;
@@ -118,7 +122,7 @@ namespace CALDEREN.Wizard
                 _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 _pumpInterface.SetVacuumCmd(false);
 
-                foreach (Control cnt in tlVacuumOn.Controls)
+                foreach (Control cnt in tlVacuumOn.Controls.Cast<Control>().ToList())
                 {
                     tlVacuumOn.Controls.Remove(cnt);
                     cnt.Dispose();
@@ -130,8 +134,13 @@ namespace CALDEREN.Wizard
                 {
                     _pumpInterface.SetEpcSelection(0);
 
+                    _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                     _pumpInterface.onDeviceStateChangedEvent += OnDeviceStateChanged;
                     UpdateView();
+                }
+                else
+                {
+                    _pumpInterface.onDeviceStateChangedEvent -= OnDeviceStateChanged;
                 }
             }
         }
