@@ -155,21 +155,21 @@ namespace CALDEREN
         using( Graphics tempGraphics = Graphics.FromImage( notificationImage ) )
         using( var brush = new SolidBrush( Color.FromArgb( 200, 223, 49, 49 ) ) )
         {
-          // heightTriangle is the horizontal extent (a third of the width) and widthtTriangle the
+          // rectWidth is the horizontal extent (a third of the width) and rectHeight the
           // vertical one (a quarter of the height). With a 120x120 logo these are 40 and 30, and
           // the offsets are 75 and 85, so the box spans (75,85) to (115,115), 5 px in from the
           // right and bottom edges.
-          int heightTriangle = (int)( (double)Theme.logo.Width / 3 );
-          int widthtTriangle = (int)( (double)Theme.logo.Height / 4);
+          int rectWidth = (int)( (double)Theme.logo.Width / 3 );
+          int rectHeight = (int)( (double)Theme.logo.Height / 4);
 
-          int x_offset = Theme.logo.Width - heightTriangle - 5;
-          int y_offset = Theme.logo.Height-  widthtTriangle - 5;
+          int x_offset = Theme.logo.Width - rectWidth - 5;
+          int y_offset = Theme.logo.Height-  rectHeight - 5;
 
           Point[] notificationBounds = {
             new Point {X = x_offset + 0,                 Y = y_offset + 0},
-            new Point {X = x_offset + heightTriangle,      Y = y_offset + 0},
-            new Point {X = x_offset + heightTriangle,      Y = y_offset + widthtTriangle},
-            new Point {X = x_offset + 0,                 Y = y_offset + widthtTriangle},
+            new Point {X = x_offset + rectWidth,      Y = y_offset + 0},
+            new Point {X = x_offset + rectWidth,      Y = y_offset + rectHeight},
+            new Point {X = x_offset + 0,                 Y = y_offset + rectHeight},
             new Point {X = x_offset + 0,                 Y = y_offset + 0}
           };
 
@@ -179,8 +179,8 @@ namespace CALDEREN
           // 120x120 example it runs (75,85), (95,105), (115,85).
           Point[] notification = {
             new Point {X = x_offset + 0,                   Y = y_offset + 0},
-            new Point {X = x_offset + ( heightTriangle/2 ),  Y = y_offset + ( widthtTriangle * 2 / 3 )},
-            new Point {X = x_offset + heightTriangle,        Y = y_offset + 0}          
+            new Point {X = x_offset + ( rectWidth/2 ),  Y = y_offset + ( rectHeight * 2 / 3 )},
+            new Point {X = x_offset + rectWidth,        Y = y_offset + 0}          
           };
 
           using( var _pen = new Pen( brush, 3 ) ) tempGraphics.DrawPolygon( _pen, notification );

@@ -45,10 +45,10 @@ namespace CALDEREN.Cockpit
 
             // The gain label is only updated when the descriptor carries a list of single values.
             // Otherwise it keeps its previous text.
-            if (FillCPIgain.single_values is List<UIntegerValueT> dd1)
+            if (FillCPIgain.single_values is List<UIntegerValueT> gainValues)
             {
                 // If the current gain value is not among the single values, the label keeps its previous text.
-                UIntegerValueT match = dd1.FirstOrDefault(p => p.value == (ulong)FillCPIgain.value);
+                UIntegerValueT match = gainValues.FirstOrDefault(p => p.value == (ulong)FillCPIgain.value);
                 if (match != null)
                 {
                     string name = match.Name.textId;

@@ -236,7 +236,7 @@ namespace CALDEREN.ModBus
             int OFFSET_CENTER = (int)(ClientSize.Width * 0.40);
             int listviewWidth = (int)(ClientSize.Width * 0.5);
             int PROGRESS_HEIGHT = (int)(ClientSize.Height * 0.05);
-            int progressBarWidth = (int)(ClientSize.Height * 0.08);
+            int BTN_SEARCH_HEIGHT = (int)(ClientSize.Height * 0.08);
             int BTN_HEIGHT = (int)(ClientSize.Height * 0.1);
             int OFFSET_HEIGT_COMBOBOX = (int)(ClientSize.Height * 0.16);
             int OFFSET_BAUDRATE_TITLIE = (int)(ClientSize.Height * 0.2);
@@ -287,7 +287,7 @@ namespace CALDEREN.ModBus
 
             // start search button
             btnSearch.Location = new System.Drawing.Point(OFFSET_CENTER, OFFSET_BUTTON_COUNT);
-            btnSearch.Size = new System.Drawing.Size(BTN_SEARCH_WIDTH, progressBarWidth);
+            btnSearch.Size = new System.Drawing.Size(BTN_SEARCH_WIDTH, BTN_SEARCH_HEIGHT);
 
             // button listview
             listViewToSelect.Location = new System.Drawing.Point(captionWidth, OFFSET_LISTVIEW);
@@ -319,19 +319,19 @@ namespace CALDEREN.ModBus
             // about 0.84, so the 20 base size becomes about 16.8.
             float SizeFaktor = this.ClientSize.Height / (float)773; // userControll dev start height => 773;
 
-            float firstButtonsWidth = 20 * SizeFaktor; // FIRST_COLUMN_WIDTH_BUTTON_PROCENT
-            Font FONT1 = ControlsUtilityFunktions.CreateNewFont(firstButtonsWidth, 1, FontStyle.Regular);
+            float fontSize = 20 * SizeFaktor; // FIRST_COLUMN_WIDTH_BUTTON_PROCENT
+            Font FONT1 = ControlsUtilityFunktions.CreateNewFont(fontSize, 1, FontStyle.Regular);
 
-            float baudRatesButtonsWidth = 20 * SizeFaktor; // BAUDRATE_SELECT_WIDTH_BUTTON_PROCENT
-            Font FONTB = ControlsUtilityFunktions.CreateNewFont(baudRatesButtonsWidth, 1, FontStyle.Bold);
+            float boldFontSize = 20 * SizeFaktor; // BAUDRATE_SELECT_WIDTH_BUTTON_PROCENT
+            Font FONTB = ControlsUtilityFunktions.CreateNewFont(boldFontSize, 1, FontStyle.Bold);
 
             Font FONTSystem = new Font("Microsoft Sans Serif", 10, FontStyle.Regular, GraphicsUnit.Pixel);
 
-            float iSlaveWidth = 20 * SizeFaktor; // FIRST_COLUMN_WIDTH_BUTTON_PROCENT
-            Font FONTSLAVEID = ControlsUtilityFunktions.CreateNewFont(iSlaveWidth, 1, FontStyle.Regular);
+            float slaveIdFontSize = 20 * SizeFaktor; // FIRST_COLUMN_WIDTH_BUTTON_PROCENT
+            Font FONTSLAVEID = ControlsUtilityFunktions.CreateNewFont(slaveIdFontSize, 1, FontStyle.Regular);
 
-            float xxx = 14 * SizeFaktor; // FIRST_COLUMN_WIDTH_BUTTON_PROCENT
-            Font FONTLABEL = ControlsUtilityFunktions.CreateNewFont(xxx, 1, FontStyle.Regular);
+            float labelFontSize = 14 * SizeFaktor; // FIRST_COLUMN_WIDTH_BUTTON_PROCENT
+            Font FONTLABEL = ControlsUtilityFunktions.CreateNewFont(labelFontSize, 1, FontStyle.Regular);
 
             btnSearch.Font = FONT1;
             lblCaption.Font = FONTB;

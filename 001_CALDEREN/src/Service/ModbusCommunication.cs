@@ -192,17 +192,17 @@ namespace CALDEREN.Service
             {
                 try
                 {
-                    string memey = rtbData.Text;
-                    memey = memey.Replace("\n", string.Empty);
-                    memey = memey.Replace("\r", string.Empty);
-                    memey = memey.Replace("\t", string.Empty);
+                    string dataText = rtbData.Text;
+                    dataText = dataText.Replace("\n", string.Empty);
+                    dataText = dataText.Replace("\r", string.Empty);
+                    dataText = dataText.Replace("\t", string.Empty);
 
                     // Line breaks and tabs are written back to the field, but spaces stay in the
                     // text. Spaces are removed only for parsing.
-                    rtbData.Text = memey;
+                    rtbData.Text = dataText;
 
-                    memey = memey.Replace(" ", string.Empty);
-                    byte[] sendBytes = Utility.FunctionUtilitys.StringToByteArray(memey);
+                    dataText = dataText.Replace(" ", string.Empty);
+                    byte[] sendBytes = Utility.FunctionUtilitys.StringToByteArray(dataText);
 
 
                     var tmp = Convert.ToUInt16(rtbNumberRegsRead.Text);
@@ -306,10 +306,10 @@ namespace CALDEREN.Service
             {
                 try
                 {
-                    string memey = rtbAsciiString.Text;
-                    memey = memey.Replace("\n", string.Empty);
-                    memey = memey.Replace("\r", string.Empty);
-                    memey = memey.Replace("\t", string.Empty);
+                    string dataText = rtbAsciiString.Text;
+                    dataText = dataText.Replace("\n", string.Empty);
+                    dataText = dataText.Replace("\r", string.Empty);
+                    dataText = dataText.Replace("\t", string.Empty);
 
                     var tmp = Convert.ToUInt16(rtbNumberRegsRead.Text);
                     tmp = (ushort)(tmp * 2);
@@ -317,7 +317,7 @@ namespace CALDEREN.Service
                     // UTF-8 uses more than one byte for non-ASCII characters, so fewer such
                     // characters fit in count * 2 bytes. With a count of 2, "AB" becomes 41 42 00
                     // 00 and then 42 41 00 00 after the swap.
-                    byte[] enc = System.Text.Encoding.UTF8.GetBytes(memey);
+                    byte[] enc = System.Text.Encoding.UTF8.GetBytes(dataText);
 
                     var registers = new byte[tmp];
                     Buffer.BlockCopy(enc, 0, registers, 0, enc.Length);

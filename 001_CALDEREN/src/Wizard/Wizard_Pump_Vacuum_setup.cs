@@ -148,24 +148,24 @@ namespace CALDEREN.Wizard
 
             // The scale comes from height against a 519 px layout. For example, 1038 px gives a
             // factor of 2 and 40 px bold text.
-            float widthFactor = this.ClientSize.Height / 519f;
-            float sizeInPixelText1 = (20f * widthFactor);
+            float heightChange = this.ClientSize.Height / 519f;
+            float sizeInPixelText1 = (20f * heightChange);
 
             System.Drawing.Font ffText1 = ControlsUtilityFunktions.CreateNewFont(sizeInPixelText1, 1, System.Drawing.FontStyle.Bold);
             
-            float sizeInPixelText2 = (16f * widthFactor);
+            float sizeInPixelText2 = (16f * heightChange);
             System.Drawing.Font ffText2 = ControlsUtilityFunktions.CreateNewFont(sizeInPixelText2, 1, System.Drawing.FontStyle.Bold);
 
-            float sizeInPixelText4 = (12f * widthFactor);
+            float sizeInPixelText4 = (12f * heightChange);
             System.Drawing.Font ffText4 = ControlsUtilityFunktions.CreateNewFont(sizeInPixelText4, 1, System.Drawing.FontStyle.Regular);
 
-            float sizeInPixelTbH2 = (14f * widthFactor);
+            float sizeInPixelTbH2 = (14f * heightChange);
             System.Drawing.Font ffTbH2 = ControlsUtilityFunktions.CreateNewFont(sizeInPixelTbH2, 1, System.Drawing.FontStyle.Regular);
 
-            float sizeInPixelLongText = (20f * widthFactor);
+            float sizeInPixelLongText = (20f * heightChange);
             System.Drawing.Font ffLongText = ControlsUtilityFunktions.CreateNewFont(sizeInPixelLongText, 1, System.Drawing.FontStyle.Regular);
 
-            float sizeInPixelSteuerelement = (16f * widthFactor);
+            float sizeInPixelSteuerelement = (16f * heightChange);
             System.Drawing.Font ffSteuerelement = ControlsUtilityFunktions.CreateNewFont(sizeInPixelSteuerelement, 1, System.Drawing.FontStyle.Regular);
             
             lblMeasurmentText.Font = ffSteuerelement;

@@ -401,18 +401,18 @@ namespace SOLTEREL
 
             // Stays true only when every command has a nonzero index; then the step proceeds
             // without asking.
-            bool forget = true;
+            bool allAssigned = true;
 
             foreach (Control btn in pnlCommand.Controls)
             {
                 if (((DIO)((Button)btn).Tag).addr.index == 0)
                 {
-                    forget = false;
+                    allAssigned = false;
                     break;
                 }
             }//foreach...
 
-            if (!forget)
+            if (!allAssigned)
             {
                 // The question asked depends on allDefaultOutputs for the current gripper number.
                 // On No, the form stays and is made topmost.

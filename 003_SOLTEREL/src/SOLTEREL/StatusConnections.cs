@@ -388,18 +388,18 @@ namespace SOLTEREL
 
         private void btnNext_Click(object sender, System.EventArgs e)
         {
-            // oops stays true only when every status button has a nonzero address.
-            bool oops = true;
+            // allAssigned stays true only when every status button has a nonzero address.
+            bool allAssigned = true;
             foreach (Control ctrl in pnlCommand.Controls)
             {
                 if (((ctrl as Button).Tag as DIO).addr.index == 0)
                 {
-                    oops = false;
+                    allAssigned = false;
                     break;
                 }
             }
 
-            if (!oops)
+            if (!allAssigned)
             {
                 // With unassigned inputs, the prompt depends on allDefaultInputs for this gripper.
                 // Answering No keeps the operator on this step.
