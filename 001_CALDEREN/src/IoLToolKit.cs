@@ -218,8 +218,7 @@ namespace CALDEREN
         private void processDataReceived(object sender, DataReceivedEventArgs e)
         {
             // Handle the received data
-            string data = e.Data;
-            BeginInvoke(new Action(() => AddListBoxItems(data)));
+            BeginInvoke(new Action(() => AddListBoxItems(e.Data)));
         }
 
         private void AddListBoxItems(string str)
