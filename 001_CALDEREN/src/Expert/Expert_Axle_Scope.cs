@@ -97,7 +97,7 @@ namespace CALDEREN.Expert
             area.AxisY.LabelStyle.ForeColor = Theme.text_primary;
             area.AxisY.TitleForeColor = System.Drawing.Color.White;
 
-            // üîπ WICHTIG: Cursor + Selection aktivieren
+            // 🔹 WICHTIG: Cursor + Selection aktivieren
             area.CursorX.IsUserEnabled = true;
             area.CursorX.IsUserSelectionEnabled = true;
             area.CursorX.LineColor = System.Drawing.Color.Transparent;
@@ -106,11 +106,11 @@ namespace CALDEREN.Expert
             area.CursorY.IsUserSelectionEnabled = true;
             area.CursorY.LineColor = System.Drawing.Color.Transparent;
 
-            // üîπ ScaleView Zoomable
+            // 🔹 ScaleView Zoomable
             area.AxisX.ScaleView.Zoomable = true;
             area.AxisY.ScaleView.Zoomable = true;
 
-            // üîπ Optional: Scrollbar nach Zoom
+            // 🔹 Optional: Scrollbar nach Zoom
             area.AxisX.ScrollBar.Enabled = true;
             area.AxisY.ScrollBar.Enabled = true;
             // These later settings override the earlier Y cursor and zoom settings, so only
@@ -121,7 +121,7 @@ namespace CALDEREN.Expert
             area.BackColor = Theme.secondary;
             chartPlot.ChartAreas.Add(area);
 
-            // 3Ô∏è‚É£ Series
+            // 3️⃣ Series
             Series series = new Series("Torque");
             series.ChartType = SeriesChartType.Line;
             series.BorderWidth = 2;
@@ -131,7 +131,7 @@ namespace CALDEREN.Expert
             series.Points.AddXY(0, 0);
             chartPlot.Series.Add(series);
 
-            // 4Ô∏è‚É£ Title
+            // 4️⃣ Title
             Title title = new Title();
             title.Text = "Live Datalogger (letzte 100 Werte)";
             title.ForeColor = Theme.text_primary;
@@ -142,7 +142,7 @@ namespace CALDEREN.Expert
 
             // A double-click undoes any zoom made by dragging a selection.
             chartPlot.DoubleClick += chartPlot_MouseDoubleClick;
-            // 5Ô∏è‚É£ Hinzuf√ºgen
+            // 5️⃣ Hinzufügen
             this.Controls.Add(chartPlot);
         }
 
@@ -155,7 +155,7 @@ namespace CALDEREN.Expert
             // negative torque.
             Int16 ActTorque = (Int16)(_axle_interface.last_axle.pdi.reserve_1);
 
-            // --- Datenpunkt hinzuf√ºgen ---
+            // --- Datenpunkt hinzufügen ---
             AddData(ActTorque);
         }
 
@@ -230,14 +230,14 @@ namespace CALDEREN.Expert
                 }
 
                 // -------------------------------
-                // üîπ Y-Achse nur skalieren, wenn nicht gezoomt
+                // 🔹 Y-Achse nur skalieren, wenn nicht gezoomt
                 // -------------------------------
                 if (!(this.Controls["chartPlot"] as Chart).ChartAreas["MainArea"].AxisY.ScaleView.IsZoomed)
                 {
                     AutoScaleSmooth();
                 }
 
-                // X-Achse bleibt immer 0‚Äì100
+                // X-Achse bleibt immer 0–100
                 UpdateYAxisInterval();
             }
         }
@@ -292,7 +292,7 @@ namespace CALDEREN.Expert
             // --- Normierter Wert ---
             double normalized = rawInterval / step;
 
-            // --- Nice Schritte w√§hlen ---
+            // --- Nice Schritte wählen ---
             double niceInterval;
             // Example: range 0 to 100 gives raw 12.5, step 10, normalized 1.25, so the interval is
             // 10 with about ten gridlines.
