@@ -111,7 +111,7 @@ namespace Tests.CALDEREN
                 Assert.True(settingsUtil.ProgSettings.expert_fine_tunung);
                 Assert.Equal(TestLanguage.Name, settingsUtil.ProgSettings.language_name);
                 settingsUtil.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
-                File.Delete(path);
+                File.Delete(FileUtility.PortablePath(path));
             }
         }
 

@@ -61,7 +61,7 @@ namespace Tests.CALDEREN
             WizardInterface.GetInstance().bServiceViewActive = false;
             settings.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
             settings.oneSassionSettings = new ProgrammSettingsUtility.OneSassionSettings();
-            File.Delete(SettingsFile);
+            File.Delete(FileUtility.PortablePath(SettingsFile));
             foreach (string name in new[] { "IOLINK_SIM_USB", "IOLINK_SIM_UDP_MASTERS" }) Environment.SetEnvironmentVariable(name, null);
             Environment.SetEnvironmentVariable("IOLINK_SIM_FILE", dataFile);
             File.Delete(simFile);

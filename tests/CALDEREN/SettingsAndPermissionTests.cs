@@ -35,7 +35,7 @@ namespace Tests.CALDEREN
             Assert.Equal("service", new ZgCrypt().encryptDecrypt(util.ProgSettings.sp));
 
             // The saved password would open the service form in the windows of later tests.
-            File.Delete(settingsFile);
+            File.Delete(FileUtility.PortablePath(settingsFile));
             util.ProgSettings = new ProgrammSettingsUtility.ProgrammSettings();
         }
 
