@@ -184,9 +184,8 @@ namespace CALDEREN
             }
 
             // Edge detection: the last seen state is stored here, so each change is reported once
-            // by whichever call sees it first. Read, Write, ReadIsdu and WriteIsdu also consume
-            // changes but only raise e_lost_connection, so a change to READY first seen there
-            // never raises e_connected.
+            // by whichever call sees it first. Read, Write, ReadIsdu and WriteIsdu raise the same
+            // two events.
             if (CheckDeviceStateChanged(_PortRef.DeviceState.DeviceState))
             {
                 if (_PortRef.DeviceState.DeviceState == clsTMGIOLUDPIF20.eDeviceState.LOST_CONNECTION)
@@ -225,6 +224,10 @@ namespace CALDEREN
                 {
                     SetPortEvent(E_COMMUNICATION_EVENTS.e_lost_connection);
                 }
+                else if (_PortRef.DeviceState.DeviceState == clsTMGIOLUDPIF20.eDeviceState.READY)
+                {
+                    SetPortEvent(E_COMMUNICATION_EVENTS.e_connected);
+                }
             }
             clsTMGIOLUDPIF20.eError error = clsTMGIOLUDPIF20.eError.UNKNOWN;
             lock (_PortRef)
@@ -251,6 +254,10 @@ namespace CALDEREN
                 {
                     SetPortEvent(E_COMMUNICATION_EVENTS.e_lost_connection);
                 }
+                else if (_PortRef.DeviceState.DeviceState == clsTMGIOLUDPIF20.eDeviceState.READY)
+                {
+                    SetPortEvent(E_COMMUNICATION_EVENTS.e_connected);
+                }
             }
 
             clsTMGIOLUDPIF20.eError error = clsTMGIOLUDPIF20.eError.UNKNOWN;
@@ -270,14 +277,18 @@ namespace CALDEREN
                 {
                     SetPortEvent(E_COMMUNICATION_EVENTS.e_lost_connection);
                 }
+                else if (_PortRef.DeviceState.DeviceState == clsTMGIOLUDPIF20.eDeviceState.READY)
+                {
+                    SetPortEvent(E_COMMUNICATION_EVENTS.e_connected);
+                }
             }
 
             // CopyTo throws if data is longer than the output buffer; a shorter array leaves the
-            // remaining output bytes unchanged. This runs outside the lock.
-            data.CopyTo(_PortRef.Outputs.Data, 0);
+            // remaining output bytes unchanged.
             clsTMGIOLUDPIF20.eError error = clsTMGIOLUDPIF20.eError.UNKNOWN;
             lock (_PortRef)
             {
+                data.CopyTo(_PortRef.Outputs.Data, 0);
                 error = _PortRef.IOL_WriteOutputs();
             }
             return Error_Getway((int)error);
@@ -290,6 +301,10 @@ namespace CALDEREN
                 if (_PortRef.DeviceState.DeviceState == clsTMGIOLUDPIF20.eDeviceState.LOST_CONNECTION)
                 {
                     SetPortEvent(E_COMMUNICATION_EVENTS.e_lost_connection);
+                }
+                else if (_PortRef.DeviceState.DeviceState == clsTMGIOLUDPIF20.eDeviceState.READY)
+                {
+                    SetPortEvent(E_COMMUNICATION_EVENTS.e_connected);
                 }
             }
 

@@ -170,9 +170,7 @@ namespace CALDEREN
             {
                 portErr = _PortRef.IOL_ReadInputs();
             }
-            // The state is checked after the read, so it reflects this transfer. This is the only
-            // place that raises e_connected. If another method consumed the change to
-            // DEVICE_IS_OPERATE, no e_connected follows.
+            // The state is checked after the read, so it reflects this transfer.
             if (CheckDeviceStateChanged(_PortRef.DeviceState.DeviceState))
             {
                 if (_PortRef.DeviceState.DeviceState == clsTMGIOLUSBIF20.eDeviceState.DEVICE_NOT_AVAILABLE)
@@ -204,13 +202,16 @@ namespace CALDEREN
 
         public E_IOL_COMMUNICATION_ERROR ReadIsdu(int Index, int Subindex, ref byte[] data, ref int ErrorCode)
         {
-            // Unlike ReadInputs, this checks the state before the request and raises only
-            // e_lost_connection.
+            // Unlike ReadInputs, this checks the state before the request.
             if (CheckDeviceStateChanged(_PortRef.DeviceState.DeviceState))
             {
                 if (_PortRef.DeviceState.DeviceState == clsTMGIOLUSBIF20.eDeviceState.DEVICE_NOT_AVAILABLE)
                 {
                     SetPortEvent(E_COMMUNICATION_EVENTS.e_lost_connection);
+                }
+                else if (_PortRef.DeviceState.DeviceState == clsTMGIOLUSBIF20.eDeviceState.DEVICE_IS_OPERATE)
+                {
+                    SetPortEvent(E_COMMUNICATION_EVENTS.e_connected);
                 }
             }
             clsTMGIOLUSBIF20.eError portErr;
@@ -234,6 +235,10 @@ namespace CALDEREN
                 {
                     SetPortEvent(E_COMMUNICATION_EVENTS.e_lost_connection);
                 }
+                else if (_PortRef.DeviceState.DeviceState == clsTMGIOLUSBIF20.eDeviceState.DEVICE_IS_OPERATE)
+                {
+                    SetPortEvent(E_COMMUNICATION_EVENTS.e_connected);
+                }
             }
             clsTMGIOLUSBIF20.eError portErr;
             lock (_PortRef)
@@ -254,14 +259,17 @@ namespace CALDEREN
                 {
                     SetPortEvent(E_COMMUNICATION_EVENTS.e_lost_connection);
                 }
+                else if (_PortRef.DeviceState.DeviceState == clsTMGIOLUSBIF20.eDeviceState.DEVICE_IS_OPERATE)
+                {
+                    SetPortEvent(E_COMMUNICATION_EVENTS.e_connected);
+                }
             }
 
-            // data must not be null or longer than the port's output buffer, or CopyTo throws. The
-            // copy runs outside the lock.
-            data.CopyTo(_PortRef.Outputs.Data, 0);
+            // data must not be null or longer than the port's output buffer, or CopyTo throws.
             clsTMGIOLUSBIF20.eError portErr;
             lock (_PortRef)
             {
+                data.CopyTo(_PortRef.Outputs.Data, 0);
                 portErr = _PortRef.IOL_WriteOutputs();
             }
             return Error_Getway((Int32)portErr);
@@ -274,6 +282,10 @@ namespace CALDEREN
                 if (_PortRef.DeviceState.DeviceState == clsTMGIOLUSBIF20.eDeviceState.DEVICE_NOT_AVAILABLE)
                 {
                     SetPortEvent(E_COMMUNICATION_EVENTS.e_lost_connection);
+                }
+                else if (_PortRef.DeviceState.DeviceState == clsTMGIOLUSBIF20.eDeviceState.DEVICE_IS_OPERATE)
+                {
+                    SetPortEvent(E_COMMUNICATION_EVENTS.e_connected);
                 }
             }
             clsTMGIOLUSBIF20.eError portErr;

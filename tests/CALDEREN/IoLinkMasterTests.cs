@@ -163,6 +163,12 @@ namespace Tests.CALDEREN
 
                 File.WriteAllText(file, "master usb\nport 0 GRIPPER_ADV\nport 1 GRIPPER_BASIC\n" + devices);
                 File.SetLastWriteTime(file, DateTime.Now.AddSeconds(10));
+                // Back while only the outputs are read: that read reports it connected.
+                Assert.Equal(E_IOLINK_MASTER_STATS.e_port_lost_connection, master.State);
+                byte[] outputs = null;
+                util.IOLINK_ReadPortOutputs(1, ref outputs);
+                util.IOLINK_ReadPortOutputs(1, ref outputs);
+                Assert.Equal(E_IOLINK_MASTER_STATS.e_state_ok, master.State);
                 AssertDevicesFound(2);
             }
             finally
