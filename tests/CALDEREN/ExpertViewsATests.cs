@@ -459,6 +459,9 @@ namespace Tests.CALDEREN
             util.IOLINK_WritePortIsdu(0, 0x64, 0, ref h1);
             Pump_Interface.GetInstance().DeviceModeChanged(0);
             Assert.Equal(800, Find<TrackBarWithHeaderAndDisplay>(view, "localisetiontext_Setpoint_for_Energysaving_H1").Value);
+            // The next output carries that setpoint as the sliders send it.
+            Click(view, "btnVacuum");
+            Assert.Equal(80, Outputs()[1]);
         }
 
         [Fact]

@@ -105,12 +105,12 @@ namespace CALDEREN.Interfaces
             if(set.value != null)
             {
                 // Side effect: besides returning H1, this copies it into the outgoing process data
-                // as the vacuum demand. PMI takes the full 16-bit value and PI a byte; any other
-                // profile leaves the demand unchanged.
+                // as the vacuum demand, in tenths as SetVacuumDemand sends it. Any other profile
+                // leaves the demand unchanged.
                 if (dev.Profile == E_DEVICE_PROFILES.PUMP_PMI)
-                    dev.pd.PdOut.Vacuum_Demand = (ushort)set.value;
+                    dev.pd.PdOut.Vacuum_Demand = (ushort)(set.value / 10);
                 else if (dev.Profile == E_DEVICE_PROFILES.PUMP_PI)
-                    dev.pd.PdOut.Vacuum_Demand = (byte)set.value;
+                    dev.pd.PdOut.Vacuum_Demand = (byte)(set.value / 10);
 
                 return (ushort)set.value;
             }

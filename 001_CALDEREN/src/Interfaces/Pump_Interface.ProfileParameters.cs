@@ -20,10 +20,10 @@ namespace CALDEREN.Interfaces
             if (isdu_read_resp.value != null)
             {
                 // Only the PUMP_PMI profile also copies the setpoint into the process data output,
-                // so other profiles just get the read value.
+                // in tenths as SetH2Demand sends it, so other profiles just get the read value.
                 if (this.dev.Profile == E_DEVICE_PROFILES.PUMP_PMI)
                 {
-                    this.dev.pd.PdOut.H2_Demand = (byte)isdu_read_resp.value;
+                    this.dev.pd.PdOut.H2_Demand = (byte)(isdu_read_resp.value / 10);
                 }
                 return (ushort)isdu_read_resp.value;
             }
