@@ -142,6 +142,24 @@ namespace Tests.CALDEREN
                 var text = test.Lang.LaodLngFileToTextItemList(test.Index, 0).Single(t => t.id == "localisetiontext_button_Cancel");
                 Assert.Equal("Abbrechen", text.value);
                 Assert.False(text.to_translate);
+
+                // With its file gone meanwhile, the save fails and says so.
+                File.Delete(TestLanguage.Folder + TestLanguage.FileName);
+                string error = null;
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Language error" && f.Visible);
+                        if (box == null) return;
+                        timer.Stop();
+                        error = box.Text;
+                        box.DialogResult = DialogResult.OK;
+                    };
+                    timer.Start();
+                    ((Button)TestLanguage.Find(tool, "btnSave")).PerformClick();
+                }
+                Assert.Equal("Language error", error);
             }
         }
 

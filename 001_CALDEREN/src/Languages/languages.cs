@@ -797,9 +797,9 @@ namespace CALDEREN.Languages {
                     {
                         XDocument xml_doc_destination = XDocument.Load(filePathDestination);
                         // Rows are applied in memory and saved once after the loop. Any failing
-                        // row leaves the file unchanged and raises no event: an id matching no
-                        // Text entry or several, a Text without id or value, or a non-bool in
-                        // column 3.
+                        // row leaves the file unchanged and is reported through the error event:
+                        // an id matching no Text entry or several, a Text without id or value, or
+                        // a non-bool in column 3.
                         foreach (DataRow row in table.Rows)
                         {
                             XElement rootElement = (from e in xml_doc_destination.Element("language").Elements("Text") where (e.Attribute("id").Value == row[0].ToString()) select e).Single();
@@ -833,9 +833,10 @@ namespace CALDEREN.Languages {
                         result = true;
 
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        if (onLanguageErrorEvent != null)
+                            onLanguageErrorEvent(ex.Message);
                     }
                 }
             }
