@@ -1575,7 +1575,7 @@ namespace CALDEREN
                 else
                 {
                     if (devices.Count > 0)
-                        devices[Port].ClearDevice();
+                        devices.Find(d => d.MasterPort == Port)?.ClearDevice();
                 }
                 /*--------------------------------------------------------*/
             }

@@ -316,6 +316,31 @@ namespace Tests.CALDEREN
         }
 
         [Fact]
+        public void A_device_unplugged_before_its_port_is_picked_is_looked_up_by_its_port()
+        {
+            // Port 0 is empty, so the pump on port 2 is the second device listed.
+            UsbWith("-", "GRIPPER_ADV", "PUMP_PI");
+            ZG_IO_LINK_HMI window = Start(2);
+            UsbWith("-", "GRIPPER_ADV", "-");
+            string box = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                    if (shown == null) return;
+                    box = shown.Text;
+                    shown.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                ImageView list = PortList(window);
+                Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 20, list.ItemsHeight * 3 / 2, 0));
+                Until(() => false, 3000);
+            }
+            Assert.Null(box);
+        }
+
+        [Fact]
         public void Axle_hot_key_reaches_the_axles_view_after_another_devices_view_was_shown()
         {
             // The decapper's cockpit (its expert control, which takes Ctrl keys too) is gone with the
