@@ -61,16 +61,15 @@ namespace CALDEREN.Expert
 
         public void onDeviceStateChanged(bool _bControlActive, bool _bEnabled, bool _bError, bool _bBusy)
         {
-            // Flags are stored only while the panel is visible and not being disposed. Changes
-            // that arrive while it is hidden are dropped, so VisibleChanged redraws from the last
-            // stored flags.
+            // Flags are always stored; the view is redrawn only while the panel is visible and not
+            // being disposed, so VisibleChanged redraws from the latest flags.
+            bControlActive = _bControlActive;
+            bEnabled = _bEnabled;
+            bError = _bError;
+            bBusy = _bBusy;
+
             if (this.Visible && !this.Disposing)
             {
-                bControlActive = _bControlActive;
-                bEnabled = _bEnabled;
-                bError = _bError;
-                bBusy = _bBusy;
-
                 UpdateView();
             }
         }
