@@ -98,18 +98,19 @@ namespace CALDEREN.Connection
 
 
         /// <summary>
-        /// Errors are only logged and nothing is returned, so the caller cannot tell whether the
-        /// write reached the device.
+        /// Errors are logged and false is returned, as in WriteRegistersFromBytes.
         /// </summary>
-        public void WriteSingleRegister(byte slaveId, ushort address, ushort value)
+        public bool WriteSingleRegister(byte slaveId, ushort address, ushort value)
         {
             try
             {
                 _master.WriteSingleRegister(slaveId, address, value);
+                return true;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("Error writing regs: " + ex.Message);
+                return false;
             }
         }
 
