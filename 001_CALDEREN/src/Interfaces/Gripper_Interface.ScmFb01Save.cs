@@ -9,13 +9,13 @@ namespace CALDEREN.Interfaces
 
         /// <summary>
         /// Writes one recipe slot's fields to the function block. Only fields whose key is in
-        /// wp_index_dict are written. Returns 1 for a slot outside 0..15, otherwise the OR of the
+        /// wp_index_dict are written. Returns 1 for a slot outside 1..16, otherwise the OR of the
         /// write results.
         /// </summary>
         private int SaveWorkPieceIntoSCMFB01(int wpNumber, bool isDelete)
         {
             int exceptionCode = 0;
-            if(wpNumber < 0 || wpNumber > 15)
+            if(wpNumber < 1 || wpNumber > 16)
                 return 1;
 
             int fb_index = -1;
