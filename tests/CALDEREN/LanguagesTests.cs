@@ -152,7 +152,6 @@ namespace Tests.CALDEREN
                     {
                         Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Language error" && f.Visible);
                         if (box == null) return;
-                        timer.Stop();
                         error = box.Text;
                         box.DialogResult = DialogResult.OK;
                     };
