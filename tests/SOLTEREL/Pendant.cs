@@ -38,6 +38,10 @@ namespace Tests.SOLTEREL
         public static void OnOwnThread(Action steps)
         {
             Exception failure = null;
+            // Mono's WindowsFormsSynchronizationContext posts through one control, made on the
+            // thread that first creates a control. Made here, on the tests' thread: made on this
+            // thread of its own, which ends, the awaits of the later tests would never resume.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle);
             var thread = new Thread(() =>
             {
                 try { steps(); }
