@@ -150,9 +150,9 @@ namespace Tests.CALDEREN
                 {
                     timer.Tick += (s, e) =>
                     {
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Language error" && f.Visible);
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                         if (box == null) return;
-                        error = box.Text;
+                        error = error ?? (box.Text == "Language error" ? box.Text : null);
                         box.DialogResult = DialogResult.OK;
                     };
                     timer.Start();
